@@ -1,0 +1,18 @@
+using System;
+
+namespace CysaVex.Util.Datos {
+  /// <summary>
+  /// Holds the name and value of a query parameter. The VFP builders ignore Nombre.
+  /// </summary>
+  public class Parametro {
+
+    protected internal string Nombre;
+    protected internal object Valor;
+
+    public Parametro(string nombre, Object valor) {
+      this.Nombre = nombre;
+      this.Valor = valor;
+    }
+  }
+
+}
