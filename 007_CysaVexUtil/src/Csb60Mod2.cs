@@ -42,7 +42,7 @@ namespace CysaVex.Util
         public static string CodificarImporte(decimal importe)
         {
             // Multiplicamos por 100 para seguir especificación de la norma 60
-            return Padl((importe * 100.0m).ToString(), 8, '0');
+            return ((long)(importe * 100)).ToString("D8");
         }
 
         /// <summary>

@@ -14,7 +14,7 @@ namespace CysaVex.Util
 		///  Si se pasa extension un '.' no hace falta añadirlo, sin embargo no es válido usar un '.' como extensión.
 		/// </para>
 		/// </summary>
-		public static string GetRutaFicheroDistribuido(string rutaBase, int id, bool crearRutaSiNoExiste, string extension = "")
+		public static string GetRutaFicheroDistribuido(string rutaBase, int id, bool crearRutaSiNoExiste, string extension = null)
 		{
 			// The first folder is the number of sub-levels, then the leading 1-4 digits, then
 			// 4-digit groups, leaving the last four digits to the file. So 7 gives 0/7, 1234 gives
