@@ -10,3 +10,5 @@ crear() { # crear <base> [ficheros sql...]
   for f in "$@"; do PGPASSWORD=cysavex psql -q -v ON_ERROR_STOP=1 -h 127.0.0.1 -U cysavex -d "$db" -f "$f" >/dev/null; done
 }
 crear cysavex_test
+crear cysavex_datos tests/datos.sql
+crear cysavex_sharding 006_CysaVexSedeElectronicaSharding/sql/sharding.sql tests/sharding.sql

@@ -13,6 +13,11 @@ namespace CysaVex.Util.Datos {
       this.Nombre = nombre;
       this.Valor = valor;
     }
+
+    // Un solo parámetro vale donde se espera un array
+    public static implicit operator Parametro[](Parametro p) {
+      return p == null ? null : new Parametro[] { p };
+    }
   }
 
 }

@@ -1,0 +1,8 @@
+-- Datos de prueba de ShardingTests (base cysavex_sharding).
+INSERT INTO servidoresbdd VALUES ('srv1', 'Host=127.0.0.1;Database=sede1'), ('srv2', 'Host=127.0.0.1;Database=sede2');
+INSERT INTO grupos VALUES ('g1', 'Grupo uno'), ('g2', 'Grupo dos');
+INSERT INTO entidades VALUES
+  ('1', 'Ayuntamiento A', 'g1', 'L01000001', 'ABCD', 'a.example.org', true, 'srv1'),
+  ('2', 'Ayuntamiento B', 'g1', 'L01000002', 'ABC', 'b.example.org', true, 'srv2'),
+  ('3', 'Ayuntamiento C', 'g2', NULL, 'AB', NULL, false, 'srv1');
+INSERT INTO dominiossecundarios VALUES ('www.a.example.org', '1'), ('sede.c.example.org', '3');
