@@ -1,5 +1,8 @@
 using System;
+using System.Configuration;
+using CysaVex.SedeElectronica.Sharding;
 using CysaVex.Util;
+using CysaVex.Util.Datos;
 
 namespace CysaVex.Ejemplos
 {
@@ -19,8 +22,24 @@ namespace CysaVex.Ejemplos
                         Console.WriteLine(args[i] + ": " + Validacion.ValidarNif(args[i]));
                     }
                     return 0;
+                case "datos":
+                    // Inserta una persona en una transacción y devuelve su clave (connection string "Datos" de App.config)
+                    DatosNpg datos = new DatosNpg(ConfigurationManager.ConnectionStrings["Datos"].ConnectionString);
+                    using (Transaccion t = datos.IniciarTransaccion())
+                    {
+                        int id = datos.EjecutarComandoInsert("personas", new[] { new ParColumnaValor("cnombre", args[1]) }, "ipk_persona");
+                        t.CommitTransaccion();
+                        Console.WriteLine(args[1] + ": " + id + " de " + datos.EjecutarEscalar("SELECT count(*) FROM personas WHERE cnombre=:n", new Parametro("n", args[1])));
+                    }
+                    return 0;
+                case "sharding":
+                    // Busca la entidad por dominio o CSV y su base de datos (connection string "ShardingSedeElectronica")
+                    Consulta consulta = new Consulta();
+                    Entidad e = consulta.LoadEntidadPorDominio(args[1]) ?? consulta.LoadEntidadPorCsv(args[1]);
+                    Console.WriteLine(e == null ? "No encontrada" : e.Id + " " + e.Descripcion + ": " + e.CSBdd);
+                    return 0;
                 default:
-                    Console.WriteLine("Uso: CysaVex.Ejemplos.exe util NIF...");
+                    Console.WriteLine("Uso: CysaVex.Ejemplos.exe util NIF... | datos NOMBRE | sharding DOMINIO|CSV");
                     return 1;
             }
         }
