@@ -1492,7 +1492,7 @@ public class Entidad : IGuardarObserver {
             rv.Valido = false;
             rv.Objeto = this;
             rv.Mensaje = "Es obligatorio indicar el NIF";
-        } else if (Validacion.ValidarNif(Nif) != Validacion.TipoNif.Cif) {
+        } else if (Validacion.ValidarNif(Nif) != Validacion.TipoNif.NifPJ) {
             rv.Valido = false;
             rv.Objeto = this;
             rv.Mensaje = "El NIF indicado no es válido para una persona jurídica";

@@ -111,7 +111,7 @@ namespace CysaVex.SedeElectronica.Directorio
                         "LEFT OUTER JOIN directorio.nodoscontenedor nc ON n.ipk_nodo=nc.ipk_nodo " +
                         "WHERE n.ipk_nodo=:id",
                         CamposSqlNodo,
-                        Usuario.CamposSqlUsuario,
+                        NodoUsuario.CamposSqlNodoUsuario,
                         NodoContenedor.CamposSqlNodoContenedor),
                 new Parametro("id", id)));
         }
@@ -893,7 +893,7 @@ namespace CysaVex.SedeElectronica.Directorio
                 new Parametro("id", Id),
                 new Parametro("idRolEntidad", re.Id));
             if (dr == null) return null;
-            else return new NodoContenedor(_Contexto, dr);
+            else return new NodoContenedor(_Contexto, dr, "", "");
         }
 
         public void SetActivo(Historico h, bool activo)
@@ -1043,7 +1043,7 @@ namespace CysaVex.SedeElectronica.Directorio
         {
             var sbSql = new StringBuilder();
             var pl = new List<Parametro>();
-            sbSql.Append($"SELECT {CamposSqlNodo},{Usuario.CamposSqlUsuario},{NodoContenedor.CamposSqlNodoContenedor},{DireccionContacto.CamposSqlDireccionContacto},{DireccionContactoEmail.CamposSqlDireccionContactoEmail}");
+            sbSql.Append($"SELECT {CamposSqlNodo},{NodoUsuario.CamposSqlNodoUsuario},{NodoContenedor.CamposSqlNodoContenedor},{DireccionContacto.CamposSqlDireccionContacto},{DireccionContactoEmail.CamposSqlDireccionContactoEmail}");
             sbSql.Append(" FROM directorio.relacionespertenenciacalculadas rpc");
             sbSql.Append("  INNER JOIN directorio.direccionescontacto dc ON rpc.ifk_nodocontenido=dc.ifk_nodo");
             sbSql.Append("  INNER JOIN directorio.direccionesemail dce ON dc.ipk_direccioncontacto=dce.ipk_direccioncontacto");

@@ -338,7 +338,7 @@ namespace CysaVex.SedeElectronica.Directorio
             if (!base.IsValid(out error)) return false;
             switch (ValidarNif(Nif))
             {
-                case TipoNif.Personal:
+                case TipoNif.NifPF:
                     if (string.IsNullOrWhiteSpace(Nombre))
                     {
                         error = "No se ha indicado el nombre";
@@ -355,10 +355,10 @@ namespace CysaVex.SedeElectronica.Directorio
                         return false;
                     }
                     break;
-                case TipoNif.Juridica:
+                case TipoNif.NifPJ:
                     error = $"El NIF '{Nif}' corresponde a una persona jurídica, y solo se admiten personas físicas con NIF/NIE";
                     return false;
-                case TipoNif.Extranjera:
+                case TipoNif.Nie:
                     if (string.IsNullOrWhiteSpace(Nombre))
                     {
                         error = "No se ha indicado el nombre";
@@ -377,7 +377,7 @@ namespace CysaVex.SedeElectronica.Directorio
                         return false;
                     }
                     break;
-                case TipoNif.Ninguno:
+                case TipoNif.NoValido:
                     error = $"NIF '{Nif}' no válido";
                     return false;
                 default:

@@ -5,16 +5,12 @@ using System.Linq;
 using CysaVex.SedeElectronica.Comun;
 using System.Data;
 using CysaVex.SedeElectronica.Directorio;
-using CysaVex.SedeElectronica.ElementosComunes;
 using CysaVex.SedeElectronica.I19n;
-using CysaVex.SedeElectronica.Util;
 using System.Security.Cryptography;
-using CysaVex.SedeElectronica.Elementos;
 using CysaVex.Util.Datos;
 using CysaVex.SedeElectronica.Procedimientos;
 using CysaVex.Util;
 using CysaVex.SedeElectronica.Modelo;
-using CysaVex.SedeElectronica.Idmult;
 
 namespace CysaVex.SedeElectronica.Notificaciones
 {

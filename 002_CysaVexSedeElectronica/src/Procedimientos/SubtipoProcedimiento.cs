@@ -5,11 +5,8 @@ using System.Linq;
 using System.Web;
 using System.Data;
 using CysaVex.SedeElectronica.I19n;
-using CysaVex.SedeElectronica.Mail;
 using CysaVex.Util.Datos;
 using System.Data.Common;
-using CysaVex.SedeElectronica.ElementosComunes;
-using CysaVex.SedeElectronica.Elementos;
 using CysaVex.Util.Mail;
 
 using CysaVex.Util;

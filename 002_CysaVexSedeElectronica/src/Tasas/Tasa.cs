@@ -8,7 +8,6 @@ using CysaVex.SedeElectronica.Directorio;
 using CysaVex.SedeElectronica.Modelo;
 using CysaVex.SedeElectronica.I19n;
 using CysaVex.SedeElectronica.Comun;
-using CysaVex.SedeElectronica.Mail;
 
 namespace CysaVex.SedeElectronica.Tasas
 {
