@@ -37,6 +37,8 @@ namespace CysaVex.SedeElectronica.Procedimientos
 		#endregion Loads
 		#endregion Static
 
+		private procedimientos _Row;
+
 		#region Constructors
 		internal Procedimiento(Contexto c, procedimientos row)
 		{

@@ -1,0 +1,23 @@
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace CysaVex.SedeElectronica.Modelo
+{
+    [Table("public.tramitesi19n")]
+    public class tramitesi19n
+    {
+        [Key]
+        [Column(Order = 0)]
+        [DatabaseGenerated(DatabaseGeneratedOption.None)]
+        public int ifk_tramite { get; set; }
+
+        [Key]
+        [Column(Order = 1)]
+        [StringLength(15)]
+        public string cfk_idioma { get; set; }
+
+        public virtual idiomas idiomas { get; set; }
+
+        public virtual tramites tramites { get; set; }
+    }
+}
