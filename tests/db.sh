@@ -12,3 +12,7 @@ crear() { # crear <base> [ficheros sql...]
 crear cysavex_test
 crear cysavex_datos tests/datos.sql
 crear cysavex_sharding 006_CysaVexSedeElectronicaSharding/sql/sharding.sql tests/sharding.sql
+crear cysavex_sede 002_CysaVexSedeElectronica/sql/sede.sql 002_CysaVexSedeElectronica/sql/directorio.sql
+crear cysavex_log 002_CysaVexSedeElectronica/sql/logglobal.sql
+crear cysavex_portafirmas 002_CysaVexSedeElectronica/sql/portafirmas.sql
+crear cysavex_tsa 002_CysaVexSedeElectronica/sql/tsa.sql
