@@ -400,11 +400,7 @@ namespace Npgsql
             string tabla = TablaDestino(t.Target);
             List<string> asignaciones = t.SetClauses.Cast<DbSetClause>().Select(c => Escalar(c.Property) + " = " + Escalar(c.Value)).ToList();
             if (asignaciones.Count == 0)
-            {
-                // Nothing to change: the row is still touched, so the affected count tells whether it exists.
-                string clave = Q(((DbScanExpression)t.Target.Expression).Target.ElementType.KeyMembers[0].Name);
-                asignaciones.Add(clave + " = " + clave);
-            }
+                throw new NotSupportedException("UPDATE sin columnas no soportado");
             return "UPDATE " + tabla + " SET " + string.Join(", ", asignaciones) + " WHERE " + Escalar(t.Predicate) + Retorno(t.Returning);
         }
 
