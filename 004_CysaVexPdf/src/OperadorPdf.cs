@@ -260,7 +260,8 @@ namespace CysaVex.Pdf
         public static void RepararPdf(string rutaSrc, string rutaDst)    // La normalización la hace ghostscript
         {
             // NOTA: Utilizar esto únicamente   si el   pdf   da  problemas  de  normalización, y sólo  usar  el  resultado   para  ésta.
-            string gsPath = "C:\\Program Files\\gs\\gs9.52\\bin\\gswin64c.exe";
+            // La clave RutaGhostscript de appSettings cambia la ruta del ejecutable (en Linux, /usr/bin/gs).
+            string gsPath = System.Configuration.ConfigurationManager.AppSettings["RutaGhostscript"] ?? "C:\\Program Files\\gs\\gs9.52\\bin\\gswin64c.exe";
 
             List<string> args = new List<string>();
             args.Add("-ignored"); // this argument cannot be omitted on Windows

@@ -1,6 +1,7 @@
 using System;
 using System.Configuration;
 using CysaVex.SedeElectronica.Sharding;
+using CysaVex.Pdf;
 using CysaVex.Util;
 using CysaVex.Util.Datos;
 
@@ -38,8 +39,15 @@ namespace CysaVex.Ejemplos
                     Entidad e = consulta.LoadEntidadPorDominio(args[1]) ?? consulta.LoadEntidadPorCsv(args[1]);
                     Console.WriteLine(e == null ? "No encontrada" : e.Id + " " + e.Descripcion + ": " + e.CSBdd);
                     return 0;
+                case "pdf":
+                    // Imprime los metadatos de un PDF y lo deja en otro con las páginas en A4
+                    Metadatos m = new Metadatos(args[1]);
+                    Console.WriteLine("Título: " + m.Titulo + ", autor: " + m.Autor + ", páginas: " + m.NumPaginas + ", A4: " + m.Dimensiones.EsA4);
+                    OperadorPdf.NormalizarTamaño(args[1], args[2], OperadorPdf.AnchoA4, OperadorPdf.AltoA4);
+                    Console.WriteLine(args[2] + ": " + new Metadatos(args[2]).Dimensiones.EsA4);
+                    return 0;
                 default:
-                    Console.WriteLine("Uso: CysaVex.Ejemplos.exe util NIF... | datos NOMBRE | sharding DOMINIO|CSV");
+                    Console.WriteLine("Uso: CysaVex.Ejemplos.exe util NIF... | datos NOMBRE | sharding DOMINIO|CSV | pdf entrada.pdf salida.pdf");
                     return 1;
             }
         }
