@@ -6,3 +6,6 @@ INSERT INTO entidades VALUES
   ('2', 'Ayuntamiento B', 'g1', 'L01000002', 'ABC', 'b.example.org', true, 'srv2'),
   ('3', 'Ayuntamiento C', 'g2', NULL, 'AB', NULL, false, 'srv1');
 INSERT INTO dominiossecundarios VALUES ('www.a.example.org', '1'), ('sede.c.example.org', '3');
+-- SedeTests (002): el servidor "sede" apunta a la base cysavex_sede; su entidad 70001 no tiene grupo.
+INSERT INTO servidoresbdd VALUES ('sede', 'Host=127.0.0.1;Username=cysavex;Password=cysavex;Database=cysavex_sede');
+INSERT INTO entidades VALUES ('70001', 'Sede de pruebas', NULL, 'L07000001', 'SED7', 'sede7.example.org', true, 'sede');

@@ -1,5 +1,7 @@
 using System;
 using System.Configuration;
+using CysaVex.SedeElectronica.Comun;
+using CysaVex.SedeElectronica.I19n;
 using CysaVex.SedeElectronica.Sharding;
 using CysaVex.Pdf;
 using CysaVex.Util;
@@ -46,8 +48,21 @@ namespace CysaVex.Ejemplos
                     OperadorPdf.NormalizarTamaño(args[1], args[2], OperadorPdf.AnchoA4, OperadorPdf.AltoA4);
                     Console.WriteLine(args[2] + ": " + new Metadatos(args[2]).Dimensiones.EsA4);
                     return 0;
+                case "sede":
+                    // Abre el contexto de la entidad por su dominio (sharding) y lista los idiomas de su base de datos
+                    using (Contexto contexto = Contexto.Load(args[1], null, new Consulta()))
+                    {
+                        if (contexto == null)
+                        {
+                            Console.WriteLine("No encontrada");
+                            return 1;
+                        }
+                        foreach (Idioma idioma in Idioma.List(contexto))
+                            Console.WriteLine(idioma.Id + ": " + idioma.Descripcion);
+                    }
+                    return 0;
                 default:
-                    Console.WriteLine("Uso: CysaVex.Ejemplos.exe util NIF... | datos NOMBRE | sharding DOMINIO|CSV | pdf entrada.pdf salida.pdf");
+                    Console.WriteLine("Uso: CysaVex.Ejemplos.exe util NIF... | datos NOMBRE | sharding DOMINIO|CSV | pdf entrada.pdf salida.pdf | sede DOMINIO");
                     return 1;
             }
         }

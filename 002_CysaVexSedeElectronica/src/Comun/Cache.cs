@@ -458,7 +458,7 @@ namespace CysaVex.SedeElectronica.Comun
 				if (!dict.ContainsKey(id))
 				{
 					_EntidadesPorId = null;
-					_EntidadesPorId = null;
+					_EntidadesPorDominio = null;
 					dict = GetDictEntidadesPorId(c);
 				}
 			}
