@@ -40,14 +40,18 @@ namespace CysaVex.Tests
                     foreach (ConnectionStringSettings c in ConfigurationManager.ConnectionStrings)
                         cs.AppendFormat("<add name=\"{0}\" connectionString=\"{1}\" />", c.Name, SecurityElement(c.ConnectionString));
                     File.WriteAllText(Path.Combine(dir, "web.config"),
-                        "<?xml version=\"1.0\"?><configuration><connectionStrings><clear/>" + cs + "</connectionStrings><system.web>" +
+                        "<?xml version=\"1.0\"?><configuration>" + SeccionEntityFramework + "<connectionStrings><clear/>" + cs + "</connectionStrings><system.web>" +
                         "<httpHandlers><add verb=\"*\" path=\"*\" type=\"CysaVex.Tests.HostAspNet+Manejador, CysaVex.Tests\" /></httpHandlers>" +
-                        "</system.web></configuration>");
+                        "</system.web>" + ProveedorEntityFramework + "</configuration>");
                     _Anfitrion = (Anfitrion)ApplicationHost.CreateApplicationHost(typeof(Anfitrion), "/", dir);
                 }
                 return _Anfitrion.Procesar(pagina, "m=" + metodo + (query == "" ? "" : "&" + query));
             }
         }
+
+        // El proveedor EF6 de 002 (stubs/Ef6Npgsql), registrado como en App.config
+        private const string SeccionEntityFramework = "<configSections><section name=\"entityFramework\" type=\"System.Data.Entity.Internal.ConfigFile.EntityFrameworkSection, EntityFramework, Version=6.0.0.0, Culture=neutral, PublicKeyToken=b77a5c561934e089\" /></configSections>";
+        private const string ProveedorEntityFramework = "<entityFramework codeConfigurationType=\"Npgsql.ConfiguracionNpgsql, EntityFramework6.Npgsql\" />";
 
         private static string SecurityElement(string s)
         {

@@ -1,7 +1,15 @@
 using System;
 using System.Configuration;
+using System.Data;
+using System.Linq;
+using System.Text;
+using System.Web;
 using CysaVex.SedeElectronica.Comun;
 using CysaVex.SedeElectronica.Directorio;
+using CysaVex.SedeElectronica.I19n;
+using CysaVex.SedeElectronica.Procedimientos;
+using CysaVex.SedeElectronica.Sede;
+using CysaVex.SedeElectronica.Tasas;
 using Consulta = CysaVex.SedeElectronica.Sharding.Consulta;
 using CysaVex.Util.Datos;
 using Xunit;
@@ -11,7 +19,9 @@ namespace CysaVex.Tests
     /// <summary>
     /// Ayudas comunes de las pruebas de 002 sobre cysavex_sede. En cysavex_sharding (tests/sharding.sql) el servidor
     /// "sede" apunta a cysavex_sede y tiene la entidad 70001 (dominio sede7.example.org, prefijo CSV SED7). Cada issue
-    /// inserta sus propias filas con sus claves (7..., 8..., 9...) y nunca borra las de otros.
+    /// inserta sus propias filas con sus claves (7..., 8..., 9...) y nunca borra las de otros. Los objetos de System.Web
+    /// (HttpCookie...) se crean sólo dentro de HostAspNet: bajo Mono, en el AppDomain de xunit, dejan a los demás tests sin
+    /// su App.config.
     /// </summary>
     public static class Sede
     {
@@ -77,6 +87,147 @@ namespace CysaVex.Tests
             Assert.Throws<ArgumentException>(() => new Contexto(null, "79999", consulta));
             Assert.Throws<ArgumentException>(() => Contexto.LoadByCsv("SED7ABC", consulta));
             Assert.Throws<ArgumentException>(() => Contexto.Load(null, " ", consulta));
+        }
+
+        public static void ContextosDeLaPeticion(HttpContext h)
+        {
+            // Sin Consulta: la de la caché web, con ShardingSedeElectronica del web.config
+            using (Contexto a = new Contexto(null, Sede.IdEntidadSharding), b = Contexto.Load("sede7.example.org", null))
+            {
+                // La cookie del idioma (System.Web, que en el AppDomain de xunit cambia la configuración de los demás tests)
+                HttpCookie ck = a.IdiomaPorDefecto.CreateIdiomaCookie("idioma", "sede7.example.org");
+                h.Response.Write((a.Cache == b.Cache) + " " + (a.ConsultaSharding == b.ConsultaSharding) + " " + ck.Value + " " + ck.Domain);
+            }
+        }
+
+        [Fact]
+        public void LaCacheSeCompartePorServidorSoloEnUnaPeticion()
+        {
+            Assert.Equal("True True es sede7.example.org", HostAspNet.Ejecutar("CysaVex.Tests.SedeContextoTests.ContextosDeLaPeticion").Texto);
+            using (Contexto a = Sede.Abrir(), b = Sede.Abrir())
+                Assert.NotSame(a.Cache, b.Cache);
+        }
+
+        [Fact]
+        public void GuardaSoloLoValidoYDentroDeLaTransaccion()
+        {
+            Sede.CrearEntidad("70020");
+            int id;
+            using (Contexto c = Sede.Abrir())
+            {
+                DiaInhabil d = Entidad.LoadPorId(c, "70020").CreateDiaInhabil(c);
+                Assert.True(c.HayCambiosPendientes());
+                Assert.Equal("Es obligatorio indicar una fecha", Assert.Throws<ValidacionException>(() => c.GuardarCambios()).Message);
+                d.Fecha = new DateTime(2024, 12, 25);
+                c.GuardarCambios();
+                Assert.False(c.HayCambiosPendientes());
+                id = d.Id;
+            }
+            using (Contexto c = Sede.Abrir())
+            {
+                Assert.Equal(new DateTime(2024, 12, 25), DiaInhabil.LoadPorId(c, id).Fecha);
+                // En la transacción de DatosSede: sin commit no queda nada
+                using (c.DatosSede.IniciarTransaccion())
+                {
+                    c.UseTransaction(c.DatosSede.Transaccion);
+                    DiaInhabil.LoadPorId(c, id).Eliminar(c);
+                    c.GuardarCambios();
+                    Assert.Same(c.DatosSede.Transaccion, c.GetTransaction());
+                    c.UseTransaction(null);
+                }
+                Assert.Null(c.GetTransaction());
+            }
+            using (Contexto c = Sede.Abrir())
+                Assert.NotNull(DiaInhabil.LoadPorId(c, id));
+        }
+
+        [Fact]
+        public void ConfiguracionDeLaBaseSobreescritaPorAppSettings()
+        {
+            using (Contexto c = Sede.Abrir())
+            {
+                Assert.Equal("/tmp/cysavex/comun/", c.FileBaseComun);
+                // App.config pone 10 sobre el 0 de la tabla configuracion
+                Assert.Equal("10", ConfiguracionSede.GetConfiguracion(c, "CysaVex.LogGlobal.MinLevel"));
+                Assert.Null(ConfiguracionSede.GetConfiguracionOpcional(c, "CysaVex.Prueba7"));
+                Assert.Throws<Exception>(() => ConfiguracionSede.GetConfiguracion(c, "CysaVex.Prueba7"));
+            }
+        }
+
+        [Fact]
+        public void LogGlobalDesdeElNivelMinimo()
+        {
+            string tag = "7-" + Guid.NewGuid().ToString("N");
+            using (Contexto c = Sede.Abrir())
+            {
+                c.LogGlobal(Contexto.LogLevel.Debug, tag, 7, "por debajo del mínimo");
+                c.LogGlobal(Contexto.LogLevel.Error, tag, null, "fallo", new InvalidOperationException("motivo"));
+                DataTable t = c.DatosLogGlobal.EjecutarConsulta("SELECT * FROM logglobal WHERE ctag=:t", new Parametro("t", tag));
+                DataRow r = Assert.Single(t.Rows.Cast<DataRow>());
+                Assert.Equal(30, r["inivel"]);
+                Assert.Equal("sede", r["idparticion"]);
+                Assert.Equal(DBNull.Value, r["iid"]);
+                Assert.StartsWith("fallo\r\n\r\n", (string)r["ctexto"]);
+                Assert.Contains("motivo", (string)r["ctexto"]);
+            }
+        }
+
+        [Fact]
+        public void CatalogosEnCache()
+        {
+            Sede.Sql("INSERT INTO materias VALUES ('7A', 'Materia 7A') ON CONFLICT DO NOTHING;" +
+                "INSERT INTO submaterias (cpk_submateria, cdescsubmateria, cfk_materia) VALUES ('7A1', 'Submateria 7A1', '7A') ON CONFLICT DO NOTHING;" +
+                "INSERT INTO siatramites (cpk_siatramite, cdescsiatramite) VALUES ('7S', 'Trámite SIA 7') ON CONFLICT DO NOTHING;" +
+                "INSERT INTO siatipos VALUES ('7S', 'Tipo SIA 7') ON CONFLICT DO NOTHING;" +
+                "INSERT INTO siatipos1 VALUES ('7S', 'Tipo SIA 1 7') ON CONFLICT DO NOTHING;" +
+                "INSERT INTO siatipos2 VALUES ('7S', 'Tipo SIA 2 7') ON CONFLICT DO NOTHING;" +
+                "INSERT INTO aplicaciones VALUES ('7AP', 'Aplicación 7', NULL, 'http://localhost/7', 'Sección 7') ON CONFLICT DO NOTHING;" +
+                "INSERT INTO destinospago (ipk_destinopago, cdescdestinopago, nidaplicaciontpv) VALUES (70001, 'Destino 7 TPV', 7) ON CONFLICT DO NOTHING;" +
+                "DELETE FROM materias WHERE cpk_materia='7B'");
+            using (Contexto c = Sede.Abrir())
+            {
+                Assert.Equal("Materia 7A", Materia.LoadPorId(c, "7A").Descripcion);
+                Assert.Contains(Materia.ListMaterias(c), m => m.Id == "7A");
+                Assert.Equal("Materia 7A", Submateria.LoadPorId(c, "7A1").GetMateria(c).Descripcion);
+                Assert.Equal("Trámite SIA 7", SiaTramite.LoadPorId(c, "7S").Descripcion);
+                Assert.Equal("Tipo SIA 7", SiaTipo.LoadPorId(c, "7S").Descripcion);
+                Assert.Equal("Tipo SIA 1 7", SiaTipo1.LoadPorId(c, "7S").Descripcion);
+                Assert.Equal("Tipo SIA 2 7", SiaTipo2.LoadPorId(c, "7S").Descripcion);
+                Assert.Equal("Sección 7", CysaVex.SedeElectronica.Procedimientos.Aplicacion.LoadPorId(c, "7AP").TituloSeccion);
+                Assert.Equal(7, DestinoPago.LoadPorId(c, 70001).IdAplicacionTpv);
+                Assert.Contains(DestinoPago.ListDestinosPago(c), d => d.Id == 70001);
+                // Un id desconocido recarga la lista: se encuentra la fila añadida después
+                Assert.Null(Materia.LoadPorId(c, "7B"));
+                Sede.Sql("INSERT INTO materias VALUES ('7B', 'Materia 7B')");
+                Assert.Equal("Materia 7B", Materia.LoadPorId(c, "7B").Descripcion);
+                // Los clones quedan en el contexto sin cambios pendientes
+                Assert.False(c.HayCambiosPendientes());
+            }
+        }
+
+        [Fact]
+        public void IdiomasYSusAyudas()
+        {
+            Sede.Sql("INSERT INTO idiomas VALUES ('7x', 99, 70) ON CONFLICT DO NOTHING;" +
+                "INSERT INTO idiomasi19n VALUES ('7x', 'es', 'Idioma siete'), ('7x', '7x', 'Sieteñol'), ('es', '7x', 'Español en 7x') ON CONFLICT DO NOTHING");
+            using (Contexto c = Sede.Abrir())
+            {
+                Idioma es = c.IdiomaPorDefecto, x = Idioma.LoadPorId(c, "7x");
+                Assert.Contains(Idioma.List(c), i => i.Id == "7x");
+                Assert.Equal("Español", es.Descripcion);
+                Assert.Equal("Sieteñol", x.Descripcion);
+                Assert.Equal("Idioma siete", x.DescripcionCastellano);
+                Assert.Equal("Español en 7x", es.GetDescripcion(x));
+                Assert.Equal("Idioma siete", x.GetDescripcion(es));
+                Assert.Equal("es", es.GetCultureInfo().Name);
+                // El filtro de búsqueda: texto completo en castellano, sin acentos en los demás
+                foreach (var (i, buscado, encontrado) in new[] { (es, "camión", 1L), (es, "bomba", 0L), (x, "BOMBERÓS", 0L), (x, "bomberós", 1L) })
+                {
+                    StringBuilder sb = new StringBuilder("SELECT count(*) FROM (SELECT 'Los camiones de bomberos' AS t) x WHERE true");
+                    i.FiltrarTSAdo(sb, "t", "q");
+                    Assert.Equal(encontrado, c.DatosSede.EjecutarEscalar(sb.ToString(), new Parametro("q", buscado)));
+                }
+            }
         }
 
         [Fact]
