@@ -61,6 +61,7 @@ namespace CysaVex.SedeElectronica.Csv
                 consultaSharding = contextoOrigen.ConsultaSharding;
             if (codigoCsv == null)
                 throw new ArgumentException();
+            _ConsultaSharding = consultaSharding;
             // 20-character codes are resolved by entity. The origin context is reused when the
             // entity is unknown or already on the same database server; otherwise a new context on
             // the entity's server is opened and owned.
@@ -110,11 +111,12 @@ namespace CysaVex.SedeElectronica.Csv
             }
             // Portafirmas and TSA codes are prefetched so Csv.Load can reuse the row, matched
             // through DataRowCsv, instead of querying again. The row is read through the context
-            // chosen above, and only afterwards may CheckDataRow move to another server.
+            // chosen above, and only afterwards may CheckDataRow move to another server. As in
+            // Csv.Load, a 14-character code is a Portafirmas one whatever its first letter.
             if ((codigoCsv.Length == 15 || codigoCsv.Length == 14) && (codigoCsv.StartsWith("P") || codigoCsv.StartsWith("T")))
             {
                 // Intentar cargar el DataRow con lo que necesita la función Csv.Load
-                if (codigoCsv.StartsWith("P"))
+                if (codigoCsv.StartsWith("P") || codigoCsv.Length == 14)
                 {
                     _DataRow = CysaVex.SedeElectronica.Csv.Csv.GetPortafirmasDataRow(_Contexto, codigoCsv);
                     _DataRowCsv = codigoCsv;

@@ -87,7 +87,9 @@ namespace CysaVex.SedeElectronica.Procedimientos
             r.cfk_entidad = dr["cfk_entidad"].AString();
             r.ifk_procedimiento = dr["ifk_procedimiento"].AInt32();
             r.ccodigosia = dr["ccodigosia"].AString();
-            r.cinfonormativa = dr["cinfonormativa"].AString();
+            // Read with "SELECT p.*,ep.*" (Entidad.ListProcedimientos), the link's own column comes
+            // second and the data adapter names it cinfonormativa1.
+            r.cinfonormativa = dr[dr.Table.Columns.Contains("cinfonormativa1") ? "cinfonormativa1" : "cinfonormativa"].AString();
             c.AttachToOrGet<Modelo.entidades_procedimientos>("entidades_procedimientos", ref r);
             Init(c, r, p);
         }

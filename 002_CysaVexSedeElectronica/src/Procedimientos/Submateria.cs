@@ -120,6 +120,7 @@ namespace CysaVex.SedeElectronica.Procedimientos
             r.cfk_materia = _Row.cfk_materia;
             r.cpk_submateria = _Row.cpk_submateria;
             r.ifk_siamateria = _Row.ifk_siamateria;
+            r.ifk_funcal = _Row.ifk_funcal;
 
             c.AttachToOrGet<Modelo.submaterias>("submaterias", ref r);
             return new Submateria(r);

@@ -93,6 +93,7 @@ namespace CysaVex.SedeElectronica.Sede
             _RowI19n.cfk_idioma = i.Id;
             _Contexto.AddGuardarObserver(this);
             _Row.entidades = e.Row;
+            _Row.cfk_entidad = e.Id;
             this.Orden = 0;
             this.Url = "";
         }
@@ -126,6 +127,7 @@ namespace CysaVex.SedeElectronica.Sede
             set
             {
                 _Row.iorden = value;
+                _Contexto.AddGuardarObserver(this);
             }
         }
 
@@ -138,6 +140,7 @@ namespace CysaVex.SedeElectronica.Sede
             set
             {
                 _Row.curl = value;
+                _Contexto.AddGuardarObserver(this);
             }
         }
 

@@ -41,6 +41,7 @@ namespace CysaVex.SedeElectronica.Sede
             _Contexto.ModeloSede.diasinhabiles.Add(_Row);
             _Contexto.AddGuardarObserver(this);
             _Row.entidades = e.Row;
+            _Row.cfk_entidad = e.Id;
             // DateTime.MinValue marks the date as not yet set, and Validar rejects it until a real
             // date is assigned.
             this.Fecha = DateTime.MinValue;
@@ -163,6 +164,7 @@ namespace CysaVex.SedeElectronica.Sede
             _Contexto.ModeloSede.incidencias.Add(_Row);
             _Contexto.AddGuardarObserver(this);
             _Row.entidades = (e == null) ? null : e.Row;
+            _Row.cfk_entidad = (e == null) ? null : e.Id;
             this.Descripcion = "";
             this.FechaInicio = DateTime.Today;
             this.FechaFin = DateTime.Today.AddDays(1);

@@ -203,7 +203,7 @@ namespace CysaVex.SedeElectronica.Tasas
         public void Eliminar(Contexto c)
         {
             if (!IsEliminable(c))
-                throw new NotSupportedException("El subtipo de procedimiento no es eliminable");
+                throw new NotSupportedException("La tasa no es eliminable");
             // This only marks the row for deletion. Validar checks for payments again before the
             // save.
             c.ModeloSede.tasas.Remove(_Row);
@@ -233,7 +233,7 @@ namespace CysaVex.SedeElectronica.Tasas
                 {
                     rv.Valido = false;
                     rv.Objeto = this;
-                    rv.Mensaje = "La entidad no se puede eliminar";
+                    rv.Mensaje = "La tasa no se puede eliminar";
                 }
             }
             else
