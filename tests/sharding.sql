@@ -9,3 +9,5 @@ INSERT INTO dominiossecundarios VALUES ('www.a.example.org', '1'), ('sede.c.exam
 -- SedeTests (002): el servidor "sede" apunta a la base cysavex_sede; su entidad 70001 no tiene grupo.
 INSERT INTO servidoresbdd VALUES ('sede', 'Host=127.0.0.1;Username=cysavex;Password=cysavex;Database=cysavex_sede');
 INSERT INTO entidades VALUES ('70001', 'Sede de pruebas', NULL, 'L07000001', 'SED7', 'sede7.example.org', true, 'sede');
+-- SedeCsvTests (002): entidad 80001 en el servidor "sede", prefijo CSV HKR (letras del alfabeto de los CSV de 20).
+INSERT INTO entidades VALUES ('80001', 'Sede de pruebas 8', NULL, NULL, 'HKR', NULL, true, 'sede');

@@ -1,6 +1,7 @@
 using System;
 using System.Configuration;
 using CysaVex.SedeElectronica.Comun;
+using CysaVex.SedeElectronica.Csv;
 using CysaVex.SedeElectronica.I19n;
 using CysaVex.SedeElectronica.Sharding;
 using CysaVex.Pdf;
@@ -59,10 +60,17 @@ namespace CysaVex.Ejemplos
                         }
                         foreach (Idioma idioma in Idioma.List(contexto))
                             Console.WriteLine(idioma.Id + ": " + idioma.Descripcion);
+                        // Con un CSV (20 caracteres, o 14/15 de Portafirmas y TSA), busca el documento y su fichero
+                        if (args.Length > 2)
+                            using (ContextoCsv cc = new ContextoCsv(contexto, args[2]))
+                            {
+                                Csv csv = Csv.Load(cc, args[2]);
+                                Console.WriteLine(csv == null ? "CSV no encontrado" : csv.CodigoCsvFormateado + ": " + csv.Titulo + " (" + csv.Tipo + ", " + csv.FechaCreacion + ") " + csv.FilePathOriginal);
+                            }
                     }
                     return 0;
                 default:
-                    Console.WriteLine("Uso: CysaVex.Ejemplos.exe util NIF... | datos NOMBRE | sharding DOMINIO|CSV | pdf entrada.pdf salida.pdf | sede DOMINIO");
+                    Console.WriteLine("Uso: CysaVex.Ejemplos.exe util NIF... | datos NOMBRE | sharding DOMINIO|CSV | pdf entrada.pdf salida.pdf | sede DOMINIO [CSV]");
                     return 1;
             }
         }

@@ -249,3 +249,121 @@ namespace CysaVex.Tests
         }
     }
 }
+
+namespace CysaVex.Tests
+{
+    using System.IO;
+    using System.Linq;
+    using CysaVex.SedeElectronica.Csv;
+    using CysaVex.SedeElectronica.Eni;
+    using CysaVex.SedeElectronica.Formularios;
+    using CysaVex.SedeElectronica.Geografia;
+    using CysaVex.SedeElectronica.I19n;
+    using CysaVex.SedeElectronica.Notificaciones;
+    using CysaVex.SedeElectronica.Procedimientos;
+    using CysaVex.SedeElectronica.Sede;
+    using CysaVex.SedeElectronica.TablonAnuncios;
+    using CysaVex.SedeElectronica.Tasas;
+    using CysaVex.Util;
+
+    /// <summary>
+    /// Issue 8: CSV, ENI, procedimientos y catálogos del portal. Filas propias con claves 8...: la entidad 80001 (en
+    /// cysavex_sharding con el prefijo CSV HKR, servidor "sede"), el idioma "8x" y los ids 8001...
+    /// </summary>
+    public class SedeCsvTests
+    {
+        const string Ent = "80001";
+        const string Csv20 = "HKRACDEFHJKLMNPQRTUK", CsvP = "P8ABCDEFGHJKLMX", CsvT = "T8ABCDEFGHJKLM6", CsvT14 = "T8ABCDEFGHJKLM";
+
+        static Contexto Abrir(string sql = null)
+        {
+            Sede.CrearEntidad(Ent);
+            Sede.Sql("INSERT INTO idiomas VALUES ('8x', 8, 8) ON CONFLICT DO NOTHING");
+            if (sql != null) Sede.Sql(sql);
+            return Sede.Abrir();
+        }
+
+        static void Fichero(string ruta, byte[] contenido)
+        {
+            ruta = ruta.Replace('\\', '/');
+            Directory.CreateDirectory(Path.GetDirectoryName(ruta));
+            File.WriteAllBytes(ruta, contenido);
+        }
+
+        [Fact]
+        public void CsvDe20CaracteresConHuellaFirmasYFicheros()
+        {
+            byte[] huella = { 8, 0, 1 };
+            Sede.Sql("DELETE FROM firma.firmantes_codigosverificacion WHERE ifk_codigoverificacion=8001; DELETE FROM firma.huellascsv WHERE ifk_codigoverificacion=8001;" +
+                "DELETE FROM firma.codigosverificacion WHERE ipk_codigoverificacion=8001; DELETE FROM firma.documentos WHERE ipk_documento=8001;" +
+                "DELETE FROM firma.firmantes WHERE ipk_firmante=8001; DELETE FROM firma.firmas WHERE ipk_firma=8001;" +
+                "INSERT INTO firma.documentos VALUES (8001, '2024-03-01 10:00', '80001', '\\x0808'::bytea);" +
+                "INSERT INTO firma.codigosverificacion VALUES (8001, '" + Csv20 + "', 'Decreto 8', true, 'TD01', 'EE01', true, '80001', 8001);" +
+                "INSERT INTO firma.huellascsv VALUES (8001, '\\x080001'::bytea); INSERT INTO firma.firmas VALUES (8001, '2024-03-02 11:00');" +
+                "INSERT INTO firma.firmantes VALUES (8001, 8001); INSERT INTO firma.firmantes_codigosverificacion VALUES (8001, 8001)");
+            Sede.CrearEntidad(Ent);
+            // Sin contexto de origen: el prefijo HKR lleva al servidor de la entidad 80001
+            using (ContextoCsv cc = new ContextoCsv(new Consulta(), Csv20))
+            {
+                Csv csv = Csv.Load(cc, Csv20, huella);
+                Assert.Equal(Csv.TipoEnum.Csv20, csv.Tipo);
+                Assert.Equal(new object[] { "Decreto 8", "TD01", "EE01", Ent, new DateTime(2024, 3, 2, 11, 0, 0) },
+                    new object[] { csv.Titulo, csv.TipoEni.Id, csv.EstadoElaboracion.Id, csv.IdEntidad, csv.FechaUltimaFirma });
+                Assert.Equal(new byte[] { 8, 8 }, csv.HashSha3512);
+                Assert.EndsWith("firma/infocsv.aspx?csv=" + Csv20 + "&entidad=80001", csv.UrlDetalle);
+                Assert.Equal("HKRA CDEF HJKL MNPQ RTUK", csv.CodigoCsvFormateado);
+                // El PAdES y el original, en la ruta distribuida de la entidad
+                Fichero("/tmp/cysavex/entidades/80001/Firmas/PAdESCsv/0/8001", new byte[] { 1, 2, 3 });
+                Fichero("/tmp/cysavex/entidades/80001/Firmas/DocumentosOriginales/0/8001", new byte[] { 4, 5 });
+                Assert.Equal("/tmp/cysavex/entidades/80001/Firmas/PAdESCsv/0/8001", csv.FilePath.Replace('\\', '/'));
+                using (Stream s = csv.OpenStream()) Assert.Equal(3, s.Length);
+                Assert.Equal(2, csv.FileSize);
+                Assert.Equal(Csv20, Csv.LoadFromFirmaIdCodigoVerificacion(cc, 8001).CodigoCsv);
+                // Otra huella, un dígito de control erróneo o un código que no existe: no se encuentra
+                Assert.Null(Csv.Load(cc, Csv20, new byte[] { 9 }));
+                Assert.Equal(false, Csv.EsValido(cc, Csv20.Substring(0, 19) + "A"));
+                Assert.Null(Csv.Load(cc, Csv20.Substring(0, 19) + "A"));
+                Assert.Null(Csv.Load(cc, "HKRAAAAAAAAAAAAAAAA" + "R"));
+            }
+        }
+
+        [Fact]
+        public void CsvDePortafirmasYTsa()
+        {
+            using (Contexto c = Abrir())
+            {
+                c.DatosPortaFirmas.EjecutarComando(c.DatosPortaFirmas.CrearSelect("DELETE FROM firmantes WHERE ifk_documento IN (8001, 8002); DELETE FROM documentos WHERE ipk_documento IN (8001, 8002);" +
+                    "INSERT INTO documentos VALUES (8001, '" + CsvP + "', 'Contrato 8', '2024-04-01 09:00', '80001'), (8002, '" + CsvT14 + "', 'Acta 8', '2024-04-02 09:00', '80001');" +
+                    "INSERT INTO firmantes (ifk_documento, tfechahoralocal) VALUES (8001, '2024-04-03 12:00'), (8001, '2024-04-05 12:00')"));
+                c.DatosTsa.EjecutarComando(c.DatosTsa.CrearSelect("DELETE FROM sellos WHERE ipk_sellos=8001;" +
+                    "INSERT INTO sellos VALUES (8001, '" + CsvT + "', 'Sello 8', '2024-04-06 08:00', '80001')"));
+                Csv p;
+                using (ContextoCsv cc = new ContextoCsv(c, CsvP))
+                    p = Csv.Load(cc, CsvP);
+                Assert.Equal(new object[] { Csv.TipoEnum.Portafirmas, 8001, "Contrato 8", "TD99", new DateTime(2024, 4, 5, 12, 0, 0) },
+                    new object[] { p.Tipo, p.Id, p.Titulo, p.TipoEni.Id, p.FechaUltimaFirma });
+                Assert.EndsWith("portafirmas/FirmaDocumento/0/8001.pdf", p.FilePath.Replace('\\', '/'));
+                Fichero(p.FilePathOriginal, new byte[] { 8, 8, 8 });
+                Assert.Equal(Sha3.ComputeHashOfContent(new byte[] { 8, 8, 8 }), p.HashSha3512);
+                // 15 caracteres con T: TSA; 14 caracteres, empiece por lo que empiece: Portafirmas
+                using (ContextoCsv cc = new ContextoCsv(c, CsvT))
+                {
+                    Csv t = Csv.Load(cc, CsvT);
+                    Assert.Equal(new object[] { Csv.TipoEnum.Tsa, 8001, "Sello 8", t.FechaCreacion }, new object[] { t.Tipo, t.Id, t.Titulo, t.FechaUltimaFirma });
+                    Assert.EndsWith("tsa/sello.aspx?csv=" + CsvT + "&entidad=80001", t.UrlDetalle);
+                }
+                Assert.Equal(CsvT, Csv.LoadFromIdSelloTsa(c, 8001).CodigoCsv);
+                using (ContextoCsv cc = new ContextoCsv(c, CsvT14))
+                {
+                    Csv t14 = Csv.Load(cc, CsvT14);
+                    Assert.Equal(new object[] { Csv.TipoEnum.Portafirmas, 8002 }, new object[] { t14.Tipo, t14.Id });
+                }
+                // Dígito de control erróneo, otra letra inicial o un código que no existe
+                using (ContextoCsv cc = new ContextoCsv(c, "P8ABCDEFGHJKLMA"))
+                    Assert.Null(Csv.Load(cc, "P8ABCDEFGHJKLMA"));
+                Assert.Null(Csv.Load(new ContextoCsv(c, "X8ABCDEFGHJKLMC"), "X8ABCDEFGHJKLMC"));
+                Assert.Null(Csv.Load(new ContextoCsv(c, "P8ZZZZZZZZZZZZT"), "P8ZZZZZZZZZZZZT"));
+            }
+        }
+    }
+}

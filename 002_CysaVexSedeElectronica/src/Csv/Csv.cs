@@ -144,9 +144,9 @@ namespace CysaVex.SedeElectronica.Csv
                         csv._FechaCreacion = DatosUtil.ADate(drTsa["tfechahorasello"]);
                         // The configured FileBase is concatenated without a separator, so it must
                         // end in one. The modified PDF gets the "pdf" extension, while the sealed
-                        // original is passed an empty one.
+                        // original has none (an empty one would leave "id." under Mono).
                         csv._FilePath = Ficheros.GetRutaFicheroDistribuido(ConfiguracionSede.GetConfiguracion(cc.Contexto, "CysaVex.Tsa.FileBase") + @"PDFsModificados", csv._Id, false, "pdf");
-                        csv._FilePathOriginal = Ficheros.GetRutaFicheroDistribuido(ConfiguracionSede.GetConfiguracion(cc.Contexto, "CysaVex.Tsa.FileBase") + @"DocumentosSellados", csv._Id, false, "");
+                        csv._FilePathOriginal = Ficheros.GetRutaFicheroDistribuido(ConfiguracionSede.GetConfiguracion(cc.Contexto, "CysaVex.Tsa.FileBase") + @"DocumentosSellados", csv._Id, false);
                         csv._UrlDetalle = entidad.GetUrlSedeElectronica(cc.Contexto, "tsa/sello.aspx", "csv=" + codigoCsv);
                         csv._UrlDocumento = entidad.GetUrlSedeElectronica(cc.Contexto, "tsa/documento.aspx", "csv=" + codigoCsv + "&tipo=pdfmodificado&abrir=true");
                     }
@@ -314,9 +314,9 @@ namespace CysaVex.SedeElectronica.Csv
             csvObj._UrlDetalle = entidad.GetUrlSedeElectronica(cc.Contexto, "firma/infocsv.aspx", "csv=" + csv);
             csvObj._UrlDocumento = entidad.GetUrlSedeElectronica(cc.Contexto, "firma/documento.aspx", "csv=" + csv + "&modo=abrir");
             // Ruta del PAdES del CSV
-            csvObj._FilePath = Ficheros.GetRutaFicheroDistribuido(entidad.GetRutaDocumentosBase(cc.Contexto) + @"Firmas\PAdESCsv", csvObj._Id, false, "");
+            csvObj._FilePath = Ficheros.GetRutaFicheroDistribuido(entidad.GetRutaDocumentosBase(cc.Contexto) + @"Firmas\PAdESCsv", csvObj._Id, false);
             // Ruta del documento original
-            csvObj._FilePathOriginal = Ficheros.GetRutaFicheroDistribuido(entidadOriginal.GetRutaDocumentosBase(cc.Contexto) + @"Firmas\DocumentosOriginales", DatosUtil.AInt32(dr["ipk_documento"]), false, "");
+            csvObj._FilePathOriginal = Ficheros.GetRutaFicheroDistribuido(entidadOriginal.GetRutaDocumentosBase(cc.Contexto) + @"Firmas\DocumentosOriginales", DatosUtil.AInt32(dr["ipk_documento"]), false);
             return csvObj;
         }
 
