@@ -294,16 +294,18 @@ namespace CysaVex.Pdf
 
             Process p = Process.Start(start);
 
-            // Waits without a timeout. Standard error is only read when the exit code is non-zero,
-            // and its lines are joined into the exception message.
+            // Waits without a timeout. Standard error is read to the end first (gs stops once the
+            // pipe is full); when the exit code is non-zero its lines are joined into the exception
+            // message.
+            StringReader err = new StringReader(p.StandardError.ReadToEnd());
             p.WaitForExit();
 
             if (p.ExitCode != 0)
             {
                 StringBuilder sb = new StringBuilder();
-                while (!p.StandardError.EndOfStream)
+                while (err.Peek() >= 0)
                 {
-                    sb.Append(p.StandardError.ReadLine());
+                    sb.Append(err.ReadLine());
                     sb.Append(" ");
                 }
                 throw new Exception("Error ejecutando GhostScript: " + sb.ToString());   // cuando se produce este error podemos tratar de repararlo si realmente el doc es válido

@@ -209,6 +209,8 @@ namespace iText.Kernel.Pdf
 
 		public PdfDocument GetDocument() { return Documento; }
 
+		public PdfDictionary GetPdfObject() { return new PdfDictionary(Pagina); }
+
 		public Rectangle GetMediaBox() { return Caja(Pagina.Elements.GetRectangle("/MediaBox")); }
 
 		public Rectangle GetCropBox()
@@ -391,7 +393,25 @@ namespace iText.Kernel.Pdf
 
 		internal PdfDictionary(Sharp.PdfDictionary dic) { Dic = dic; }
 
+		/// <summary>
+		/// Quita la clave; devuelve null (no se usa lo quitado).
+		/// </summary>
+		public PdfObject Remove(PdfName key)
+		{
+			Dic.Elements.Remove(key.Nombre);
+			return null;
+		}
+
 		internal override Sharp.PdfItem Item { get { return Dic.Reference != null ? (Sharp.PdfItem)Dic.Reference : Dic; } }
+	}
+
+	public class PdfName
+	{
+		public static readonly PdfName Annots = new PdfName("/Annots");
+
+		internal string Nombre;
+
+		private PdfName(string nombre) { Nombre = nombre; }
 	}
 
 	public class PdfArray : PdfObject

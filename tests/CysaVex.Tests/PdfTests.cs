@@ -58,6 +58,24 @@ namespace CysaVex.Tests
 			return CrearPaginas("Titulo", textos.Select(t => (595f, 842f, 0, t)).ToArray());
 		}
 
+		/// <summary>
+		/// El PDF con un enlace en (10, 10)-(50, 30) de la primera página y, si se da, una CropBox.
+		/// </summary>
+		string Modificar(string pdf, bool enlace, XRect? recorte = null)
+		{
+			var d = PdfSharp.Pdf.IO.PdfReader.Open(pdf, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Modify);
+			if (enlace) d.Pages[0].AddWebLink(new PdfSharp.Pdf.PdfRectangle(new XPoint(10, 10), new XPoint(50, 30)), "http://example.org");
+			if (recorte != null) d.Pages[0].Elements["/CropBox"] = new PdfSharp.Pdf.PdfRectangle(recorte.Value);
+			string f = _T.Create("pdf");
+			d.Save(f);
+			return f;
+		}
+
+		static UglyToad.PdfPig.Core.PdfRectangle[] Enlaces(byte[] pdf)
+		{
+			using (var pig = Pig.Open(pdf)) return pig.GetPage(1).ExperimentalAccess.GetAnnotations().Select(a => a.Rectangle).ToArray();
+		}
+
 		static string Ejecutar(string programa, string args)
 		{
 			var p = Process.Start(new ProcessStartInfo(programa, args) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
@@ -136,7 +154,7 @@ namespace CysaVex.Tests
 			string png = _T.Create("png");
 			using (var bmp = new System.Drawing.Bitmap(8, 8)) bmp.Save(png, System.Drawing.Imaging.ImageFormat.Png);
 			string entrada = Crear("uno", "dos"), salida = _T.Create("pdf");
-			using (var compartida = new SelloPdfPaginaCompartida(300, 300, CrearPaginas(null, (200, 100, 0, "COMPARTIDO"))))
+			using (var compartida = new SelloPdfPaginaCompartida(300, 300, Modificar(CrearPaginas(null, (200, 100, 0, "COMPARTIDO")), true)))
 			using (var aPagina = new SelloPdfPaginaAPagina(300, 500, CrearPaginas(null, (200, 100, 0, "SOLOUNA"))))
 				EstampadorPdf.SSellar(entrada, salida, new List<Sello> { new SelloImagen(50, 50, 40, 40, png), compartida, aPagina });
 
@@ -145,6 +163,8 @@ namespace CysaVex.Tests
 			Assert.Contains("COMPARTIDO", pags[1]);
 			Assert.Contains("SOLOUNA", pags[0]);
 			Assert.DoesNotContain("SOLOUNA", pags[1]);
+			// El enlace de la página estampada se desplaza con ella a (300, 300).
+			Assert.Equal(310, Enlaces(File.ReadAllBytes(salida)).Single().Left);
 			Assert.Equal(2, Ejecutar("pdfimages", "-list \"" + salida + "\"").Split('\n').Count(l => l.Contains(" image ") && !l.Contains("smask")));
 		}
 
@@ -198,6 +218,11 @@ namespace CysaVex.Tests
 			Assert.Equal(new[] { "P2", "P3" }, Paginas(copia).Take(2).Select(p => p.Trim()));
 			Assert.Equal("Copia", new Metadatos(copia).Titulo);
 
+			// Las anotaciones quedan una vez; al reescalar, con su rectángulo reescalado.
+			byte[] enlazado = File.ReadAllBytes(Modificar(entrada, true));
+			Assert.Single(Enlaces(OperadorPdf.SOperarPaginas(enlazado, new OperadorPdf.Opciones { NumPags = 1 })));
+			Assert.Equal(80, Enlaces(OperadorPdf.SOperarPaginas(enlazado, new OperadorPdf.Opciones { NumPags = 1, Operacion = new OpPdfReescalar(1190, 1684, false) })).Single().Width, 1);
+
 			byte[] horario = OperadorPdf.SOperarPaginas(File.ReadAllBytes(entrada), new OperadorPdf.Opciones { NumPags = 1, Operacion = new OpPdfRotar90(true) });
 			byte[] antihorario = OperadorPdf.SOperarPaginas(File.ReadAllBytes(entrada), new OperadorPdf.Opciones { NumPags = 1, Operacion = new OpPdfRotar90(false) });
 			using (var pig = Pig.Open(horario)) Assert.Equal(90, pig.GetPage(1).Rotation.Value);
@@ -223,6 +248,12 @@ namespace CysaVex.Tests
 			Assert.False(OperadorPdf.RequiereNormalizacionTamaño(salida, OperadorPdf.AnchoA4, OperadorPdf.AltoA4));
 			Assert.Contains("pequeña", Paginas(salida)[0]);
 			Assert.Equal(595.28f, OperadorPdf.ConvertirMilimetrosAPuntos(210), 2);
+
+			// Recortada a (30, 702)-(325, 832), esa esquina pasa a la de la zona centrada, (150, 356): el
+			// texto en x 40 queda en x 160.
+			string recortada = Modificar(Crear("esquina"), false, new XRect(30, 702, 295, 130)), centrada = _T.Create("pdf");
+			OperadorPdf.NormalizarTamaño(recortada, centrada, OperadorPdf.AnchoA4, OperadorPdf.AltoA4);
+			using (var pig = Pig.Open(centrada)) Assert.InRange(pig.GetPage(1).GetWords().Single().BoundingBox.Left, 159, 161);
 		}
 
 		/// <summary>
