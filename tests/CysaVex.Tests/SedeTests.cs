@@ -254,6 +254,7 @@ namespace CysaVex.Tests
 {
     using System.IO;
     using System.Linq;
+    using CysaVex.SedeElectronica;
     using CysaVex.SedeElectronica.Csv;
     using CysaVex.SedeElectronica.Eni;
     using CysaVex.SedeElectronica.Formularios;
@@ -364,6 +365,267 @@ namespace CysaVex.Tests
                 Assert.Null(Csv.Load(new ContextoCsv(c, "X8ABCDEFGHJKLMC"), "X8ABCDEFGHJKLMC"));
                 Assert.Null(Csv.Load(new ContextoCsv(c, "P8ZZZZZZZZZZZZT"), "P8ZZZZZZZZZZZZT"));
             }
+        }
+
+        [Fact]
+        public void TiposYEstadosEni()
+        {
+            using (Contexto c = Sede.Abrir())
+            {
+                Assert.Equal("Otros", TipoEniDocumento.Load(c, TipoEniDocumento.IdOtros).Descripcion);
+                Assert.Null(TipoEniDocumento.Load(c, "TD00"));
+                Assert.Equal("TD01", TipoEniDocumento.List(c).First().Id);
+                Assert.Equal("Original", EstadoElaboracionDocumento.Load(c, EstadoElaboracionDocumento.IdOriginal).Descripcion);
+                Assert.Equal(EstadoElaboracionDocumento.LoadDictionary(c).Count, EstadoElaboracionDocumento.List(c).Count);
+            }
+        }
+
+        // Procedimiento 8001 de la submateria 8S (funcal 88) con su enlace a la entidad, subtipo base y subtipo; cada
+        // prueba parte de las mismas filas.
+        const string SqlProcedimiento = "DELETE FROM segex.expedientes WHERE ipk_expediente=8001; DELETE FROM subtiposprocedimiento WHERE ipk_subtipoprocedimiento=8001;" +
+            "DELETE FROM subtiposbaseprocedimiento WHERE ipk_subtipobaseprocedimiento=8001; DELETE FROM entidades_procedimientos WHERE ifk_procedimiento=8001;" +
+            "DELETE FROM procedimientos WHERE ipk_procedimiento=8001;" +
+            "INSERT INTO materias VALUES ('8M', 'Materia 8') ON CONFLICT DO NOTHING; INSERT INTO submaterias VALUES ('8S', 'Submateria 8', '8M', 88, NULL) ON CONFLICT DO NOTHING;" +
+            "INSERT INTO siatipos VALUES ('8T', 'Área SIA 8') ON CONFLICT DO NOTHING;" +
+            "INSERT INTO procedimientos (ipk_procedimiento, cdescprocedimiento, cfk_submateria, cfk_siatipo, cinfonormativa, ipk_tipoprocedimientoold) VALUES (8001, 'Licencia 8', '8S', '8T', 'Ley 8', 8001);" +
+            "INSERT INTO entidades_procedimientos VALUES ('80001', 8001, 'SIA8', 'Ordenanza 8');" +
+            "INSERT INTO subtiposbaseprocedimiento VALUES (8001, 'Base 8', NULL, NULL, '8P', 8001, 8001);" +
+            "INSERT INTO subtiposprocedimiento VALUES (8001, 'Completa 8', 'Subtipo 8', '80001', 8001, NULL, 8001, 8001)";
+
+        [Fact]
+        public void CatalogoDeProcedimientos()
+        {
+            using (Contexto c = Abrir(SqlProcedimiento))
+            {
+                // El listado de la entidad lee procedimiento y enlace en una sola fila: cada uno con su cinfonormativa
+                Entidad e = Entidad.LoadPorId(c, Ent);
+                Entidad.EntidadProcedimientoOpcional op = e.ListProcedimientos(c, false, Submateria.LoadPorId(c, "8S"), null).Single();
+                Assert.Equal(new[] { "Ley 8", "Ordenanza 8" }, new[] { op.Procedimiento.InfoNormativa, op.EntidadProcedimiento.InfoNormativa });
+                Procedimiento p = Procedimiento.LoadPorId(c, 8001);
+                Assert.Equal(new object[] { "Licencia 8", "Ley 8", "Área SIA 8", null }, new object[] { p.DescripcionProcedimiento, p.InfoNormativa, p.GetSiaTipo(c).Descripcion, p.GetSiaTramite(c) });
+                Assert.Equal(p, Procedimiento.LoadPorIdTipoOld(c, 8001));
+                Submateria sm = p.GetSubmateria(c);
+                Assert.Equal(88, sm.IdFuncal);
+                Assert.Equal("Materia 8", sm.GetMateria(c).Descripcion);
+                Assert.Contains(sm, Materia.LoadPorId(c, "8M").ListSubmaterias(c));
+                Assert.Equal(p, sm.ListProcedimientos(c).Single());
+                EntidadProcedimiento ep = EntidadProcedimiento.LoadPorId(c, Ent, 8001);
+                Assert.Equal(new object[] { "SIA8", "Ordenanza 8", p }, new object[] { ep.CodigoSia, ep.InfoNormativa, ep.GetProcedimiento(c) });
+                Assert.Equal(ep, p.GetEntidadProcedimiento(c, e));
+                Assert.Equal(ep, p.ListEntidadesProcedimientos(c).Single());
+                Assert.Equal(ep, sm.ListEntidadesProcedimientos(c, e).Single());
+                SubtipoBaseProcedimiento sbp = SubtipoBaseProcedimiento.LoadPorIdProcedimientoOld(c, "8P");
+                Assert.Equal(new object[] { p, sbp, sbp, null }, new object[] { sbp.GetProcedimiento(c), SubtipoBaseProcedimiento.LoadPorIdSubtipoOld(c, 8001), p.ListSubtiposBase(c).Single(), sbp.GetAplicacion(c) });
+                SubtipoProcedimiento sp = ep.ListSubtipos(c).Single();
+                Assert.Equal(new object[] { "Subtipo 8", sbp, sp, sp }, new object[] { sp.Descripcion, sp.GetSubtipoBaseProcedimiento(c), SubtipoProcedimiento.LoadPorIdOld(c, 8001), SubtipoProcedimiento.LoadPorIdBase(c, 8001, e) });
+            }
+        }
+
+        [Fact]
+        public void ProcedimientoSeEditaYSoloSeBorraSinExpedientes()
+        {
+            using (Contexto c = Abrir(SqlProcedimiento))
+            {
+                EntidadProcedimiento ep = EntidadProcedimiento.LoadPorId(c, Ent, 8001);
+                SubtipoProcedimiento sp = SubtipoProcedimiento.LoadPorId(c, 8001);
+                ep.InfoNormativa = "Ordenanza 8 bis";
+                sp.Descripcion = "";
+                Assert.Throws<ValidacionException>(() => c.GuardarCambios());
+                sp.Descripcion = "Subtipo 8 bis";
+                sp.IdSerieDocumental = 8;
+                c.GuardarCambios();
+                Assert.Equal("Ordenanza 8 bis|Subtipo 8 bis|8", Sede.Bd().EjecutarEscalar("SELECT ep.cinfonormativa || '|' || sp.cdescsubtipoprocedimiento || '|' || sp.ifk_seriedocumental FROM entidades_procedimientos ep JOIN subtiposprocedimiento sp ON sp.cfk_entidad=ep.cfk_entidad AND sp.ifk_procedimiento=ep.ifk_procedimiento WHERE sp.ipk_subtipoprocedimiento=8001"));
+                Sede.Sql("INSERT INTO segex.expedientes (ipk_expediente, cfk_entidad, ifk_subtipoprocedimiento) VALUES (8001, '80001', 8001)");
+                Assert.False(ep.IsEliminable(c));
+                Assert.Throws<NotSupportedException>(() => sp.Eliminar(c));
+                Sede.Sql("DELETE FROM segex.expedientes WHERE ipk_expediente=8001");
+                sp.Eliminar(c);
+                ep.Eliminar(c);
+                c.GuardarCambios();
+                Assert.Equal(0L, Sede.Bd().EjecutarEscalar("SELECT count(*) FROM entidades_procedimientos WHERE ifk_procedimiento=8001"));
+            }
+        }
+
+        [Fact]
+        public void FormularioSeCargaYValida()
+        {
+            using (Contexto c = Abrir("DELETE FROM formularios.formularios WHERE ipk_formulario=8001;" +
+                "INSERT INTO formularios.formularios (ipk_formulario, cnombreformulario, cfk_entidad, cfk_categoria) VALUES (8001, 'Solicitud 8', '80001', 10)"))
+            {
+                Formulario f = Formulario.LoadPorId(c, 8001);
+                Entidad e = f.GetEntidad(c);
+                Assert.Equal(new[] { "Solicitud 8", Ent }, new[] { f.Descripcion, e.Id });
+                Assert.EndsWith("Formulario/Edit/8001/80001", f.GetUrlEdicion(c, e));
+                f.Descripcion = "";
+                Assert.Throws<ValidacionException>(() => c.GuardarCambios());
+                f.Descripcion = "Solicitud 8 bis";
+                c.GuardarCambios();
+                Assert.Equal("Solicitud 8 bis", Sede.Bd().EjecutarEscalar("SELECT cnombreformulario FROM formularios.formularios WHERE ipk_formulario=8001"));
+            }
+        }
+
+        [Fact]
+        public void PieDeRecursoConTextoPorIdioma()
+        {
+            using (Contexto c = Abrir("DELETE FROM notificaciongeneral.notificaciones WHERE ipk_notificacion=8001; DELETE FROM piesderecurso WHERE ipk_piederecurso IN (8001, 8002);" +
+                "INSERT INTO piesderecurso VALUES (8001, '80001', 'Pie 8', 1), (8002, NULL, 'Pie común 8', 2); INSERT INTO piesderecursoi19n VALUES (8001, 'es', 'Cabe recurso 8')"))
+            {
+                Idioma x = Idioma.LoadPorId(c, "8x");
+                PieDeRecurso pie = PieDeRecurso.LoadPorId(c, 8001);
+                // Sin texto en 8x: se crea, y se guarda, copiando el del idioma por defecto
+                Assert.Equal("Cabe recurso 8", pie.GetTexto(c, x));
+                Assert.Equal("Cabe recurso 8", Sede.Bd().EjecutarEscalar("SELECT ctextopiederecurso FROM piesderecursoi19n WHERE ifk_piederecurso=8001 AND cfk_idioma='8x'"));
+                pie.SetTexto(c, x, "Recurso 8x");
+                pie.Orden = 3;
+                c.GuardarCambios();
+                Assert.Equal("3|Recurso 8x|Cabe recurso 8", Sede.Bd().EjecutarEscalar("SELECT p.iorden || '|' || string_agg(ctextopiederecurso, '|' ORDER BY cfk_idioma) FROM piesderecurso p " +
+                    "JOIN piesderecursoi19n i ON i.ifk_piederecurso=p.ipk_piederecurso WHERE p.ipk_piederecurso=8001 GROUP BY p.iorden"));
+                // Los comunes no se editan; uno con notificaciones no se borra
+                Assert.Throws<Exception>(() => PieDeRecurso.LoadPorId(c, 8002).Orden = 1);
+                Sede.Sql("INSERT INTO notificaciongeneral.notificaciones VALUES (8001, 8001)");
+                pie.Eliminar(c);
+                Assert.Throws<ValidacionException>(() => c.GuardarCambios());
+            }
+        }
+
+        [Fact]
+        public void IncidenciasYDiasInhabiles()
+        {
+            using (Contexto c = Abrir("DELETE FROM incidencias WHERE ipk_incidencia=8001 OR cdescripcion='Global 8'; DELETE FROM diasinhabiles WHERE ipk_diainhabil=8001;" +
+                "INSERT INTO incidencias VALUES (8001, '80001', 'Corte 8', now()::timestamp - interval '1 hour', now()::timestamp + interval '1 hour');" +
+                "INSERT INTO diasinhabiles VALUES (8001, '80001', '2024-12-25')"))
+            {
+                Idioma es = c.IdiomaPorDefecto;
+                Incidencia inc = Incidencia.LoadPorId(c, 8001);
+                Assert.True(inc.EnCurso);
+                Assert.Equal(Ent, inc.GetEntidad(c).Id);
+                Assert.Equal(string.Format(es.GetCultureInfo(), "{0:g} - {1:g}", inc.FechaInicio, inc.FechaFin), inc.GetDescripcionFechaCorta(c, es));
+                Assert.StartsWith("Desde el " + inc.FechaInicio.ToString("dddd, d", es.GetCultureInfo()), inc.GetDescripcionFechaLarga(c, es));
+                // Una global sin descripción, o que acaba antes de empezar, no se guarda
+                Incidencia g = Incidencia.CreateIncidenciaGlobal(c);
+                Assert.Throws<ValidacionException>(() => c.GuardarCambios());
+                g.Descripcion = "Global 8";
+                g.FechaFin = g.FechaInicio.AddDays(-1);
+                Assert.Throws<ValidacionException>(() => c.GuardarCambios());
+                g.FechaFin = g.FechaInicio;
+                c.GuardarCambios();
+                Assert.Null(Incidencia.LoadPorId(c, g.Id).GetEntidad(c));
+                DiaInhabil d = DiaInhabil.LoadPorId(c, 8001);
+                Assert.Equal(new DateTime(2024, 12, 25), d.Fecha);
+                d.Eliminar(c);
+                c.GuardarCambios();
+                Assert.Null(DiaInhabil.LoadPorId(c, 8001));
+                // Uno nuevo sabe su entidad antes de guardarse, y sin fecha no se guarda
+                DiaInhabil n = Entidad.LoadPorId(c, Ent).CreateDiaInhabil(c);
+                Assert.Equal(Ent, n.GetEntidad(c).Id);
+                Assert.Equal(Ent, Entidad.LoadPorId(c, Ent).CreateIncidencia(c).IdEntidad);
+                Assert.Throws<ValidacionException>(() => c.GuardarCambios());
+            }
+        }
+
+        [Fact]
+        public void EnlacesDeNormativa()
+        {
+            using (Contexto c = Abrir("DELETE FROM urls WHERE ipk_url=8001 OR curl LIKE '%/8n';" +
+                "INSERT INTO urls VALUES (8001, '80001', 'https://boe.example/8', 1); INSERT INTO urlsi19n VALUES (8001, 'es', 'Ley 8')"))
+            {
+                // Sin traducción al 8x: se crea copiando la del idioma por defecto
+                EnlaceNormativa en = EnlaceNormativa.LoadPorId(c, Idioma.LoadPorId(c, "8x"), 8001);
+                Assert.Equal(new object[] { "Ley 8", "https://boe.example/8", 1, Ent }, new object[] { en.Descripcion, en.Url, en.Orden, en.GetEntidad(c).Id });
+                Assert.Equal(2L, Sede.Bd().EjecutarEscalar("SELECT count(*) FROM urlsi19n WHERE ifk_url=8001"));
+                // Una URL que no es http(s) no se guarda, aunque sólo cambie ella
+                en.Url = "ftp://boe.example/8";
+                Assert.Throws<ValidacionException>(() => c.GuardarCambios());
+                en.Url = "https://boe.example/8b";
+                c.GuardarCambios();
+                Assert.Equal("https://boe.example/8b", Sede.Bd().EjecutarEscalar("SELECT curl FROM urls WHERE ipk_url=8001"));
+                en.Eliminar(c);
+                c.GuardarCambios();
+                Assert.Null(EnlaceNormativa.LoadPorId(c, c.IdiomaPorDefecto, 8001));
+                EnlaceNormativa nuevo = Entidad.LoadPorId(c, Ent).CreateEnlaceNormativa(c, c.IdiomaPorDefecto);
+                Assert.Equal(Ent, nuevo.GetEntidad(c).Id);
+                nuevo.Url = "https://boe.example/8n";
+                c.GuardarCambios();
+            }
+        }
+
+        [Fact]
+        public void AreasDelTablon()
+        {
+            using (Contexto c = Abrir("DELETE FROM tablonanuncios.anuncios WHERE ipk_anuncio=8001; DELETE FROM areastabloni19n WHERE ifk_areatablon IN (8001, 8002);" +
+                "DELETE FROM areastablon WHERE ipk_areatablon IN (8001, 8002); INSERT INTO areastablon VALUES (8001, '80001'), (8002, '80001');" +
+                "INSERT INTO areastabloni19n VALUES (8001, 'es', 'Urbanismo-G'), (8002, 'es', 'Personal'); INSERT INTO tablonanuncios.anuncios VALUES (8001, 8001)"))
+            {
+                AreaTablon a = AreaTablon.LoadPorId(c, c.IdiomaPorDefecto, 8001), b = AreaTablon.LoadPorId(c, c.IdiomaPorDefecto, 8002);
+                Assert.Equal(new object[] { true, false, Ent }, new object[] { a.IsGeneral, b.IsGeneral, b.Entidad.Id });
+                Assert.True(b.CompareTo(a) < 0);
+                // Con anuncios no se borra; sin ellos sí
+                Assert.False(a.IsEliminable(c));
+                Assert.Throws<NotSupportedException>(() => a.Eliminar(c));
+                b.Descripcion = new string('x', 201);
+                Assert.Throws<ValidacionException>(() => c.GuardarCambios());
+                b.Eliminar(c);
+                c.GuardarCambios();
+                Assert.Null(AreaTablon.LoadPorId(c, c.IdiomaPorDefecto, 8002));
+            }
+        }
+
+        [Fact]
+        public void TasasYDestinosDePago()
+        {
+            using (Contexto c = Abrir("DELETE FROM segex.pagos WHERE ipk_pago=8001; DELETE FROM tasas WHERE ipk_tasa IN (8001, 8002);" +
+                "INSERT INTO destinospago VALUES (8001, 'Recaudación 8', '123456', '1', '008', NULL, NULL) ON CONFLICT DO NOTHING;" +
+                "INSERT INTO tasas VALUES (8001, '80001', 8001), (8002, '80001', 8001); INSERT INTO tasasi19n VALUES (8001, 'es', 'Tasa 8'), (8002, 'es', 'Tasa 8 bis');" +
+                "INSERT INTO segex.pagos VALUES (8001, 8001)"))
+            {
+                Tasa t = Tasa.LoadPorId(c, c.IdiomaPorDefecto, 8001);
+                DestinoPago dp = t.GetDestinoPago(c);
+                Assert.Equal(new object[] { "Tasa 8", Ent, "Recaudación 8", true, false }, new object[] { t.Descripcion, t.Entidad.Id, dp.Descripcion, dp.AdmitePagoCsb60, dp.AdmitePagoTpv });
+                // Cuaderno 60: periodo, tipo de recibo, año, década y día del año del fin de pago; la referencia lleva la emisora
+                string identificacion = dp.GetIdentificacion(new DateTime(2024, 1, 10), new DateTime(2024, 2, 1));
+                Assert.Equal("1008244032", identificacion);
+                Assert.Equal(Csb60Mod2.GetReferencia(8001, identificacion, "123456", 12.5m), dp.GetReferenciaCsb60(8001, identificacion, 12.5m));
+                // Con pagos no se borra; sin ellos sí
+                Assert.Equal("La tasa no es eliminable", Assert.Throws<NotSupportedException>(() => t.Eliminar(c)).Message);
+                Tasa.LoadPorId(c, c.IdiomaPorDefecto, 8002).Eliminar(c);
+                c.GuardarCambios();
+                Assert.Null(Tasa.LoadPorId(c, c.IdiomaPorDefecto, 8002));
+            }
+        }
+
+        [Fact]
+        public void PaisesDeLaUE()
+        {
+            using (Contexto c = Abrir("DELETE FROM paisesue WHERE cpk_paisue='8A'; INSERT INTO paisesue VALUES ('8A', 'Ocholandia'); INSERT INTO paisesuei19n VALUES ('8A', 'es', 'Ocholandia es')"))
+            {
+                Assert.Contains(PaisUE.ListPaisesUE(c, c.IdiomaPorDefecto), p => p.Id == "8A" && p.Descripcion == "Ocholandia es");
+                // Sin nombre en 8x: se crea, y se guarda, copiando el del idioma por defecto
+                Assert.Equal("Ocholandia es", PaisUE.LoadPorId(c, Idioma.LoadPorId(c, "8x"), "8A").Descripcion);
+                Assert.Equal("Ocholandia es", Sede.Bd().EjecutarEscalar("SELECT cdescpaisue FROM paisesuei19n WHERE cfk_paisue='8A' AND cfk_idioma='8x'"));
+                Assert.Null(PaisUE.LoadPorId(c, c.IdiomaPorDefecto, "8Z"));
+            }
+        }
+
+        [Fact]
+        public void BloqueoDeSedeEIPv4()
+        {
+            using (Contexto c1 = Sede.Abrir())
+            using (Contexto c2 = Sede.Abrir())
+            {
+                BaseLock otro = c2.DatosSede.CreateLock(DatosSede.TipoLock.Expediente, 8001, false);
+                using (c1.DatosSede.CreateLock(DatosSede.TipoLock.Expediente, 8001))
+                    Assert.False(otro.TryLock());
+                Assert.True(otro.TryLock());
+                otro.Unlock();
+            }
+            IPv4 red, ip;
+            Assert.True(IPv4.TryParse("192.168.8.0/255.255.248.0", out red));
+            Assert.Equal("192.168.8.0/21", red.ToString());
+            Assert.True(IPv4.TryParse("192.168.15.7", out ip) && red.Contains(ip));
+            Assert.False(IPv4.TryParse("192.168.16.1", out ip) && red.Contains(ip));
+            Assert.False(IPv4.TryParse("192.168.8.0/22", out ip) && ip.Contains(red));
+            Assert.False(IPv4.TryParse("10.0.0.1/33", out ip));
+            Assert.False(IPv4.TryParse("10.0.0.1/255.0", out ip));
         }
     }
 }

@@ -111,6 +111,8 @@ namespace CysaVex.SedeElectronica.Geografia
                     this._RowI19n = new paisesuei19n();
                     c.ModeloSede.paisesuei19n.Add(this._RowI19n);
                     this._RowI19n.paisesue = this._Row;
+                    // The key column too: the save checks the row's key before it copies it from paisesue.
+                    this._RowI19n.cfk_paisue = this._Row.cpk_paisue;
                     if (paisI19nPorDefecto != null)
                     {
                         this._RowI19n.cdescpaisue = paisI19nPorDefecto.cdescpaisue;
