@@ -433,7 +433,10 @@ namespace CysaVex.Tests
                 Assert.Throws<ValidacionException>(() => c.GuardarCambios());
                 sp.Descripcion = "Subtipo 8 bis";
                 sp.IdSerieDocumental = 8;
+                SubtipoProcedimiento nuevo = ep.CreateSubtipoProcedimiento(c);
+                nuevo.Descripcion = "Subtipo 8 nuevo";
                 c.GuardarCambios();
+                Assert.Equal(new object[] { Ent, 8001, 2 }, new object[] { nuevo.IdEntidad, nuevo.IdProcedimiento, ep.ListSubtipos(c).Count });
                 Assert.Equal("Ordenanza 8 bis|Subtipo 8 bis|8", Sede.Bd().EjecutarEscalar("SELECT ep.cinfonormativa || '|' || sp.cdescsubtipoprocedimiento || '|' || sp.ifk_seriedocumental FROM entidades_procedimientos ep JOIN subtiposprocedimiento sp ON sp.cfk_entidad=ep.cfk_entidad AND sp.ifk_procedimiento=ep.ifk_procedimiento WHERE sp.ipk_subtipoprocedimiento=8001"));
                 Sede.Sql("INSERT INTO segex.expedientes (ipk_expediente, cfk_entidad, ifk_subtipoprocedimiento) VALUES (8001, '80001', 8001)");
                 Assert.False(ep.IsEliminable(c));
