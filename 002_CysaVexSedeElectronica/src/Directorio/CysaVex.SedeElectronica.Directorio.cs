@@ -1407,10 +1407,9 @@ public class Entidad : IGuardarObserver {
     }
 
     public X509Certificate2 GetCertificadoSelloX509Certificate2(Contexto c) {
-        X509Certificate2 ret = new X509Certificate2();
         // MachineKeySet stores the imported private key in the local machine key store, not in the
         // current user's profile.
-        ret.Import(GetFilePathCertificadoSello(c), GetPasswordCertificadoSello(c), X509KeyStorageFlags.MachineKeySet);
+        X509Certificate2 ret = new X509Certificate2(GetFilePathCertificadoSello(c), GetPasswordCertificadoSello(c), X509KeyStorageFlags.MachineKeySet);
         return ret;
     }
 
@@ -1978,6 +1977,7 @@ WHERE n.cfk_entidad=:id
         r.ccodogdir3 = this._Row.ccodogdir3;
         r.ccodutdir3 = this._Row.ccodutdir3;
         r.ifk_nododirectorioraiz = this._Row.ifk_nododirectorioraiz;
+        r.ifk_suscriptorestablon = this._Row.ifk_suscriptorestablon;
         r.ctextosegrasecretariosello = this._Row.ctextosegrasecretariosello;
         // AttachToOrGet may replace r with a row already tracked by c under the same key.
         c.AttachToOrGet("entidades", ref r);

@@ -558,6 +558,7 @@ namespace CysaVex.SedeElectronica.wsconsultaentidadessir {
         private int ipk_EntidadField;
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("cCodDpto")]
         public string CCodDpto {
             get {
                 return this.cCodDptoField;
@@ -568,6 +569,7 @@ namespace CysaVex.SedeElectronica.wsconsultaentidadessir {
         }
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ipk_Entidad")]
         public int Ipk_Entidad {
             get {
                 return this.ipk_EntidadField;
