@@ -60,6 +60,10 @@ namespace CysaVex.Ejemplos
                         }
                         foreach (Idioma idioma in Idioma.List(contexto))
                             Console.WriteLine(idioma.Id + ": " + idioma.Descripcion);
+                        // Las entidades de esa base, con la URL de su sede y sus usuarios de servicios web
+                        foreach (SedeElectronica.Directorio.Entidad entidad in SedeElectronica.Directorio.Entidad.ListEntidadesEnCluster(contexto))
+                            Console.WriteLine(entidad.Id + " " + entidad.Descripcion + ": " + entidad.GetUrlSedeElectronica(contexto, "") + ", " +
+                                entidad.ListWSUsers(contexto).Count + " usuarios de servicios web");
                         // Con un CSV (20 caracteres, o 14/15 de Portafirmas y TSA), busca el documento y su fichero
                         if (args.Length > 2)
                             using (ContextoCsv cc = new ContextoCsv(contexto, args[2]))

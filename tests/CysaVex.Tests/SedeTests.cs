@@ -1,9 +1,20 @@
 using System;
 using System.Configuration;
+using System.IO;
 using System.Data;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Security.Cryptography;
 using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
 using System.Web;
+using CysaVex.SedeElectronica.I19n;
+using CysaVex.SedeElectronica.WsSeg;
 using CysaVex.SedeElectronica.Comun;
 using CysaVex.SedeElectronica.Directorio;
 using CysaVex.SedeElectronica.I19n;
@@ -59,6 +70,20 @@ namespace CysaVex.Tests
                 "INSERT INTO entidades (cpk_entidad, cdescentidad, cfk_municipio, ifk_destinopagodefault, cdominio, cdir3) " +
                 "VALUES (:id, 'Entidad ' || :id, '70000', 70000, :dominio, :dir3) ON CONFLICT DO NOTHING",
                 new Parametro("id", id), new Parametro("dominio", dominio), new Parametro("dir3", dir3));
+        }
+
+        /// <summary>
+        /// Copia los literales comunes de 002 (Literales/Comunes) a la carpeta de la configuración
+        /// CysaVex.SedeElectronica.Directorio.FileBaseComun, de donde los lee Entidad.GetLiteral.
+        /// </summary>
+        public static void CopiarLiterales(Contexto c)
+        {
+            lock (typeof(Sede))
+            {
+                Directory.CreateDirectory(c.FileBaseDirectorio + "Literales/Comunes");
+                foreach (string f in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Literales", "Comunes")))
+                    File.Copy(f, c.FileBaseDirectorio + "Literales/Comunes/" + Path.GetFileName(f), true);
+            }
         }
     }
 
@@ -245,6 +270,365 @@ namespace CysaVex.Tests
                 Assert.Null(Entidad.LoadPorDominio(c, "e70011.example.org"));
                 Assert.Equal("70011", Entidad.LoadPorId(c, "70011").Id);
                 Assert.Equal("70011", Entidad.LoadPorDominio(c, "e70011.example.org").Id);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Issue 9: la entidad (Directorio.Entidad): carga, edición, catálogos y literales, URLs, certificados y clientes de
+    /// servicios web, logos y correo. Entidades 90001-90009.
+    /// </summary>
+    public class SedeEntidadTests
+    {
+        static SedeEntidadTests()
+        {
+            // Bajo Mono, en el AppDomain de xunit, lo primero que inicia HttpRuntime (los clientes SOAP, el HtmlEncode de
+            // EnviarEmail) cambia el sistema de configuración por el web, que no ve el App.config de las pruebas. Con la
+            // configuración web ya puesta, WebConfigurationManager.Init no lo cambia.
+            Type w = typeof(System.Web.Configuration.WebConfigurationManager);
+            FieldInfo f = w.GetField("config", BindingFlags.NonPublic | BindingFlags.Static);
+            if (f.GetValue(null) == null)
+                f.SetValue(null, w.Assembly.GetType("System.Web.Configuration.Web20DefaultConfig").GetMethod("GetInstance").Invoke(null, null));
+        }
+
+        /// <summary>
+        /// La entidad id, puesta de nuevo con los datos que exige Entidad.Validar, el idioma es, los literales comunes de
+        /// Ayuntamiento y un nodo raíz de directorio (ipk_nodo = id), al que PostGuardar copia la descripción.
+        /// </summary>
+        internal static void CrearEntidadCompleta(string id)
+        {
+            Sede.CrearEntidad(id);
+            Sede.Sql("UPDATE entidades SET cdescentidad='Entidad ' || :id, itipoentidad=0, cdir3='L0' || :id, cnifentidad='P0300000G', cdireccionentidad='Plaza Mayor 1', ccp='03001', " +
+                "ctelefonoentidad='965000000', cdescentidaddpd='', cdirecciondpd='', cemaildpd='', ctelefonodpd='', " +
+                "idiasplazofirma=10, idiasplazopagodefault=30, cidliteralescomunes='Ayuntamiento' WHERE cpk_entidad=:id;" +
+                "INSERT INTO entidades_idiomas VALUES (:id, 'es') ON CONFLICT DO NOTHING;" +
+                "INSERT INTO directorio.nodos (ipk_nodo, cfk_entidad, tfechacreacion, lvisibleenlistinweb, lvisibleenlistinimpreso) " +
+                "VALUES (:n, :id, now(), true, false) ON CONFLICT DO NOTHING;" +
+                "INSERT INTO directorio.nodoscontenedor (ipk_nodo, cdescripcion, loculto, lbloqueado, ladmitedocumentos, " +
+                "ladmiteasientosregistro, ladmitefacturas, lesoficinaregistro) VALUES (:n, 'Raíz', false, false, false, false, false, false) " +
+                "ON CONFLICT (ipk_nodo) DO UPDATE SET cdescripcion='Raíz';" +
+                "UPDATE entidades SET ifk_nododirectorioraiz=:n WHERE cpk_entidad=:id",
+                new Parametro("id", id), new Parametro("n", int.Parse(id)));
+        }
+
+        [Fact]
+        public void CargaLaEntidadYLasDeSuProvincia()
+        {
+            Sede.CrearEntidad("90001", "e90001.example.org");
+            Sede.CrearEntidad("90002");
+            Sede.Sql("UPDATE entidades SET ifk_suscriptorestablon=9, cdescentidad='AYUNTAMIENTO DE L''ALFÀS' WHERE cpk_entidad='90001'");
+            using (Contexto c = Sede.Abrir())
+            {
+                Entidad e = Entidad.LoadPorId(c, "90001");
+                Assert.Equal(9, e.IdSuscriptoresTablon);
+                Assert.Equal("Ayuntamiento de l'Alfàs", e.DescripcionSinMayusculas);
+                Assert.Equal("e90001.example.org", e.DominioExterno);
+                // Sin dominio propio, el compartido de la configuración
+                Assert.Equal("localhost", Entidad.LoadPorId(c, "90002").DominioExterno);
+                Assert.Contains(e.ListEntidadesEnMismaProvincia(c), x => x.Id == "90002");
+            }
+        }
+
+        [Fact]
+        public void EditaValidaYGuardaLaEntidad()
+        {
+            CrearEntidadCompleta("90003");
+            using (Contexto c = Sede.Abrir())
+            {
+                Entidad e = Entidad.LoadPorId(c, "90003");
+                e.Descripcion = "Ayuntamiento de Nueve";
+                e.Tipo = Entidad.TipoEntidad.Comarca;
+                e.CodigoDir3 = "";
+                e.CodigoPostal = "3001";
+                Assert.Equal("El código postal no es válido", Assert.Throws<ValidacionException>(() => c.GuardarCambios()).Message);
+                e.CodigoPostal = "03002";
+                e.DelIdioma(c, c.IdiomaPorDefecto);
+                Assert.Equal("La entidad debe tener asociado al menos un idioma", Assert.Throws<ValidacionException>(() => c.GuardarCambios()).Message);
+                e.AddIdioma(c, c.IdiomaPorDefecto);
+                c.GuardarCambios();
+                // Guardada, la entidad sale del contexto hasta SetContexto
+                Assert.Throws<InvalidOperationException>(() => e.Telefono = "965000001");
+                e.SetContexto(c);
+                e.Telefono = "965000001";
+                c.GuardarCambios();
+                Assert.Equal("965000001", Entidad.LoadPorId(c, "90003").Telefono);
+            }
+            DataRow r = Sede.Bd().EjecutarConsultaUnaFila("SELECT e.*, nc.cdescripcion AS raiz, (SELECT count(*) FROM entidades_idiomas " +
+                "WHERE cfk_entidad='90003') AS idiomas FROM entidades e JOIN directorio.nodoscontenedor nc ON nc.ipk_nodo=e.ifk_nododirectorioraiz " +
+                "WHERE cpk_entidad='90003'");
+            Assert.Equal("Ayuntamiento de Nueve", r["cdescentidad"]);
+            Assert.Equal("Ayuntamiento de Nueve", r["raiz"]);
+            Assert.Equal("03002", r["ccp"]);
+            Assert.Equal((short)Entidad.TipoEntidad.Comarca, r["itipoentidad"]);
+            Assert.Equal(DBNull.Value, r["cdir3"]);
+            Assert.Equal(1L, r["idiomas"]);
+        }
+
+        [Fact]
+        public void ListaLosCatalogosYLiteralesDeLaEntidad()
+        {
+            CrearEntidadCompleta("90004");
+            Sede.Sql(@"INSERT INTO diasinhabiles VALUES (90001, '90004', '2031-01-06'), (90002, '90004', '2032-05-01') ON CONFLICT DO NOTHING;
+INSERT INTO incidencias VALUES (90001, '90004', 'Corte', '2030-03-01 10:00', '2030-03-01 12:00') ON CONFLICT DO NOTHING;
+INSERT INTO urls VALUES (90001, '90004', 'https://boe.example/ley9', 1) ON CONFLICT DO NOTHING;
+INSERT INTO tasas VALUES (90001, '90004', 70000) ON CONFLICT DO NOTHING;
+INSERT INTO tasasi19n VALUES (90001, 'es', 'Tasa 9') ON CONFLICT DO NOTHING;
+INSERT INTO areastablon VALUES (90001, '90004') ON CONFLICT DO NOTHING;
+INSERT INTO piesderecurso VALUES (90001, '90004', 'Pie 9', 1) ON CONFLICT DO NOTHING;
+INSERT INTO formularios.formularios (ipk_formulario, cnombreformulario, cfk_entidad, cfk_categoria) VALUES (90001, 'Licencia de obras', '90004', 1) ON CONFLICT DO NOTHING;
+INSERT INTO materias VALUES ('9', 'Materia 9') ON CONFLICT DO NOTHING;
+INSERT INTO submaterias (cpk_submateria, cdescsubmateria, cfk_materia) VALUES ('9', 'Submateria 9', '9') ON CONFLICT DO NOTHING;
+INSERT INTO procedimientos (ipk_procedimiento, cdescprocedimiento, cfk_submateria) VALUES (90001, 'Licencia de obras', '9') ON CONFLICT DO NOTHING;
+INSERT INTO entidades_procedimientos (cfk_entidad, ifk_procedimiento) VALUES ('90004', 90001) ON CONFLICT DO NOTHING;
+INSERT INTO subtiposprocedimiento (ipk_subtipoprocedimiento, cdesccompletasubtipo, cfk_entidad, ifk_procedimiento)
+  VALUES (90001, 'Licencia de obras mayores', '90004', 90001) ON CONFLICT DO NOTHING");
+            using (Contexto c = Sede.Abrir())
+            {
+                Entidad e = Entidad.LoadPorId(c, "90004");
+                Idioma es = e.GetIdioma(c, "xx", new[] { "en", "es" });
+                Assert.Equal("es", es.Id);
+                Assert.True(e.ListIdiomas(c, true).Single(i => i.Idioma.Id == "es").AsociadoAEntidad);
+                // Los días guardados del intervalo y después sus sábados y domingos
+                Assert.Equal(new[] { 6, 4, 5 }, e.ListDiasInhabilesReal(c, new DateTime(2031, 1, 1), new DateTime(2031, 1, 6)).Select(d => d.Day));
+                Assert.Equal(new int?[] { 2031, 2032, 2030 }, new[] { e.AñoMinDiasInhabiles, e.AñoMaxDiasInhabiles, e.AñoMinIncidencias });
+                Assert.True(e.TieneTasas);
+                Assert.Equal("Tasa 9", e.ListTasasDisponibles(c, es).Single().Descripcion);
+                // Un enlace o un área sin traducción al idioma también sale
+                Assert.Equal("https://boe.example/ley9", e.ListEnlacesNormativa(c, es).Single().Url);
+                Assert.Equal(90001, e.ListAreasTablon(c, es).Single().Id);
+                Assert.Contains(e.ListPiesDeRecurso(c, es), p => p.Descripcion == "Pie 9");
+                Assert.Contains(e.ListFormularios(c, "licencias"), f => f.Id == 90001);
+                Assert.Equal(90001, e.ListProcedimientos(c, false, null, "licencias").Single().Procedimiento.Id);
+                Assert.Equal(90001, e.ListEntidadesProcedimientos(c).Single().IdProcedimiento);
+                Assert.Equal(90001, e.ListSubtiposProcedimiento(c, "mayores").Single().Id);
+                // Los literales de la entidad mandan sobre los comunes
+                Sede.CopiarLiterales(c);
+                Directory.CreateDirectory(c.FileBaseDirectorio + "Literales/Entidades");
+                File.WriteAllText(c.FileBaseDirectorio + "Literales/Entidades/90004.txt", "PRESIDENTE=alcaldesa\n");
+                Assert.Equal("Alcaldesa", e.GetLiteral(c, "PRESIDENTE", Literales.ModoLiteralEnum.PrimeraMayuscula));
+                Assert.Equal("el concejal", e.GetLiteral(c, "EL_DIPUTADO"));
+                Assert.Null(e.GetLiteral(c, "NINGUNO"));
+            }
+        }
+
+        [Fact]
+        public void UrlsCertificadoYClientesDeServiciosWeb()
+        {
+            Sede.CrearEntidad("90005");
+            Sede.Sql("UPDATE entidades SET cdominiointerno='interno9.local' WHERE cpk_entidad='90005'");
+            using (Contexto c = Sede.Abrir())
+            {
+                Entidad e = Entidad.LoadPorId(c, "90005");
+                Assert.Equal("https://sede.example/tramites?a=1&entidad=90005", e.GetUrlSedeElectronica(c, "tramites", "a=1"));
+                Assert.Equal("https://sede.example/escudos/90005.png", e.GetUrlEscudo(c));
+                // Los clientes van a la URL configurada con el dominio interno de la entidad; el de TPV, tal cual
+                Assert.Equal("http://interno9.local:8080/WSFactura.asmx", e.CreateWSFactura(c).Url);
+                Assert.Equal("http://interno9.local:8080/WSSegex.asmx", e.CreateWSSegex(c).Url);
+                Assert.Equal("http://interno9.local:8080/WSConsultaEntidadesSIR.asmx", e.CreateWSConsultaEntidadesSir(c).Url);
+                Assert.Equal("http://interno9.local:8080/WSSedeElectronica.asmx", e.CreateWSSedeElectronicaSegex(c).Url);
+                Assert.Equal("http://interno9.local:8080/WSFormularios.asmx", e.CreateWSFormularios(c).Url);
+                Assert.Equal("http://localhost:8080/WSTpv.asmx", e.CreateWSTpv(c).Url);
+                // El certificado de sello propio de la entidad, en su carpeta de documentos
+                string ruta = e.GetRutaDocumentosBase(c);
+                Directory.CreateDirectory(ruta);
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "datos", "sello.p12"), ruta + "CertificadoSello.p12", true);
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "datos", "sello.cer"), ruta + "CertificadoSello.cer", true);
+                Assert.Equal("CN=Prueba CysaVex,C=ES", e.GetCertificadoSello(c).Certificate.SubjectDN.ToString());
+                Assert.True(e.GetCertificadoSelloX509Certificate2(c).HasPrivateKey);
+                Assert.Equal(ruta + "CertificadoSello.cer", e.GetFilePathCertificadoPublicoSelloFirma(c));
+                Assert.Equal(new DateTime(2035, 12, 31), e.GetFechaCaducidadCertificadoPublicoSelloFirma(c));
+            }
+        }
+
+        [Fact]
+        public void ElClienteSirLeeElDepartamentoConLosNombresDelServicio()
+        {
+            Sede.CrearEntidad("90005");
+            TcpListener libre = new TcpListener(IPAddress.Loopback, 0);
+            libre.Start();
+            int puerto = ((IPEndPoint)libre.LocalEndpoint).Port;
+            libre.Stop();
+            using (HttpListener http = new HttpListener())
+            using (Contexto c = Sede.Abrir())
+            {
+                http.Prefixes.Add("http://127.0.0.1:" + puerto + "/");
+                http.Start();
+                // La respuesta del servicio a New_DepartamentoEntidadSIR
+                http.BeginGetContext(ar =>
+                {
+                    HttpListenerContext h = http.EndGetContext(ar);
+                    byte[] b = Encoding.UTF8.GetBytes("<soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>" +
+                        "<New_DepartamentoEntidadSIRResponse xmlns=\"http://http://www.cysavex.es/WSConsultaSIR/\"><New_DepartamentoEntidadSIRResult>" +
+                        "<cCodDpto>D9</cCodDpto><ipk_Entidad>9</ipk_Entidad></New_DepartamentoEntidadSIRResult><cCodError>0</cCodError>" +
+                        "<cDesError /></New_DepartamentoEntidadSIRResponse></soap:Body></soap:Envelope>");
+                    h.Response.ContentType = "text/xml; charset=utf-8";
+                    h.Response.OutputStream.Write(b, 0, b.Length);
+                    h.Response.Close();
+                }, null);
+                var sir = Entidad.LoadPorId(c, "90005").CreateWSConsultaEntidadesSir(c);
+                sir.Url = "http://127.0.0.1:" + puerto + "/WSConsultaEntidadesSIR.asmx";
+                string cod = null, des = null;
+                var d = sir.New_DepartamentoEntidadSIR("u", "p", "90005", 1, "E9", "U9", ref cod, ref des);
+                Assert.Equal("D9", d.CCodDpto);
+                Assert.Equal(9, d.Ipk_Entidad);
+                Assert.Equal("0", cod);
+            }
+        }
+
+        [Fact]
+        public void GuardaLosLogosReescalados()
+        {
+            Sede.CrearEntidad("90006");
+            using (Contexto c = Sede.Abrir())
+            {
+                Entidad e = Entidad.LoadPorId(c, "90006");
+                string impresos = ConfiguracionSede.GetConfiguracion(c, "CysaVex.SedeElectronica.PathLogoEntidadImpresos");
+                string web = ConfiguracionSede.GetConfiguracion(c, "CysaVex.SedeElectronica.PathLogoEntidadWeb");
+                Directory.CreateDirectory(impresos);
+                Directory.CreateDirectory(web);
+                string png = Path.GetTempFileName();
+                using (Bitmap b = new Bitmap(900, 500))
+                    b.Save(png, ImageFormat.Png);
+                e.SetLogoImpresosFromTempFile(c, png);
+                using (Stream s = e.OpenStreamLogoImpresos(c))
+                {
+                    using (Bitmap b = new Bitmap(s))
+                        Assert.Equal(new Size(450, 250), b.Size);
+                    s.Position = 0;
+                    e.SetLogoWebFromStream(c, s);
+                }
+                using (Bitmap b = new Bitmap(web + "90006.png"))
+                    Assert.Equal(190, b.Width);
+                // Con cambios sin guardar no se toca el logo
+                e.Descripcion = "Otra";
+                Assert.Throws<NotSupportedException>(() => e.SetLogoWebFromTempFile(c, png));
+                File.Delete(png);
+            }
+        }
+
+        [Fact]
+        public void EnviaUnCorreoConElLogoDeLaEntidad()
+        {
+            CrearEntidadCompleta("90007");
+            string carpeta = Path.Combine(Path.GetTempPath(), "correo90007");
+            if (Directory.Exists(carpeta))
+                Directory.Delete(carpeta, true);
+            using (Contexto c = Sede.Abrir())
+            {
+                Entidad e = Entidad.LoadPorId(c, "90007");
+                Directory.CreateDirectory(c.FileBaseDirectorio + "Logos");
+                using (Bitmap b = new Bitmap(20, 20))
+                    b.Save(c.FileBaseDirectorio + "Logos/90007.jpg", ImageFormat.Jpeg);
+                // El puerto de App.config (system.net/mailSettings); otra ejecución de las pruebas puede tenerlo un rato
+                ServidorSmtp.ServidorSmtp smtp = null;
+                for (int i = 0; smtp == null; i++)
+                {
+                    try { smtp = new ServidorSmtp.ServidorSmtp(25925, carpeta); }
+                    catch (SocketException) when (i < 30) { Thread.Sleep(1000); }
+                }
+                using (smtp)
+                    e.EnviarEmail(c, c.IdiomaPorDefecto, "Aviso", "<p>Contenido 9</p>", "ana@example.org");
+            }
+            string m = File.ReadAllText(Path.Combine(carpeta, "1.eml"));
+            Assert.Contains("To: ana@example.org", m);
+            Assert.Contains("<no-responder-a-este-correo@sede.example>", m);
+            Assert.Contains("Content-ID: <logo.entidad>", m, StringComparison.OrdinalIgnoreCase);
+            string html = Encoding.UTF8.GetString(Convert.FromBase64String(
+                Regex.Match(m, @"text/html; charset=utf-8\r\ncontent-transfer-encoding: base64\r\n\r\n([^-]*?)\r\n\r\n", RegexOptions.IgnoreCase).Groups[1].Value));
+            Assert.Contains("<p>Contenido 9</p>", html);
+            Assert.Contains("cid:logo.entidad", html);
+            Assert.Contains("Entidad 90007", html);
+        }
+    }
+
+    /// <summary>
+    /// Issue 9: los usuarios de los servicios web propios de la sede (WsSeg.WSUser), su token y sus permisos.
+    /// Entidades 90008 y 90009, usuario global 9global.
+    /// </summary>
+    public class SedeWsUserTests
+    {
+        [Fact]
+        public void CreaListaCambiaYEliminaUsuarios()
+        {
+            Sede.CrearEntidad("90008");
+            Sede.Sql("DELETE FROM wsseg.wssegusers WHERE cfk_entidad='90008'");
+            using (Contexto c = Sede.Abrir())
+            {
+                Entidad e = Entidad.LoadPorId(c, "90008");
+                WSUser u = e.CreateWSUser(c);
+                Assert.Equal("90008_wsuser", u.Id);
+                Assert.Equal("Es obligatorio indicar una dirección de correo-e de contacto", Assert.Throws<ValidacionException>(() => c.GuardarCambios()).Message);
+                u.EmailContacto = "ws@example.org";
+                IPv4 ip;
+                IPv4.TryParse("10.1.0.1/16", out ip);
+                u.IPPermitida = ip;
+                Assert.StartsWith("La IP con máscara indicada no corresponde", Assert.Throws<ValidacionException>(() => c.GuardarCambios()).Message);
+                IPv4.TryParse("10.1.0.0/16", out ip);
+                u.IPPermitida = ip;
+                u.PermisoPagos = true;
+                c.GuardarCambios();
+                WSUser u2 = e.CreateWSUser(c);
+                u2.EmailContacto = "ws2@example.org";
+                c.GuardarCambios();
+                Assert.Equal(new[] { "90008_wsuser", "90008_wsuser_2" }, e.ListWSUsers(c).Select(x => x.Id).OrderBy(x => x));
+
+                WSUser l = WSUser.LoadPorId(c, "90008_wsuser");
+                Assert.Equal(25, l.Password.Length);
+                Assert.Equal(u.Password, l.Password);
+                Assert.Equal("10.1.0.0/16", l.IPPermitida.ToString());
+                Assert.True(l.PermisoPagos);
+                Assert.Equal("90008", l.Entidad.Id);
+                l.NuevoPassword();
+                l.Activo = false;
+                c.GuardarCambios();
+                l.UpdateLastLogin(c);
+                WSUser l2 = WSUser.LoadPorId(c, "90008_wsuser");
+                Assert.NotEqual(u.Password, l2.Password);
+                Assert.False(l2.Activo);
+                Assert.NotEqual(DBNull.Value, Sede.Bd().EjecutarEscalar("SELECT tlastlogin FROM wsseg.wssegusers WHERE cpk_wsseguser='90008_wsuser'"));
+                u2.Eliminar(c);
+                c.GuardarCambios();
+                Assert.Null(WSUser.LoadPorId(c, "90008_wsuser_2"));
+            }
+        }
+
+        [Fact]
+        public void ElTokenValeDiezMinutosYLosPermisosSonDeSuEntidad()
+        {
+            Sede.CrearEntidad("90008");
+            Sede.CrearEntidad("90009");
+            Sede.Sql("INSERT INTO wsseg.wssegusers (cpk_wsseguser, cdescripcion, cemailcontacto, cpassword, tcreacion, tmodificacion, " +
+                "lactivo, lpermisoexpedientes, lpermisosefycus, lpermisopagos, imodoautenticacion) " +
+                "VALUES ('9global', 'Global 9', 'g@example.org', 'secreto9', now(), now(), true, false, true, false, 0) ON CONFLICT DO NOTHING");
+            using (Contexto c = Sede.Abrir())
+            {
+                Entidad e = Entidad.LoadPorId(c, "90008");
+                Entidad otra = Entidad.LoadPorId(c, "90009");
+                WSUser u = e.CreateWSUser(c);
+                u.EmailContacto = "ws@example.org";
+                string token = u.CalcularToken();
+                Assert.True(u.ComprobarToken(token));
+                Assert.False(u.ComprobarToken(token.Substring(0, 20) + (token[20] == 'A' ? 'B' : 'A') + token.Substring(21)));
+                Func<int, string> firmadoHace = min =>
+                {
+                    string t = DateTime.UtcNow.AddMinutes(-min).ToString("yyyyMMddHHmmss");
+                    return t + Convert.ToBase64String(SHA256.Create().ComputeHash(Encoding.UTF8.GetBytes(t + u.Password)));
+                };
+                Assert.True(u.ComprobarToken(firmadoHace(9)));
+                Assert.False(u.ComprobarToken(firmadoHace(11)));
+                u.PermisoPagos = true;
+                Assert.True(u.PermiteAccederAUsuarioWSSegPagos(e));
+                Assert.False(u.PermiteAccederAUsuarioWSSegPagos(otra));
+                Assert.False(u.PermiteAccederAUsuarioWSSegSefycu(e));
+                // Un usuario global, con el secreto en claro (ClearPassword), entra en cualquier entidad
+                WSUser g = WSUser.LoadPorId(c, "9global");
+                Assert.True(g.EsGlobal);
+                Assert.True(g.ComprobarToken("secreto9"));
+                Assert.True(g.PermiteAccederAUsuarioWSSegSefycu(otra));
+                Assert.False(g.PermiteAccederAUsuarioWSSegPagos(otra));
+                // pero ya no se puede guardar en ese modo
+                g.Descripcion = "Global 9";
+                Assert.StartsWith("El modo de autenticación ClearPassword ya no se admite", Assert.Throws<ValidacionException>(() => c.GuardarCambios()).Message);
             }
         }
     }
