@@ -485,7 +485,9 @@ INSERT INTO subtiposprocedimiento (ipk_subtipoprocedimiento, cdesccompletasubtip
                 string impresos = ConfiguracionSede.GetConfiguracion(c, "CysaVex.SedeElectronica.PathLogoEntidadImpresos");
                 string web = ConfiguracionSede.GetConfiguracion(c, "CysaVex.SedeElectronica.PathLogoEntidadWeb");
                 Directory.CreateDirectory(impresos);
-                Directory.CreateDirectory(web);
+                Directory.CreateDirectory(web + "copia/");
+                // Dos carpetas para el logo web (lista con ';'), sólo en la configuración de este contexto
+                ConfiguracionSede.Load(c)["CysaVex.SedeElectronica.PathLogoEntidadWeb"] = web + ";" + web + "copia/";
                 string png = Path.GetTempFileName();
                 using (Bitmap b = new Bitmap(900, 500))
                     b.Save(png, ImageFormat.Png);
@@ -499,6 +501,7 @@ INSERT INTO subtiposprocedimiento (ipk_subtipoprocedimiento, cdesccompletasubtip
                 }
                 using (Bitmap b = new Bitmap(web + "90006.png"))
                     Assert.Equal(190, b.Width);
+                Assert.True(File.Exists(web + "copia/90006.png"));
                 // Con cambios sin guardar no se toca el logo
                 e.Descripcion = "Otra";
                 Assert.Throws<NotSupportedException>(() => e.SetLogoWebFromTempFile(c, png));
