@@ -1,12 +1,15 @@
 using System;
 using System.Configuration;
+using System.Linq;
 using CysaVex.SedeElectronica.Comun;
 using CysaVex.SedeElectronica.Csv;
+using CysaVex.SedeElectronica.Directorio;
 using CysaVex.SedeElectronica.I19n;
 using CysaVex.SedeElectronica.Sharding;
 using CysaVex.Pdf;
 using CysaVex.Util;
 using CysaVex.Util.Datos;
+using Entidad = CysaVex.SedeElectronica.Sharding.Entidad;
 
 namespace CysaVex.Ejemplos
 {
@@ -64,8 +67,33 @@ namespace CysaVex.Ejemplos
                         foreach (SedeElectronica.Directorio.Entidad entidad in SedeElectronica.Directorio.Entidad.ListEntidadesEnCluster(contexto))
                             Console.WriteLine(entidad.Id + " " + entidad.Descripcion + ": " + entidad.GetUrlSedeElectronica(contexto, "") + ", " +
                                 entidad.ListWSUsers(contexto).Count + " usuarios de servicios web");
+                        // Con el id (5 cifras) de una entidad de esa base: su directorio (la raíz se crea la primera vez), un
+                        // área con un usuario y la búsqueda de los nodos del usuario
+                        if (args.Length > 2 && args[2].Length == 5)
+                        {
+                            SedeElectronica.Directorio.Entidad entidad = SedeElectronica.Directorio.Entidad.LoadPorId(contexto, args[2]);
+                            NodoContenedor raiz = entidad.InicializarDirectorio(contexto);
+                            Historico h = new Historico(contexto, "00000000T");
+                            NodoContenedor area = raiz.CreateNodoContenedor();
+                            area.Descripcion = "Área de ejemplo";
+                            area.Save(h);
+                            NodoUsuario u = entidad.FindNodoUsuarioByNif(contexto, "00000000T");
+                            if (u != null)
+                                area.AddNodo(h, u);
+                            else
+                            {
+                                u = area.CreateNodoUsuario();
+                                u.Nif = "00000000T";
+                                u.Nombre = "Ana";
+                                u.Apellido1 = "Pérez";
+                                u.Apellido2 = "Gil";
+                                u.Save(h);
+                            }
+                            foreach (Nodo n in new Busqueda { Descripcion = "Ana Pérez" }.BuscarNodos(contexto, raiz))
+                                Console.WriteLine(n.Id + ": " + string.Join(" / ", n.GetJerarquia().Select(j => j.Descripcion)));
+                        }
                         // Con un CSV (20 caracteres, o 14/15 de Portafirmas y TSA), busca el documento y su fichero
-                        if (args.Length > 2)
+                        else if (args.Length > 2)
                             using (ContextoCsv cc = new ContextoCsv(contexto, args[2]))
                             {
                                 Csv csv = Csv.Load(cc, args[2]);
@@ -74,7 +102,7 @@ namespace CysaVex.Ejemplos
                     }
                     return 0;
                 default:
-                    Console.WriteLine("Uso: CysaVex.Ejemplos.exe util NIF... | datos NOMBRE | sharding DOMINIO|CSV | pdf entrada.pdf salida.pdf | sede DOMINIO [CSV]");
+                    Console.WriteLine("Uso: CysaVex.Ejemplos.exe util NIF... | datos NOMBRE | sharding DOMINIO|CSV | pdf entrada.pdf salida.pdf | sede DOMINIO [CSV|ENTIDAD]");
                     return 1;
             }
         }

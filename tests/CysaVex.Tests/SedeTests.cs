@@ -1019,3 +1019,265 @@ namespace CysaVex.Tests
         }
     }
 }
+
+namespace CysaVex.Tests
+{
+    using System.Linq;
+    using CysaVex.SedeElectronica.Comun;
+    using CysaVex.SedeElectronica.Directorio;
+    using CysaVex.Util.Datos;
+
+    /// <summary>
+    /// Issue 10: el directorio (árbol, pertenencias, roles, búsqueda, contactos, programaciones, migración). Cada prueba usa
+    /// su entidad 100xx, a la que Iniciar quita antes el directorio de una ejecución anterior.
+    /// </summary>
+    public class SedeDirectorioTests
+    {
+        /// <summary>
+        /// Las entidades ids (literales de Ayuntamiento), con su directorio recién inicializado por ellas mismas. Se
+        /// preparan antes de cargar ninguna, porque la caché del contexto lee todas las entidades a la vez.
+        /// </summary>
+        internal static Entidad[] Iniciar(Contexto c, params string[] ids)
+        {
+            foreach (string id in ids)
+            {
+                Sede.CrearEntidad(id);
+                Sede.Sql("UPDATE entidades SET cidliteralescomunes='Ayuntamiento', ifk_nododirectorioraiz=NULL WHERE cpk_entidad=:id;" +
+                    "DELETE FROM directorio.relacionespertenencia WHERE ifk_nodocontenido IN (SELECT ipk_nodo FROM directorio.nodos WHERE cfk_entidad=:id);" +
+                    "DELETE FROM directorio.nodos WHERE cfk_entidad=:id; DELETE FROM directorio.rolesentidad WHERE cfk_entidad=:id", new Parametro("id", id));
+            }
+            Sede.CopiarLiterales(c);
+            Entidad[] es = ids.Select(id => Entidad.LoadPorId(c, id)).ToArray();
+            foreach (Entidad e in es)
+                e.InicializarDirectorio(c);
+            return es;
+        }
+
+        static NodoContenedor Contenedor(Historico h, NodoContenedor padre, string descripcion)
+        {
+            NodoContenedor nc = padre.CreateNodoContenedor();
+            nc.Descripcion = descripcion;
+            nc.Save(h);
+            return nc;
+        }
+
+        static NodoUsuario Usuario(Historico h, NodoContenedor padre, string nif, string nombre = "Ána")
+        {
+            NodoUsuario u = padre.CreateNodoUsuario();
+            u.Nif = nif;
+            u.Nombre = nombre;
+            u.Apellido1 = "García";
+            u.Apellido2 = "López";
+            u.Save(h);
+            return u;
+        }
+
+        static DireccionContactoEmail Email(Historico h, Nodo n, string email, params Aplicacion[] avisos)
+        {
+            DireccionContactoEmail dc = n.CreateDireccionContactoEmail();
+            dc.Descripcion = "Trabajo";
+            dc.DireccionEmail = email;
+            dc.AplicacionesAvisos = avisos.ToList();
+            dc.Save(h);
+            return dc;
+        }
+
+        [Fact]
+        public void InicializaElDirectorioYCreaNodos()
+        {
+            using (Contexto c = Sede.Abrir(), c2 = Sede.Abrir())
+            {
+                Entidad[] es = Iniciar(c, "10001", "10002");
+                Entidad e = es[0];
+                NodoContenedor raiz = e.GetNodoDirectorioRaiz(c), raiz2 = es[1].GetNodoDirectorioRaiz(c);
+                Assert.Equal(raiz.Id, e.IdNodoDirectorioRaiz);
+                Assert.True(raiz.IsRaiz);
+                Assert.Equal("Entidad 10001", raiz.Descripcion);
+                Assert.Equal(DateTime.Today, raiz.FechaCreacion.Date);
+                Assert.Equal(raiz.Id, e.InicializarDirectorio(c).Id);
+                // El bloqueo del directorio excluye a otra conexión
+                using (e.CreateLockDirectorio(c))
+                    Assert.False(e.CreateLockDirectorio(c2, false).TryLock());
+                Historico h = new Historico(c, "10000001S");
+                NodoContenedor area = Contenedor(h, raiz, "Área de Obras");
+                NodoUsuario u = Usuario(h, area, "10000002Q");
+                Assert.Equal(new[] { area.Id }, raiz.NodosContenidos.Select(n => n.Id));
+                Assert.Equal(2, u.PerteneceRecursivamenteA(raiz));
+                Assert.Equal(new[] { raiz.Id, area.Id, u.Id }, u.GetJerarquia().Select(n => n.Id));
+                Assert.Equal(u.Id, e.FindNodoUsuarioByNif(c, "10000002Q").Id);
+                // Edición: DIR3 único en todas las entidades, y cada cambio al histórico
+                area.Descripcion = "Área de Urbanismo";
+                area.Dir3 = "L01000001";
+                area.Save(h);
+                NodoContenedor otra = raiz.CreateNodoContenedor();
+                otra.Descripcion = "Otra";
+                otra.Dir3 = "L01000001";
+                Assert.Contains("ya se está usando", Assert.Throws<InvalidOperationException>(() => otra.Save(h)).Message);
+                Assert.Equal("Área de Urbanismo", NodoContenedor.LoadNodoContenedorByDir3(c, "L01000001", NodoContenedor.TipoNodoOldEnum.Unidad).Descripcion);
+                Assert.Equal(new[] { "Se crea este nodo", "Se cambia la propiedad Descripcion a Área de Urbanismo en este nodo", "Se cambia la Dir3 a L01000001 en este nodo" },
+                    Sede.Bd().EjecutarConsulta("SELECT cdescripcion FROM directorio.historico WHERE ifk_nodoafectado=:id AND cdescripcion LIKE 'Se c%' ORDER BY ipk_historico",
+                        new Parametro("id", area.Id)).Rows.Cast<DataRow>().Select(r => r[0]));
+                // Un usuario de otra entidad se clona con sus contactos
+                Email(h, u, "ana@10001.example.org");
+                Sede.Sql("DELETE FROM directorio.nodosusuario WHERE cnif='10000009T'");
+                NodoUsuario u9 = Usuario(h, area, "10000009T");
+                Email(h, u9, "ana9@10001.example.org");
+                NodoUsuario clon = NodoUsuario.ReutilizarDeOtraEntidad(c, h, "10000009T", raiz2);
+                Assert.Equal("10002", clon.IdEntidad);
+                Assert.Equal("ana9@10001.example.org", clon.DireccionesContacto.Single().Valor);
+                Assert.Single(u9.DireccionesContacto);
+            }
+        }
+
+        [Fact]
+        public void BorraDesactivaYTransfiere()
+        {
+            using (Contexto c = Sede.Abrir())
+            {
+                Entidad e = Iniciar(c, "10003")[0];
+                NodoContenedor raiz = e.GetNodoDirectorioRaiz(c);
+                Historico h = new Historico(c, "10000001S");
+                NodoContenedor area = Contenedor(h, raiz, "Área"), destino = Contenedor(h, raiz, "Destino");
+                NodoContenedor sub = Contenedor(h, area, "Sección");
+                NodoUsuario u = Usuario(h, sub, "10000002Q");
+                Email(h, u, "ana@10003.example.org");
+                u.AddRol(h, raiz, e.ListRolesEntidad(c, null, Rol.IdEnum.Secretario)[0], false);
+                Sede.Sql("INSERT INTO sefycu.docufirmas (ipk_docufirma, ifk_nodocontenedor, iestado) VALUES (10003, :n, 1) " +
+                    "ON CONFLICT (ipk_docufirma) DO UPDATE SET ifk_nodocontenedor=:n", new Parametro("n", sub.Id));
+                Assert.Null(area.IsDeletable(out string m));
+                Assert.Contains("es el grupo propietario del SEFYCU 10003", m);
+                sub.TransferirElementos(h, destino, new NodoContenedor.ElementosTransferibles { DocumentosSefycu = true });
+                Assert.Equal(destino.Id, Sede.Bd().EjecutarEscalar("SELECT ifk_nodocontenedor FROM sefycu.docufirmas WHERE ipk_docufirma=10003"));
+                area = NodoContenedor.LoadNodoContenedorById(c, area.Id);
+                Assert.Equal(DeleteMode.Recursive, area.IsDeletable(out m));
+                Assert.Throws<InvalidOperationException>(() => area.Delete(h, DeleteMode.Single));
+                destino.SetActivo(h, false);
+                Assert.Equal(new[] { "Destino" }, e.ListNodosInactivos(c).Select(n => n.Descripcion));
+                Assert.Equal(new[] { "Área" }, raiz.NodosContenidosActivos.Select(n => n.Descripcion));
+                EstadisticasEntidad est = e.GetEstadisticasDirectorio(c);
+                Assert.Equal(new[] { 1, 0, 4, 1 }, new[] { est.NumeroUsuariosTotal, est.NumeroUsuariosDesactivados, est.NumeroContenedoresTotal, est.NumeroContenedoresDesactivados });
+                // El borrado recursivo se lleva la sección, el usuario, su contacto y su rol
+                area.Delete(h, DeleteMode.Recursive);
+                Assert.Null(Nodo.LoadById(c, u.Id));
+                Assert.Null(Nodo.LoadById(c, sub.Id));
+                Assert.Equal(new[] { "Destino" }, raiz.NodosContenidos.Select(n => n.Descripcion));
+                Assert.Equal(2, e.GetEstadisticasDirectorio(c).NumeroContenedoresTotal);
+            }
+        }
+
+        [Fact]
+        public void RelacionesDePertenenciaYSuRecalculo()
+        {
+            using (Contexto c = Sede.Abrir())
+            {
+                Entidad e = Iniciar(c, "10004")[0];
+                NodoContenedor raiz = e.GetNodoDirectorioRaiz(c);
+                Historico h = new Historico(c, "10000001S");
+                NodoContenedor a = Contenedor(h, raiz, "A"), b = Contenedor(h, raiz, "B");
+                NodoUsuario u = Usuario(h, a, "10000002Q"), u2 = Usuario(h, b, "10000003V");
+                b.AddNodo(h, u);
+                // Sólo la primera pertenencia del usuario es jerárquica
+                Assert.True(RelacionPertenencia.LoadByIds(c, a.Id, u.Id).Jerarquia);
+                Assert.False(RelacionPertenencia.LoadByIds(c, b.Id, u.Id).Jerarquia);
+                Assert.Throws<ArgumentException>(() => a.AddNodo(h, raiz));
+                RelacionPertenencia rp = RelacionPertenencia.LoadByIds(c, b.Id, u.Id);
+                Assert.Equal(DeleteMode.Single, rp.IsDeletable(out _));
+                rp.SetActivo(h, false);
+                Assert.Equal(new[] { "A" }, u.NodosContenedoresActivos.Select(n => n.Descripcion));
+                Assert.Equal(new[] { "A", "B" }, u.NodosContenedores.Select(n => n.Descripcion));
+                rp.Delete(h, DeleteMode.Single);
+                Assert.Null(RelacionPertenencia.LoadByIds(c, b.Id, u.Id));
+                rp = RelacionPertenencia.LoadByIds(c, raiz.Id, a.Id);
+                rp.PropagarEnvioAvisosSegex = false;
+                rp.Save(h);
+                Assert.Equal(new[] { "Ána García López" }, raiz.UsuariosContenidosActivosRecursivamenteParaAvisosSegex.Select(n => n.Descripcion));
+                // El recálculo completo deja lo mismo que el incremental, también con un usuario desactivado
+                u2.SetActivo(h, false);
+                string sql = "SELECT string_agg(rpc::text, ';' ORDER BY rpc::text) FROM directorio.relacionespertenenciacalculadas rpc " +
+                    "INNER JOIN directorio.nodos n ON rpc.ifk_nodocontenedor=n.ipk_nodo WHERE n.cfk_entidad='10004'";
+                object antes = Sede.Bd().EjecutarEscalar(sql);
+                e.RecalcularPertenencias(c);
+                Assert.Equal(antes, Sede.Bd().EjecutarEscalar(sql));
+                Assert.DoesNotContain(u2.Id, raiz.NodosContenidosActivosRecursivamente.Select(n => n.Id));
+            }
+        }
+
+        [Fact]
+        public void CatalogoDeRolesYAsignaciones()
+        {
+            using (Contexto c = Sede.Abrir())
+            {
+                Entidad e = Iniciar(c, "10005")[0];
+                NodoContenedor raiz = e.GetNodoDirectorioRaiz(c);
+                Historico h = new Historico(c, "10000001S");
+                NodoContenedor area = Contenedor(h, raiz, "Área");
+                NodoUsuario u = Usuario(h, area, "10000002Q"), u2 = Usuario(h, raiz, "10000003V", "Luis");
+                Assert.Equal(38, Rol.List(c).Count);
+                Assert.True(Rol.LoadByIdEnum(c, Rol.IdEnum.Presidente).Delegable);
+                Aplicacion seface = Aplicacion.LoadByIdEnum(c, Aplicacion.IdEnum.Seface);
+                Assert.Equal(9, Aplicacion.ListAplicaciones(c).Count);
+                Assert.Contains(Rol.LoadByIdEnum(c, Rol.IdEnum.Tesorero), seface.Roles);
+                Assert.Equal(seface.Roles.Count, seface.ListRolesEntidad(e).Count(re => re.IdEntidad == "10005"));
+                // La primera fila FirmaPersonalizada es la plantilla y Presidente sólo se lista asignado
+                Assert.Equal(37, e.ListRolesEntidadAsignables(c).Count);
+                Assert.Equal(36, e.ListRolesEntidad(c).Count);
+                RolEntidad presidente = e.ListRolesEntidadAsignables(c, null, Rol.IdEnum.Presidente).Single();
+                Assert.Equal("Alcalde", presidente.Nombre);
+                // Presidente: una fila de rol por cargo, y otra por delegación
+                AsignacionRolFirma ar = (AsignacionRolFirma)u.AddRol(h, raiz, presidente, false);
+                Assert.Equal("Alcalde - Ána García López", ar.RolEntidad.Nombre);
+                Assert.Equal("El alcalde de Entidad 10005\r\nÁna García López", ar.TextoFirma);
+                AsignacionRolFirma ard = (AsignacionRolFirma)u2.AddRol(h, raiz, presidente, true);
+                Assert.Equal("Alcalde - Delegación de firma en Luis García López - DECRETO Nº XXXXX", ard.NombreRol);
+                Assert.EndsWith("P.D. DECRETO Nº XXXXX\r\nEl concejal de Entidad 10005\r\nLuis García López", ard.TextoFirma);
+                Assert.Equal(2, e.ListRolesEntidad(c, null, Rol.IdEnum.Presidente).Count);
+                ard.NombreRol = "Alcalde (delegado)";
+                ard.Save(h);
+                Assert.Equal("Alcalde (delegado)", RolEntidad.LoadById(c, ard.IdRolEntidad).Nombre);
+                ard.Delete(h);
+                Assert.Null(RolEntidad.LoadById(c, ard.IdRolEntidad));
+                // Un rol de firma personalizado, asignado y borrado con sus asignaciones
+                RolEntidadFirmaPersonalizada p = e.CreateRolEntidadFirmaPersonalizada(c);
+                p.Nombre = "Jefe de servicio";
+                p.TextoFirma = "El jefe de [AMBITO]";
+                p.Save();
+                Assert.Equal(new[] { p.Id }, e.ListRolesEntidadAsignables(c, null, Rol.IdEnum.FirmaPersonalizada).Select(r => r.Id));
+                Assert.Equal("El jefe de Área\r\nÁna García López", ((AsignacionRolFirma)u.AddRol(h, area, p, false)).TextoFirma);
+                Assert.Throws<ArgumentException>(() => area.AddRol(h, area, p, false));
+                p.Delete(h);
+                Assert.Null(AsignacionRol.LoadByIds(c, u.Id, area.Id, p.Id));
+                Assert.Equal(new[] { "Alcalde - Ána García López" }, u.AsignacionesRolDirectasComoActor.Select(a => a.NombreRol));
+            }
+        }
+
+        [Fact]
+        public void RolesEfectivosPorPropagacion()
+        {
+            using (Contexto c = Sede.Abrir())
+            {
+                Entidad e = Iniciar(c, "10006")[0];
+                NodoContenedor raiz = e.GetNodoDirectorioRaiz(c);
+                Historico h = new Historico(c, "10000001S");
+                NodoContenedor area = Contenedor(h, raiz, "Área");
+                NodoContenedor seccion = Contenedor(h, area, "Sección");
+                NodoUsuario u = Usuario(h, area, "10000002Q"), u2 = Usuario(h, raiz, "10000003V", "Luis");
+                // Un permiso dado al área lo tienen sus miembros
+                AsignacionRol editor = area.AddRol(h, raiz, e.ListRolesEntidad(c, null, Rol.IdEnum.EditorDirectorio)[0], false);
+                Assert.True(u.CalcularSiTieneRol(Rol.IdEnum.EditorDirectorio));
+                Assert.False(u2.CalcularSiTieneRol(Rol.IdEnum.EditorDirectorio));
+                Assert.Equal(new[] { u.Id }, Rol.LoadByIdEnum(c, Rol.IdEnum.EditorDirectorio).CalcularActoresUsuarios(raiz).Select(a => a.NodoActor.Id));
+                editor.SetActivo(h, false);
+                Assert.False(u.CalcularSiTieneRol(Rol.IdEnum.EditorDirectorio));
+                // Un cargo con ámbito en el área alcanza a la sección
+                RolEntidad responsable = e.ListRolesEntidad(c, null, Rol.IdEnum.Responsable)[0];
+                u2.AddRol(h, area, responsable, false);
+                Assert.True(u2.CalcularSiTieneRol(responsable, seccion));
+                Assert.False(u2.CalcularSiTieneRol(responsable));
+                Assert.Contains(Rol.LoadByIdEnum(c, Rol.IdEnum.Responsable), u2.CalcularRolesEnUnAmbito(seccion));
+                Assert.Contains(seccion, u2.CalcularAmbitosDelRolEntidad(responsable));
+                Assert.Equal(area.Id, seccion.GetAmbitoContenedorConRol(responsable).Id);
+                Assert.Equal(new[] { u2.Id }, responsable.CalcularActoresUsuarios(seccion).Select(a => a.NodoActor.Id));
+            }
+        }
+    }
+}

@@ -155,8 +155,8 @@ public class Aplicacion
         var l = new List<RolEntidad>();
         var dt = _Contexto.DatosSede.EjecutarConsulta(
             _Contexto.DatosSede.CrearSelect(
-                "SELECT re.* FROM directorio.roles_aplicaciones ra INNER JOIN directorio.roles_entidad re ON ra.ifk_rol=re.ifk_rol WHERE ra.ifk_aplicacion=:id AND re.cfk_entidad=:idEntidad", new Parametro("id", Id)));
-        foreach (DataRow dr in dt.Rows) _Roles.Add(Rol.LoadById(_Contexto, dr.Field<int>("ifk_rol")));
+                "SELECT re.* FROM directorio.roles_aplicaciones ra INNER JOIN directorio.rolesentidad re ON ra.ifk_rol=re.ifk_rol WHERE ra.ifk_aplicacion=:id AND re.cfk_entidad=:idEntidad", new Parametro("id", Id), new Parametro("idEntidad", e.Id)));
+        foreach (DataRow dr in dt.Rows) l.Add(RolEntidad.LoadByDataRow(_Contexto, dr));
         return l;
     }
 

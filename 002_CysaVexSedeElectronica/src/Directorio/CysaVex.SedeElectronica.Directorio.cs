@@ -1912,7 +1912,7 @@ WHERE n.cfk_entidad=:id
     }
 
     public RolEntidadFirmaPersonalizada CreateRolEntidadFirmaPersonalizada(Contexto c) {
-        return new RolEntidadFirmaPersonalizada(_Contexto, this);
+        return new RolEntidadFirmaPersonalizada(c, this);
     }
 
     #region Clonación de la Entidad al contexto indicado, sin modificar la instancia actual
@@ -2045,9 +2045,9 @@ WHERE n.cfk_entidad=:id
                                 new Parametro("propagarRolesPorActor", propagarRolesPorActor),
                                 new Parametro("propagarRolesPorAmbito", propagarRolesPorAmbito),
                                 new Parametro("jerarquia", jerarquia) });
-                    // Only active relations are followed. The lactivo flag of the child node
-                    // itself is not checked here.
-                    foreach (DataRow r in d.EjecutarConsulta("SELECT * FROM directorio.relacionespertenencia WHERE ifk_nodocontenedor=:idNodoContenido AND lactivo",
+                    // Only active relations to active child nodes are followed, as in
+                    // RelacionPertenencia.RecalcularRelaciones.
+                    foreach (DataRow r in d.EjecutarConsulta("SELECT rp.* FROM directorio.relacionespertenencia rp INNER JOIN directorio.nodos no ON rp.ifk_nodocontenido=no.ipk_nodo WHERE rp.ifk_nodocontenedor=:idNodoContenido AND rp.lactivo AND no.lactivo",
                                                              new Parametro[] { new Parametro("idNodoContenido", idNodoContenido) }).Rows) {
                         // Flags are ANDed along the path, and distance grows by one per level.
                         // Example: A contains B with e-mail propagation false, and B contains C
@@ -2186,7 +2186,7 @@ WHERE n.cfk_entidad=:id
                     int idNodo = c.DatosSede.EjecutarComandoInsert("nodos",
                                                                    new ParColumnaValor[] {
                                                                         new ParColumnaValor("cfk_entidad", Id),
-                                                                        new ParColumnaValor("tfechacreacion", new DateTime()),
+                                                                        new ParColumnaValor("tfechacreacion", DateTime.Now),
                                                                         new ParColumnaValor("lactivo", true),
                                                                         new ParColumnaValor("lvisibleenlistinweb", true),
                                                                         new ParColumnaValor("lvisibleenlistinimpreso", false) },

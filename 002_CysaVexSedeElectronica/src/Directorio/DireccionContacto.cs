@@ -207,6 +207,7 @@ namespace CysaVex.SedeElectronica.Directorio
             // subscription list. Id -1 makes Save insert new rows for it.
             clon.Id = -1;
             clon.IdNodo = n.Id;
+            clon.Nodo = n;
             clon.Save(h);
             return clon;
         }

@@ -618,7 +618,6 @@ namespace CysaVex.SedeElectronica.Directorio
                 // the node to.
                 if (Id == -1) // Creando
                 {
-                    h.Log(NodoHistorico, "Se crea este nodo");
                     pcvl.Add(new ParColumnaValor("cfk_entidad", IdEntidad));
                     // Only the stored row gets this timestamp. The in-memory FechaCreacion keeps
                     // its value until Reload.
@@ -627,6 +626,7 @@ namespace CysaVex.SedeElectronica.Directorio
                     // Id gets the generated key before the self row and AddNodo run, because both
                     // of them need it.
                     Id = _Contexto.DatosSede.EjecutarComandoInsert("nodos", pcvl.ToArray(), "ipk_nodo", "directorio");
+                    h.Log(NodoHistorico, "Se crea este nodo");
                     // Añadir la relación consigo mismo
                     _Contexto.DatosSede.EjecutarComandoInsert("relacionespertenenciacalculadas",
                         new ParColumnaValor[] {

@@ -638,10 +638,9 @@ namespace CysaVex.SedeElectronica.Directorio
                         nodosMirar.Push(dr["ifk_nodocontenedor"].AInt32());
                     }
                 }
-                // The new relation is marked hierarchical only when this container is not already
-                // the contained side of a hierarchical relation. The check is about this
-                // container, not about n.
-                bool bAlgunaRelacionEsJerarquia = _Contexto.DatosSede.EjecutarEscalar("SELECT EXISTS(SELECT 1 FROM directorio.relacionespertenencia WHERE ifk_nodocontenido=:idNodo AND ljerarquia)", new Parametro("idNodo", Id)).ABoolean();
+                // The new relation is marked hierarchical only when n is not already the contained
+                // side of a hierarchical relation.
+                bool bAlgunaRelacionEsJerarquia = _Contexto.DatosSede.EjecutarEscalar("SELECT EXISTS(SELECT 1 FROM directorio.relacionespertenencia WHERE ifk_nodocontenido=:idNodo AND ljerarquia)", new Parametro("idNodo", n.Id)).ABoolean();
                 using (var t = _Contexto.DatosSede.IniciarTransaccion())
                 {
                     h.Log(n, string.Format("Incluyo el {0} dentro del {1}", n, this));
