@@ -13,6 +13,7 @@ crear cysavex_test
 crear cysavex_datos tests/datos.sql
 crear cysavex_sharding 006_CysaVexSedeElectronicaSharding/sql/sharding.sql tests/sharding.sql
 crear cysavex_sede 002_CysaVexSedeElectronica/sql/sede.sql 002_CysaVexSedeElectronica/sql/directorio.sql
+crear cysavex_sede2 002_CysaVexSedeElectronica/sql/sede.sql 002_CysaVexSedeElectronica/sql/directorio.sql tests/sede2.sql
 crear cysavex_log 002_CysaVexSedeElectronica/sql/logglobal.sql
 crear cysavex_portafirmas 002_CysaVexSedeElectronica/sql/portafirmas.sql
 crear cysavex_tsa 002_CysaVexSedeElectronica/sql/tsa.sql

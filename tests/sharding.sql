@@ -11,3 +11,6 @@ INSERT INTO servidoresbdd VALUES ('sede', 'Host=127.0.0.1;Username=cysavex;Passw
 INSERT INTO entidades VALUES ('70001', 'Sede de pruebas', NULL, 'L07000001', 'SED7', 'sede7.example.org', true, 'sede');
 -- SedeCsvTests (002): entidad 80001 en el servidor "sede", prefijo CSV HKR (letras del alfabeto de los CSV de 20).
 INSERT INTO entidades VALUES ('80001', 'Sede de pruebas 8', NULL, NULL, 'HKR', NULL, true, 'sede');
+-- SedeDirectorioTests (002): la entidad 10011 ya migrada al servidor "sede2" (cysavex_sede2).
+INSERT INTO servidoresbdd VALUES ('sede2', 'Host=127.0.0.1;Username=cysavex;Password=cysavex;Database=cysavex_sede2');
+INSERT INTO entidades VALUES ('10011', 'Sede de pruebas 10', NULL, NULL, 'S10', NULL, true, 'sede2');

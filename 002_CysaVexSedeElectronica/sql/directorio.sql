@@ -104,7 +104,7 @@ CREATE TABLE directorio.rolesentidad (
   cfk_entidad                char(5) NOT NULL REFERENCES entidades,
   cnombrerolentidad          varchar(200) NOT NULL,
   ctextofirmarolentidad      text,
-  lfirmaconpseudonimo        bool NOT NULL,
+  lfirmaconpseudonimo        bool NOT NULL DEFAULT false,   -- RolEntidad.MigrarA no lo escribe en los roles sin firma
   iiddelegacionpresidenteold int4
 );
 

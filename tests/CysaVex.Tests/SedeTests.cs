@@ -1022,6 +1022,7 @@ namespace CysaVex.Tests
 
 namespace CysaVex.Tests
 {
+    using System.Collections.Generic;
     using System.Linq;
     using CysaVex.SedeElectronica.Comun;
     using CysaVex.SedeElectronica.Directorio;
@@ -1277,6 +1278,177 @@ namespace CysaVex.Tests
                 Assert.Contains(seccion, u2.CalcularAmbitosDelRolEntidad(responsable));
                 Assert.Equal(area.Id, seccion.GetAmbitoContenedorConRol(responsable).Id);
                 Assert.Equal(new[] { u2.Id }, responsable.CalcularActoresUsuarios(seccion).Select(a => a.NodoActor.Id));
+            }
+        }
+
+        [Fact]
+        public void BuscaNodosYCorreos()
+        {
+            using (Contexto c = Sede.Abrir())
+            {
+                Entidad e = Iniciar(c, "10007")[0];
+                NodoContenedor raiz = e.GetNodoDirectorioRaiz(c);
+                Historico h = new Historico(c, "10000001S");
+                NodoContenedor area = Contenedor(h, raiz, "Área de Obras");
+                area.AdmiteDocumentos = true;
+                area.Save(h);
+                NodoUsuario u = Usuario(h, area, "10000002Q"), u2 = Usuario(h, raiz, "10000003V", "Luis");
+                Email(h, u, "ana@10007.example.org");
+                Email(h, area, "obras@10007.example.org");
+                DireccionContactoTelefono t = u.CreateDireccionContactoTelefono();
+                t.Descripcion = "";
+                t.NumeroTelefono = "965100070";
+                t.Extension = "";
+                t.Save(h);
+                RolEntidad secretario = e.ListRolesEntidad(c, null, Rol.IdEnum.Secretario)[0];
+                u2.AddRol(h, raiz, secretario, false);
+                Assert.Equal(new[] { area.Id }, new Busqueda { Descripcion = "obras" }.BuscarNodos(c, raiz).Select(n => n.Id));
+                Assert.Equal(new[] { u.Id }, new Busqueda { Nif = "10000002Q" }.BuscarNodos(c, raiz).Select(n => n.Id));
+                Assert.Equal(new[] { u.Id }, new Busqueda { Email = "ana@", Telefono = "96510" }.BuscarNodos(c, raiz).Select(n => n.Id));
+                Assert.Equal(new[] { u2.Id }, new Busqueda { RolEntidad = secretario }.BuscarNodos(c, raiz).Select(n => n.Id));
+                Assert.Equal(new[] { area.Id }, e.ListNodosContenedoresAdmitenDocumentos(c).Select(n => n.Id));
+                Assert.Equal("Ána García López ana@10007.example.org",
+                    new Busqueda { Email = "ana" }.BuscarEmails(c, raiz).Select(x => x.Nombre + " " + x.Email).Single());
+                Assert.Contains(new Busqueda { TipoNodo = Busqueda.TipoNodoEnum.Contenedor }.BuscarEmails(c, null), x => x.Email == "obras@10007.example.org");
+                Assert.Throws<NotSupportedException>(() => new Busqueda().BuscarNodos(c, raiz));
+                // Sin distinguir acentos ni mayúsculas, en nombres y en descripciones
+                Assert.Equal(new[] { u.Id }, e.FindNodosByDescripcion(c, "ana garcía").Select(n => n.Id));
+                Assert.Equal(new[] { u.Id }, e.FindNodosByDescripcion(c, "Ána").Select(n => n.Id));
+                Assert.Equal(new[] { area.Id }, e.FindNodosByDescripcion(c, "AREA").Select(n => n.Id));
+            }
+        }
+
+        [Fact]
+        public void ContactosYAvisos()
+        {
+            using (Contexto c = Sede.Abrir())
+            {
+                Entidad e = Iniciar(c, "10008")[0];
+                NodoContenedor raiz = e.GetNodoDirectorioRaiz(c);
+                Historico h = new Historico(c, "10000001S");
+                NodoContenedor area = Contenedor(h, raiz, "Área");
+                NodoUsuario u = Usuario(h, area, "10000002Q");
+                Aplicacion segex = Aplicacion.LoadByIdEnum(c, Aplicacion.IdEnum.Segex);
+                DireccionContactoEmail dc = Email(h, u, "ana@10008.example.org", segex);
+                Email(h, u, "ana2@10008.example.org");
+                DireccionContactoEmail mal = u.CreateDireccionContactoEmail();
+                mal.Descripcion = "";
+                mal.DireccionEmail = "Ana@10008.example.org";
+                Assert.Contains("minúsculas", Assert.Throws<InvalidOperationException>(() => mal.Save(h)).Message);
+                Assert.Equal(2, u.DireccionesContacto.Count);
+                Assert.Equal(new[] { segex }, ((DireccionContactoEmail)DireccionContacto.LoadById(c, dc.Id)).AplicacionesAvisos);
+                // Los avisos de Segex del área llegan al usuario, con la descripción de su dirección
+                List<DireccionContactoEmail> l = area.ListDireccionesEmailAviso(true, segex);
+                Assert.Equal(new[] { "Trabajo ana@10008.example.org " + u.Id }, l.Select(x => x.Descripcion + " " + x.Valor + " " + x.Nodo.Id));
+                Assert.Empty(area.ListDireccionesEmailAviso(false, null));
+                Assert.Equal(2, u.ListDireccionesEmailAviso(false, null).Count);
+                RelacionPertenencia rp = RelacionPertenencia.LoadByIds(c, area.Id, u.Id);
+                rp.PropagarEnvioAvisosEmail = false;
+                rp.Save(h);
+                Assert.Empty(area.ListDireccionesEmailAviso(true, segex));
+                Assert.Empty(u.NodosDeQuienesRecibeAvisosEmail);
+                dc.Delete(h);
+                Assert.Null(DireccionContacto.LoadById(c, dc.Id));
+                Assert.Single(u.DireccionesContacto);
+            }
+        }
+
+        class Registro : ActualizadorProgramaciones.ILogger
+        {
+            public List<string> Lineas = new List<string>();
+            public void Log(string txt, Contexto.LogLevel level, Exception ex) { Lineas.Add(txt); }
+        }
+
+        [Fact]
+        public void ProgramacionesDeActivacion()
+        {
+            using (Contexto c = Sede.Abrir())
+            {
+                Entidad e = Iniciar(c, "10009")[0];
+                NodoContenedor raiz = e.GetNodoDirectorioRaiz(c);
+                Historico h = new Historico(c, "10000001S");
+                NodoContenedor area = Contenedor(h, raiz, "Área");
+                NodoUsuario u = Usuario(h, area, "10000002Q");
+                Assert.Throws<NotSupportedException>(() => raiz.CreateProgramacion());
+                // Inactivo hasta mañana, luego activo
+                Programacion p = u.CreateProgramacion();
+                p.Elementos.Add(new ElementoProgramacion { Activo = false, FechaHasta = DateTime.Today.AddDays(1) });
+                p.Save(h);
+                Assert.False(Nodo.LoadById(c, u.Id).Activo);
+                Assert.DoesNotContain(u, area.NodosContenidosActivos);
+                Assert.True(p.IsActivoEnFecha(DateTime.Today.AddDays(2)));
+                // El programador aplica lo que ha vencido desde su última ejecución
+                ActualizadorProgramaciones ap = new ActualizadorProgramaciones(c, new Registro());
+                ap.Actualizar();
+                Assert.True(ap.GetDateTimeSiguienteEjecucion() <= DateTime.Today.AddDays(1));
+                Sede.Sql("UPDATE directorio.elementosprogramacion SET tfechahasta=localtimestamp WHERE ifk_programacion=:p", new Parametro("p", p.Id));
+                Registro r = new Registro();
+                new ActualizadorProgramaciones(c, r).Actualizar();
+                Assert.Contains("Se establece activo a True en Nodo usuario " + u.Id + " - (Ána García López NIF 10000002Q)", r.Lineas);
+                Assert.True(Nodo.LoadById(c, u.Id).Activo);
+                Assert.Equal(new[] { u.Id }, NodoContenedor.LoadNodoContenedorById(c, area.Id).NodosContenidosActivos.Select(n => n.Id));
+                // Una programación de la pertenencia, borrada con sus elementos
+                RelacionPertenencia rp = RelacionPertenencia.LoadByIds(c, area.Id, u.Id);
+                p = rp.CreateProgramacion();
+                p.Elementos.Add(new ElementoProgramacion { Activo = false, FechaHasta = DateTime.Today.AddDays(1) });
+                p.Save(h);
+                Assert.False(RelacionPertenencia.LoadByIds(c, area.Id, u.Id).Activo);
+                Programacion.LoadByIdsRelacionPertenencia(c, area.Id, u.Id).Delete(h);
+                Assert.Null(rp.Programacion);
+                Assert.Equal(0L, Sede.Bd().EjecutarEscalar("SELECT COUNT(*) FROM directorio.elementosprogramacion WHERE ifk_programacion=:p", new Parametro("p", p.Id)));
+            }
+        }
+
+        [Fact]
+        public void MigraElDirectorioAOtroShard()
+        {
+            using (Contexto c = Sede.Abrir(), c2 = new Contexto(null, "10011", new Consulta()))
+            {
+                Entidad e = Iniciar(c, "10011")[0];
+                NodoContenedor raiz = e.GetNodoDirectorioRaiz(c);
+                Historico h = new Historico(c, "10000001S");
+                NodoContenedor a = Contenedor(h, raiz, "A"), b = Contenedor(h, raiz, "B"), s = Contenedor(h, a, "S");
+                NodoUsuario u = Usuario(h, a, "10000002Q"), u2 = Usuario(h, s, "10000003V", "Luis");
+                b.AddNodo(h, u);
+                u2.SetActivo(h, false);
+                Email(h, u, "ana@10011.example.org");
+                u.AddRol(h, raiz, e.ListRolesEntidad(c, null, Rol.IdEnum.Secretario)[0], false);
+                a.AddRol(h, raiz, e.ListRolesEntidad(c, null, Rol.IdEnum.EditorDirectorio)[0], false);
+                u.AddRol(h, raiz, e.ListRolesEntidadAsignables(c, null, Rol.IdEnum.Presidente)[0], false);
+                Sede.Sql("UPDATE directorio.rolesentidad SET iiddelegacionpresidenteold=11 WHERE cfk_entidad='10011' AND cnombrerolentidad LIKE 'Alcalde - %'");
+                // Dos veces: la segunda sustituye lo que dejó la primera en el destino
+                e.Migrar(c, c2);
+                e.Migrar(c, c2);
+            }
+            using (Contexto c = new Contexto(null, "10011", new Consulta()))
+            {
+                Entidad e = Entidad.LoadPorId(c, "10011");
+                Assert.Equal(new[] { "A", "Ána García López", "B", "Entidad 10011", "S" }, e.GetNodoDirectorioRaiz(c).NodosContenidosActivosRecursivamente.Select(n => n.Descripcion));
+                NodoUsuario u = e.FindNodoUsuarioByNif(c, "10000002Q");
+                Assert.Equal(new[] { "A", "B" }, u.NodosContenedores.Select(n => n.Descripcion));
+                Assert.Equal("ana@10011.example.org", u.DireccionesContacto.Single().Valor);
+                Assert.True(u.CalcularSiTieneRol(Rol.IdEnum.Secretario));
+                Assert.True(u.CalcularSiTieneRol(Rol.IdEnum.EditorDirectorio));
+                Assert.False(e.FindNodoUsuarioByNif(c, "10000003V").Activo);
+                Assert.Equal("Alcalde - Ána García López", RolEntidadFirmaPresidente.LoadByIdDelegacionPresidenteOld(c, 11, "10000002Q").Nombre);
+                EstadisticasEntidad est = e.GetEstadisticasDirectorio(c);
+                Assert.Equal(new[] { 2, 1, 4 }, new[] { est.NumeroUsuariosTotal, est.NumeroUsuariosDesactivados, est.NumeroContenedoresTotal });
+                Assert.Equal(38, e.ListRolesEntidadAsignables(c).Count + 1);
+            }
+        }
+
+        [Fact]
+        public void GuardaLaEntidadAntesDeTenerDirectorio()
+        {
+            SedeEntidadTests.CrearEntidadCompleta("10012");
+            Sede.Sql("UPDATE entidades SET ifk_nododirectorioraiz=NULL WHERE cpk_entidad='10012'; DELETE FROM directorio.nodos WHERE cfk_entidad='10012'");
+            using (Contexto c = Sede.Abrir())
+            {
+                Sede.CopiarLiterales(c);
+                Entidad e = Entidad.LoadPorId(c, "10012");
+                e.Descripcion = "Ayuntamiento de Diez";
+                c.GuardarCambios();
+                Assert.Equal("Ayuntamiento de Diez", e.InicializarDirectorio(c).Descripcion);
             }
         }
     }

@@ -420,7 +420,7 @@ namespace CysaVex.SedeElectronica.Directorio
             pcvl.Add(new ParColumnaValor("ifk_nodoambito", correspondenciasIdsNodos[IdNodoAmbito]));
             pcvl.Add(new ParColumnaValor("ifk_rolentidad", correspondenciasIdsRolesEntidad[IdRolEntidad]));
             StoreMigracion(pcvl);
-            contextoDestino.DatosSede.EjecutarComandoInsert("nodos", pcvl.ToArray(), "ipk_nodo", "directorio");
+            contextoDestino.DatosSede.EjecutarComandoInsert("asignacionesrol", pcvl.ToArray(), null, "directorio");
         }
 
         /// <summary>

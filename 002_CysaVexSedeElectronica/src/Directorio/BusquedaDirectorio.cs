@@ -264,16 +264,17 @@ namespace CysaVex.SedeElectronica.Directorio
 
 			if (Email != null)
 			{
-				sb.Append(" INNER JOIN directorio.direccionescontacto dc ON dc.ifk_nodo=n.ipk_nodo");
-				sb.Append(" INNER JOIN directorio.direccionesemail dce ON dc.ipk_direccioncontacto=dce.ipk_direccioncontacto");
-				whereOr.Add("dce.cdireccionemail LIKE '%' || :email || '%'");
+				// Own aliases: BuscarEmails has already joined dc and dce, and Telefono joins another contact
+				sb.Append(" INNER JOIN directorio.direccionescontacto dcb ON dcb.ifk_nodo=n.ipk_nodo");
+				sb.Append(" INNER JOIN directorio.direccionesemail dceb ON dcb.ipk_direccioncontacto=dceb.ipk_direccioncontacto");
+				whereOr.Add("dceb.cdireccionemail LIKE '%' || :email || '%'");
 				ps.Add(new Parametro("email", Email));
 			}
 
 			if (Telefono != null)
 			{
-				sb.Append(" INNER JOIN directorio.direccionescontacto dc ON dc.ifk_nodo=n.ipk_nodo");
-				sb.Append(" INNER JOIN directorio.telefonos dct ON dc.ipk_direccioncontacto=dct.ipk_direccioncontacto");
+				sb.Append(" INNER JOIN directorio.direccionescontacto dcbt ON dcbt.ifk_nodo=n.ipk_nodo");
+				sb.Append(" INNER JOIN directorio.telefonos dct ON dcbt.ipk_direccioncontacto=dct.ipk_direccioncontacto");
 				whereOr.Add("dct.ctelefono || ' ' || dct.cextension LIKE '%' || :telefono || '%'");
 				ps.Add(new Parametro("telefono", Telefono));
 			}
@@ -353,7 +354,7 @@ namespace CysaVex.SedeElectronica.Directorio
 					whereOr.Add(sbEx.ToString());
 				}
 			}
-			sb.Append(" WHERE " + string.Join(" AND ", whereOr));
+			if (whereOr.Count > 0) sb.Append(" WHERE " + string.Join(" AND ", whereOr));
 		}
 
 	}

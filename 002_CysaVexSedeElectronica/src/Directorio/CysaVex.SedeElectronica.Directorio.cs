@@ -1604,8 +1604,8 @@ public class Entidad : IGuardarObserver {
         _Contexto = null;
         DatosSede d = c.DatosSede;
         // This keeps the root container node's description equal to the entity description after
-        // every save.
-        d.EjecutarComandoUpdate("nodoscontenedor",
+        // every save, once the directory exists (InicializarDirectorio creates the root with it).
+        if (_Row.ifk_nododirectorioraiz != null) d.EjecutarComandoUpdate("nodoscontenedor",
                                 new ParColumnaValor[] { new ParColumnaValor("cdescripcion", Descripcion) },
                                 "ipk_nodo=:idNodo",
                                 new Parametro[] { new Parametro("idNodo", IdNodoDirectorioRaiz) },
@@ -1812,7 +1812,7 @@ WHERE n.cfk_entidad=:id",
             // Every word must match, combined with AND. A word matches either the person's full
             // name or the container's description, case-insensitively.
             sb.Append(String.Format(
-"  AND (f_unaccent(nu.cnombre || ' ' || nu.capellido1 || ' ' || nu.capellido2) ILIKE '%' || :palabra_{0} || '%' OR f_unaccent(nc.cdescripcion) ILIKE '%' || f_unaccent(:palabra_{0}) || '%')", x));
+"  AND (f_unaccent(nu.cnombre || ' ' || nu.capellido1 || ' ' || nu.capellido2) ILIKE '%' || f_unaccent(:palabra_{0}) || '%' OR f_unaccent(nc.cdescripcion) ILIKE '%' || f_unaccent(:palabra_{0}) || '%')", x));
             p.Add(new Parametro("palabra_" + x.ToString(), palabras[x]));
         }
         var rows = c.DatosSede.EjecutarConsulta(sb.ToString(), p.ToArray()).Rows;

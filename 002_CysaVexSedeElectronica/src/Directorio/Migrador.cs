@@ -77,6 +77,8 @@ namespace CysaVex.SedeElectronica.Directorio
                         {
                             Nodo nOrigen;
                             nOrigen = nStack.Pop();
+                            // A node in several containers is reached once per container
+                            if (dicIdNodos.ContainsKey(nOrigen.Id)) continue;
 
                             int idMigrado;
                             idMigrado = nOrigen.MigrarA(contextoDestino);
@@ -129,6 +131,9 @@ namespace CysaVex.SedeElectronica.Directorio
                         // Computed memberships are not copied. They were deleted above and are
                         // rebuilt here from the migrated data, inside the same transaction.
                         eDestino.RecalcularPertenencias(contextoDestino);
+                        contextoDestino.DatosSede.EjecutarComandoUpdate("entidades",
+                            new ParColumnaValor[] { new ParColumnaValor("ifk_nododirectorioraiz", dicIdNodos[_EntidadOrigen.IdNodoDirectorioRaiz]) },
+                            "cpk_entidad=:idEntidad", new Parametro[] { new Parametro("idEntidad", eDestino.Id) }, null);
 
                         t.CommitTransaccion();
                     }

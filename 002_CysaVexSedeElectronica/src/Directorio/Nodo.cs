@@ -1043,7 +1043,8 @@ namespace CysaVex.SedeElectronica.Directorio
         {
             var sbSql = new StringBuilder();
             var pl = new List<Parametro>();
-            sbSql.Append($"SELECT {CamposSqlNodo},{NodoUsuario.CamposSqlNodoUsuario},{NodoContenedor.CamposSqlNodoContenedor},{DireccionContacto.CamposSqlDireccionContacto},{DireccionContactoEmail.CamposSqlDireccionContactoEmail}");
+            // The node columns go prefixed, as their cdescripcion and lvisibleenlistin* would hide the contact's
+            sbSql.Append($"SELECT {PrefijarSelectSql(CamposSqlNodo, "n", "n", "n")},{PrefijarSelectSql(NodoUsuario.CamposSqlNodoUsuario, "nu", "nu", "nu")},{PrefijarSelectSql(NodoContenedor.CamposSqlNodoContenedor, "nc", "nc", "nc")},{DireccionContacto.CamposSqlDireccionContacto},{DireccionContactoEmail.CamposSqlDireccionContactoEmail}");
             sbSql.Append(" FROM directorio.relacionespertenenciacalculadas rpc");
             sbSql.Append("  INNER JOIN directorio.direccionescontacto dc ON rpc.ifk_nodocontenido=dc.ifk_nodo");
             sbSql.Append("  INNER JOIN directorio.direccionesemail dce ON dc.ipk_direccioncontacto=dce.ipk_direccioncontacto");
@@ -1078,7 +1079,7 @@ namespace CysaVex.SedeElectronica.Directorio
             foreach (DataRow dr in _Contexto.DatosSede.EjecutarConsulta(sbSql.ToString(), pl.ToArray()).Rows)
             {
                 DireccionContactoEmail dc = new DireccionContactoEmail(_Contexto, dr);
-                dc.Nodo = LoadByDataRow(_Contexto, dr);
+                dc.Nodo = LoadByDataRow(_Contexto, dr, "n_", "nu_", "nc_");
                 l.Add(dc);
             }
             return l;
@@ -1087,8 +1088,7 @@ namespace CysaVex.SedeElectronica.Directorio
         #region Migraciones
 
         /// <summary>
-        /// lactivo is not written, so the destination table's default applies. The creation date is
-        /// the migration time.
+        /// The creation date is the migration time.
         /// </summary>
         internal virtual int MigrarA(Contexto contextoDestino)
         {
@@ -1098,6 +1098,7 @@ namespace CysaVex.SedeElectronica.Directorio
                     new ParColumnaValor("cfk_entidad", IdEntidad),
                     new ParColumnaValor("cdescripcionlistinimpreso", DescripcionListinImpreso),
                     new ParColumnaValor("tfechacreacion", DateTime.Now),
+                    new ParColumnaValor("lactivo", Activo),
                     new ParColumnaValor("lvisibleenlistinweb", VisibleEnListinWeb),
                     new ParColumnaValor("lvisibleenlistinimpreso", VisibleEnListinImpreso) },
                 "ipk_nodo", "directorio");

@@ -838,10 +838,13 @@ namespace CysaVex.SedeElectronica.Directorio
         internal override int MigrarA(Contexto contextoDestino)
         {
             int id = base.MigrarA(contextoDestino);
-            contextoDestino.DatosSede.EjecutarComandoInsert("nodos", new ParColumnaValor[] { new ParColumnaValor("cdescripcion", Descripcion), new ParColumnaValor("cabreviatura", Abreviatura),
-                new ParColumnaValor("ladmitedocumentos", AdmiteDocumentos),
-                new ParColumnaValor("cdir3", Dir3)
-                }, "ipk_nodo", "directorio");
+            contextoDestino.DatosSede.EjecutarComandoInsert("nodoscontenedor", new ParColumnaValor[] { new ParColumnaValor("ipk_nodo", id), new ParColumnaValor("cdescripcion", Descripcion), new ParColumnaValor("cabreviatura", Abreviatura),
+                new ParColumnaValor("ciddepartamentoseres", IdDepartamentoSeres), new ParColumnaValor("iidnodoold", IdNodoOld), new ParColumnaValor("itiponodoold", (short?)TipoNodoOld),
+                new ParColumnaValor("ladmitedocumentos", AdmiteDocumentos), new ParColumnaValor("ladmiteasientosregistro", AdmiteAsientosRegistro),
+                new ParColumnaValor("ladmitefacturas", AdmiteFacturas), new ParColumnaValor("lesoficinaregistro", EsOficinaRegistro),
+                new ParColumnaValor("cdir3", Dir3), new ParColumnaValor("cidoficinasical", IdOficinaSical),
+                new ParColumnaValor("loculto", Oculto), new ParColumnaValor("lbloqueado", Bloqueado)
+                }, null, "directorio");
             return id;
         }
 

@@ -503,8 +503,9 @@ namespace CysaVex.SedeElectronica.Directorio
         internal override int MigrarA(Contexto contextoDestino)
         {
             int newId = base.MigrarA(contextoDestino);
-            contextoDestino.DatosSede.EjecutarComandoInsert("nodos", new[]
+            contextoDestino.DatosSede.EjecutarComandoInsert("nodosusuario", new[]
             {
+                new ParColumnaValor("ipk_nodo", newId),
                 new ParColumnaValor("cnif", Nif),
                 new ParColumnaValor("cnombre", Nombre),
                 new ParColumnaValor("capellido1", Apellido1),
@@ -512,7 +513,7 @@ namespace CysaVex.SedeElectronica.Directorio
                 new ParColumnaValor("cpuesto", Puesto),
                 new ParColumnaValor("bpassword", Password),
                 new ParColumnaValor("lregenerarpendientessefycu", true)
-            }, "ipk_nodo", "directorio");
+            }, null, "directorio");
             return newId;
         }
                 

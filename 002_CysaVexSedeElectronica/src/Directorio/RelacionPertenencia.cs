@@ -634,8 +634,8 @@ namespace CysaVex.SedeElectronica.Directorio
 			// This copies the row including lactivo. Computed membership rows are not written
 			// here.
 			contextoDestino.DatosSede.EjecutarComandoInsert("relacionespertenencia", new ParColumnaValor[] {
-				new ParColumnaValor("ifk_nodocontenedor", IdNodoContenedor),
-				new ParColumnaValor("ifk_nodocontenido", IdNodoContenido),
+				new ParColumnaValor("ifk_nodocontenedor", correspondenciasIdsNodos[IdNodoContenedor]),
+				new ParColumnaValor("ifk_nodocontenido", correspondenciasIdsNodos[IdNodoContenido]),
 				new ParColumnaValor("lpropagarenvioavisossegex", PropagarEnvioAvisosSegex),
 				new ParColumnaValor("lpropagarenvioavisos", PropagarEnvioAvisosEmail),
 				new ParColumnaValor("lpropagarrolesporactor", PropagarRolesPorActor),

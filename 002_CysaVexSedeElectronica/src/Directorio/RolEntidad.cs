@@ -458,6 +458,12 @@ namespace CysaVex.SedeElectronica.Directorio
       IdDelegacionPresidenteOld = dr.Field<int?>("iiddelegacionpresidenteold");
     }
 
+    private protected override void StoreMigracion(List<ParColumnaValor> pcvl)
+    {
+      base.StoreMigracion(pcvl);
+      pcvl.Add(new ParColumnaValor("iiddelegacionpresidenteold", IdDelegacionPresidenteOld));
+    }
+
     private protected override void ResetSecondaryObjects()
     {
       base.ResetSecondaryObjects();
