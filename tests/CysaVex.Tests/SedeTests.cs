@@ -1118,6 +1118,13 @@ namespace CysaVex.Tests
                 Assert.Equal(new[] { "Se crea este nodo", "Se cambia la propiedad Descripcion a Área de Urbanismo en este nodo", "Se cambia la Dir3 a L01000001 en este nodo" },
                     Sede.Bd().EjecutarConsulta("SELECT cdescripcion FROM directorio.historico WHERE ifk_nodoafectado=:id AND cdescripcion LIKE 'Se c%' ORDER BY ipk_historico",
                         new Parametro("id", area.Id)).Rows.Cast<DataRow>().Select(r => r[0]));
+                // La contraseña se anota cuando cambia
+                u.Password = new byte[] { 1, 0 };
+                u.Save(h);
+                u = (NodoUsuario)Nodo.LoadById(c, u.Id);
+                u.Puesto = "Técnico";
+                u.Save(h);
+                Assert.Equal(1L, Sede.Bd().EjecutarEscalar("SELECT COUNT(*) FROM directorio.historico WHERE ifk_nodoafectado=:id AND cdescripcion LIKE '%Password%'", new Parametro("id", u.Id)));
                 // Un usuario de otra entidad se clona con sus contactos
                 Email(h, u, "ana@10001.example.org");
                 Sede.Sql("DELETE FROM directorio.nodosusuario WHERE cnif='10000009T'");
@@ -1188,7 +1195,14 @@ namespace CysaVex.Tests
                 Assert.Equal(new[] { "A", "B" }, u.NodosContenedores.Select(n => n.Descripcion));
                 rp.Delete(h, DeleteMode.Single);
                 Assert.Null(RelacionPertenencia.LoadByIds(c, b.Id, u.Id));
+                u.CopiarPertenenciasA(h, u2);
+                Assert.Equal(new[] { "A", "B" }, u2.NodosContenedores.Select(n => n.Descripcion));
+                // Sin propagar por actor desde la raíz, A conserva como suyos los roles que recibía
+                raiz.AddRol(h, raiz, e.ListRolesEntidad(c, null, Rol.IdEnum.EditorDirectorio)[0], false);
                 rp = RelacionPertenencia.LoadByIds(c, raiz.Id, a.Id);
+                rp.DesactivarPropagacionPorActor(h, true);
+                Assert.Equal(new[] { (int)Rol.IdEnum.EditorDirectorio }, a.AsignacionesRolDirectasComoActor.Select(x => x.RolEntidad.IdRol));
+                Assert.True(u.CalcularSiTieneRol(Rol.IdEnum.EditorDirectorio));
                 rp.PropagarEnvioAvisosSegex = false;
                 rp.Save(h);
                 Assert.Equal(new[] { "Ána García López" }, raiz.UsuariosContenidosActivosRecursivamenteParaAvisosSegex.Select(n => n.Descripcion));
@@ -1248,6 +1262,11 @@ namespace CysaVex.Tests
                 p.Delete(h);
                 Assert.Null(AsignacionRol.LoadByIds(c, u.Id, area.Id, p.Id));
                 Assert.Equal(new[] { "Alcalde - Ána García López" }, u.AsignacionesRolDirectasComoActor.Select(a => a.NombreRol));
+                RolEntidad secretario = e.ListRolesEntidad(c, null, Rol.IdEnum.Secretario)[0];
+                u2.AddRol(h, raiz, secretario, false).SetActivo(h, false);
+                u2.CopiarAsignacionesRolA(h, u);
+                AsignacionRolFirma copia = (AsignacionRolFirma)AsignacionRol.LoadByIds(c, u.Id, raiz.Id, secretario.Id);
+                Assert.False(copia.Activo);
             }
         }
 

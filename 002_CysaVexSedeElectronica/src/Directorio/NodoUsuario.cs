@@ -326,7 +326,7 @@ namespace CysaVex.SedeElectronica.Directorio
             {
                 h.Log(NodoHistorico, $"Se cambia la propiedad Puesto a {Puesto} en este nodo");
             }
-            if (Password != nuOriginal.Password)
+            if (!System.Collections.StructuralComparisons.StructuralEqualityComparer.Equals(Password, nuOriginal.Password))
             {
                 // Only the fact of the change is logged, never the password value.
                 h.Log(NodoHistorico, $"Se cambia la propiedad Password en este nodo");
