@@ -39,11 +39,11 @@ namespace CysaVex.Tests
         public void ListaEntidadesPorGrupoYServidores()
         {
             Consulta c = new Consulta();
-            // Sólo las de estas pruebas: la entidad y el servidor "sede" de tests/sharding.sql son de SedeTests
+            // Sólo las de estas pruebas: las entidades y los servidores "sede..." de tests/sharding.sql son de SedeTests
             Assert.Equal(new[] { "1", "2", "3" }, c.ListEntidades().Select(e => e.Id).Where(i => i.Length == 1).OrderBy(i => i));
             Assert.Equal(new[] { "1", "2" }, c.ListEntidades("g1").Select(e => e.Id).OrderBy(i => i));
             Assert.Equal(new[] { "g1", "g2" }, c.ListGruposEntidades().Select(g => g.Id));
-            var servidores = c.ListServidoresBdd().Where(s => s.Id != "sede").ToList();
+            var servidores = c.ListServidoresBdd().Where(s => !s.Id.StartsWith("sede")).ToList();
             Assert.Equal(new[] { "srv1", "srv2" }, servidores.Select(s => s.Id));
             Assert.Equal(new[] { "1", "3" }, servidores[0].ListEntidades(c).Select(e => e.Id));
         }
