@@ -1154,7 +1154,8 @@ namespace CysaVex.Tests
                     "ON CONFLICT (ipk_docufirma) DO UPDATE SET ifk_nodocontenedor=:n", new Parametro("n", sub.Id));
                 Assert.Null(area.IsDeletable(out string m));
                 Assert.Contains("es el grupo propietario del SEFYCU 10003", m);
-                sub.TransferirElementos(h, destino, new NodoContenedor.ElementosTransferibles { DocumentosSefycu = true });
+                sub.TransferirElementos(h, destino, new NodoContenedor.ElementosTransferibles { DocumentosSefycu = true, FirmantesSefycu = true,
+                    DocumentosSegra = true, PermisosExpedientes = true, EntradasRegistro = true, SalidasRegistro = true, PropietarioTramites = true, AutoasignacionTramites = true });
                 Assert.Equal(destino.Id, Sede.Bd().EjecutarEscalar("SELECT ifk_nodocontenedor FROM sefycu.docufirmas WHERE ipk_docufirma=10003"));
                 area = NodoContenedor.LoadNodoContenedorById(c, area.Id);
                 Assert.Equal(DeleteMode.Recursive, area.IsDeletable(out m));
@@ -1249,6 +1250,11 @@ namespace CysaVex.Tests
                 ard.NombreRol = "Alcalde (delegado)";
                 ard.Save(h);
                 Assert.Equal("Alcalde (delegado)", RolEntidad.LoadById(c, ard.IdRolEntidad).Nombre);
+                // Con un SEGRA sin firmar la delegación no se quita hasta transferirlo
+                Sede.Sql("INSERT INTO segra.propuestas (ifk_rolentidadpresidente, iestado) VALUES (:r, 10)", new Parametro("r", ard.IdRolEntidad));
+                Assert.Contains("SEGRAs no firmados", Assert.Throws<InvalidOperationException>(() => ard.Delete(h)).Message);
+                ((RolEntidadFirmaPresidente)ard.RolEntidad).TransferirDocumentos(h, (RolEntidadFirmaPresidente)ar.RolEntidad);
+                Assert.Equal(1L, Sede.Bd().EjecutarEscalar("SELECT COUNT(*) FROM segra.propuestas WHERE ifk_rolentidadpresidente=:r", new Parametro("r", ar.IdRolEntidad)));
                 ard.Delete(h);
                 Assert.Null(RolEntidad.LoadById(c, ard.IdRolEntidad));
                 // Un rol de firma personalizado, asignado y borrado con sus asignaciones
@@ -1326,6 +1332,7 @@ namespace CysaVex.Tests
                 Assert.Equal(new[] { u.Id }, new Busqueda { Email = "ana@", Telefono = "96510" }.BuscarNodos(c, raiz).Select(n => n.Id));
                 Assert.Equal(new[] { u2.Id }, new Busqueda { RolEntidad = secretario }.BuscarNodos(c, raiz).Select(n => n.Id));
                 Assert.Equal(new[] { area.Id }, e.ListNodosContenedoresAdmitenDocumentos(c).Select(n => n.Id));
+                Assert.Equal(new[] { area.Id }, u.NodosContenedoresDeDocumentos.Select(n => n.Id));
                 Assert.Equal("Ána García López ana@10007.example.org",
                     new Busqueda { Email = "ana" }.BuscarEmails(c, raiz).Select(x => x.Nombre + " " + x.Email).Single());
                 Assert.Contains(new Busqueda { TipoNodo = Busqueda.TipoNodoEnum.Contenedor }.BuscarEmails(c, null), x => x.Email == "obras@10007.example.org");
@@ -1369,6 +1376,14 @@ namespace CysaVex.Tests
                 dc.Delete(h);
                 Assert.Null(DireccionContacto.LoadById(c, dc.Id));
                 Assert.Single(u.DireccionesContacto);
+                DireccionContactoPostal dp = u.CreateDireccionContactoPostal();
+                dp.Descripcion = "";
+                dp.Direccion = "Plaza Mayor 1";
+                dp.CodigoPostal = "03001";
+                dp.Localidad = "Centro";
+                dp.IdMunicipio = "70000";
+                dp.Save(h);
+                Assert.Equal("Plaza Mayor 1\r\n03001 - Centro (Municipio 7)", DireccionContacto.LoadById(c, dp.Id).Valor);
             }
         }
 
