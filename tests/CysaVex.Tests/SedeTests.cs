@@ -1234,6 +1234,7 @@ namespace CysaVex.Tests
                 Assert.Equal(9, Aplicacion.ListAplicaciones(c).Count);
                 Assert.Contains(Rol.LoadByIdEnum(c, Rol.IdEnum.Tesorero), seface.Roles);
                 Assert.Equal(seface.Roles.Count, seface.ListRolesEntidad(e).Count(re => re.IdEntidad == "10005"));
+                Assert.Equal(seface.Roles.Count, e.ListRolesEntidad(c, seface).Count);
                 // La primera fila FirmaPersonalizada es la plantilla y Presidente sólo se lista asignado
                 Assert.Equal(37, e.ListRolesEntidadAsignables(c).Count);
                 Assert.Equal(36, e.ListRolesEntidad(c).Count);
