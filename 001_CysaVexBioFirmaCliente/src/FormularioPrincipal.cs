@@ -98,7 +98,7 @@ namespace CysaVex.BioFirma.Cliente
             if (string.IsNullOrEmpty(motivo.Quien))
             {
                 _soloLectura = false;
-                DesactivarInfoFirma(TipoDocumentoIdentidadEnum.NifNieEspanol, null);
+                DesactivarInfoFirma(TipoDocumentoIdentidadEnum.Nif, null);
                 MetroTextBoxNIF.Focus();
             }
             else
@@ -121,7 +121,7 @@ namespace CysaVex.BioFirma.Cliente
 
         private static string GetPaisDocumento(MotivoFirma motivoFirma)
         {
-            if (motivoFirma.TipoDocumentoIdentidad != TipoDocumentoIdentidadEnum.PasaporteUe)
+            if (motivoFirma.TipoDocumentoIdentidad != TipoDocumentoIdentidadEnum.CodigoExtranjero)
                 return null;
 
             // The first two characters of the code are the country id and the rest is the
@@ -191,7 +191,11 @@ namespace CysaVex.BioFirma.Cliente
             if (versionActual.Major < versionMinimaMajor || (versionActual.Major == versionMinimaMajor && versionActual.Minor < versionMinimaMinor))
             {
                 MetroMessageBox.Show(this, "Antes de continuar, es necesario actualizar la aplicación de firma biométrica", "Atención", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                Process.Start(URL_ACTUALIZACION);
+                // Mono no abre una URL con Process.Start(url): en Unix la abre xdg-open.
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                    Process.Start("xdg-open", URL_ACTUALIZACION);
+                else
+                    Process.Start(URL_ACTUALIZACION);
                 // Ends the process at once. No form closing or later steps run.
                 Environment.Exit(0);
             }
@@ -250,13 +254,13 @@ namespace CysaVex.BioFirma.Cliente
                 switch (MetroComboBoxTipoDocumento.SelectedItem.ToString())
                 {
                     case "NIF/NIE":
-                        motivo.TipoDocumentoIdentidad = TipoDocumentoIdentidadEnum.NifNieEspanol;
+                        motivo.TipoDocumentoIdentidad = TipoDocumentoIdentidadEnum.Nif;
                         break;
                     case "Pasaporte":
-                        motivo.TipoDocumentoIdentidad = TipoDocumentoIdentidadEnum.PasaportePais;
+                        motivo.TipoDocumentoIdentidad = TipoDocumentoIdentidadEnum.Pasaporte;
                         break;
                     case "UE":
-                        motivo.TipoDocumentoIdentidad = TipoDocumentoIdentidadEnum.PasaporteUe;
+                        motivo.TipoDocumentoIdentidad = TipoDocumentoIdentidadEnum.CodigoExtranjero;
                         break;
                 }
             }
@@ -277,7 +281,7 @@ namespace CysaVex.BioFirma.Cliente
             MetroComboBoxTipoDocumento.Items.Clear();
             MetroComboBoxTipoDocumento.Items.Add(obj);
 
-            if (tipoDocumento == TipoDocumentoIdentidadEnum.PasaporteUe)
+            if (tipoDocumento == TipoDocumentoIdentidadEnum.CodigoExtranjero)
             {
                 RefrescarPaises(idPais);
                 MetroComboBoxPais.Visible = true;
@@ -308,10 +312,10 @@ namespace CysaVex.BioFirma.Cliente
                     var tipoDoc = Validacion.ValidarNif(MetroTextBoxNIF.Text);
                     switch (tipoDoc)
                     {
-                        case Validacion.TipoNif.Desconocido:
+                        case Validacion.TipoNif.NoValido:
                             MetroMessageBox.Show(this, "El NIF/NIE no es válido", "Atención", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
                             return false;
-                        case Validacion.TipoNif.PersonaJuridica:
+                        case Validacion.TipoNif.NifPJ:
                             MetroMessageBox.Show(this, "El NIF/NIE no es válido. No se permite firma biométrica de una persona jurídica", "Atención", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
                             return false;
                     }
