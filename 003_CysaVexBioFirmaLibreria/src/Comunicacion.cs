@@ -4,6 +4,7 @@ using System.Collections.Specialized;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using CysaVex.BioFirma.Libreria.NewWsClienteBioFirma;
 using CysaVex.BioFirma.Libreria.WsHoraActual;
 
@@ -17,6 +18,19 @@ namespace CysaVex.BioFirma.Libreria
     {
         private readonly string _IdDocumento;
 
+        private static readonly object _Cerrojo = new object();
+
+        /// <summary>
+        /// Hace una llamada a un servicio. De una en una, porque el WCF de Mono falla al crear clientes a la vez desde dos
+        /// hilos (la hora se pide desde el hilo del NTP mientras el formulario pide el documento); y en un hilo propio,
+        /// porque así no espera a que quede libre un hilo del pool ni al contexto de sincronización del formulario.
+        /// </summary>
+        internal static T Llamar<T>(Func<T> llamada)
+        {
+            lock (_Cerrojo)
+                return Task.Factory.StartNew(llamada, TaskCreationOptions.LongRunning).GetAwaiter().GetResult();
+        }
+
         public Comunicacion(NameValueCollection parametros)
         {
             _IdDocumento = parametros["id"];
@@ -27,7 +41,7 @@ namespace CysaVex.BioFirma.Libreria
         /// </summary>
         public MotivoFirma RecogeDocumentoServicio()
         {
-            var respuesta = new WSClienteBioFirmaSoapClient().GetDatosAFirmarV2(_IdDocumento);
+            var respuesta = Llamar(() => new WSClienteBioFirmaSoapClient().GetDatosAFirmarV2(_IdDocumento));
             var motivo = new MotivoFirma { Que = respuesta.Documento, PorQue = respuesta.Motivo };
             if (respuesta.Firmante != null)
             {
@@ -64,7 +78,7 @@ namespace CysaVex.BioFirma.Libreria
                     firma.Imagen.Save(png, ImageFormat.Png);
                     datos.ImagenFirmaPNG = png.ToArray();
                 }
-                new WSClienteBioFirmaSoapClient().GuardarDatosFirmadosV2(_IdDocumento, datos);
+                Llamar(() => new WSClienteBioFirmaSoapClient().GuardarDatosFirmadosV2(_IdDocumento, datos));
                 return null;
             }
             catch (Exception ex)
@@ -75,12 +89,12 @@ namespace CysaVex.BioFirma.Libreria
 
         public List<CodigoExtranjero> GetPaises()
         {
-            return new WSClienteBioFirmaSoapClient().ListarCodigosExtranjeros().ToList();
+            return Llamar(() => new WSClienteBioFirmaSoapClient().ListarCodigosExtranjeros()).ToList();
         }
 
         public static ServiceSoapClient GetWsHoraActual()
         {
-            return new ServiceSoapClient();
+            return Llamar(() => new ServiceSoapClient());
         }
     }
 }

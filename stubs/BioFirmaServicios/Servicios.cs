@@ -13,7 +13,7 @@ using CysaVex.BioFirma.Libreria.WsHoraActual;
 
 namespace BioFirmaServicios
 {
-    [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, UseSynchronizationContext = false)]
+    [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single)]
     public class Servicios : WSClienteBioFirmaSoap, ServiceSoap
     {
         private readonly string _Carpeta;

@@ -30,7 +30,7 @@ namespace Yort.Ntp
         /// <summary>Pide la hora en segundo plano; responde con TimeReceived o ErrorOccurred.</summary>
         public void BeginRequestTime()
         {
-            ThreadPool.QueueUserWorkItem(_ =>
+            new Thread(() =>
             {
                 DateTime hora;
                 try
@@ -56,7 +56,7 @@ namespace Yort.Ntp
                     return;
                 }
                 TimeReceived?.Invoke(this, new NtpTimeReceivedEventArgs(hora));
-            });
+            }) { IsBackground = true }.Start();
         }
     }
 }

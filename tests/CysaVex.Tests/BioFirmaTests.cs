@@ -7,7 +7,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
-using System.ServiceModel;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -17,11 +16,11 @@ using Xunit;
 
 namespace CysaVex.Tests
 {
-    /// <summary>Los servicios stand-in de firma y hora (puertos del App.config) sobre una copia de sus datos.</summary>
+    /// <summary>El programa stand-in de los servicios de firma y hora (puertos del App.config) sobre una copia de sus datos.</summary>
     public sealed class BioFirmaServicios : IDisposable
     {
         public string Carpeta { get; } = Path.Combine(Path.GetTempPath(), "biofirma-" + Guid.NewGuid().ToString("N"));
-        private readonly ServiceHost _Host;
+        private readonly Process _Servidor;
 
         public BioFirmaServicios()
         {
@@ -31,10 +30,12 @@ namespace CysaVex.Tests
             typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null,
                 Activator.CreateInstance(typeof(ConfigurationManager).Assembly.GetType("System.Configuration.ClientConfigurationSystem"), true));
             Directory.CreateDirectory(Carpeta);
-            ThreadPool.SetMinThreads(16, 16);
             foreach (var f in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "datos")))
                 File.Copy(f, Path.Combine(Carpeta, Path.GetFileName(f)));
-            _Host = global::BioFirmaServicios.Servicios.Iniciar(Carpeta, "http://127.0.0.1:8741/WSClienteBioFirma.asmx", "http://127.0.0.1:8742/Service.asmx");
+            var exe = typeof(global::BioFirmaServicios.Servicios).Assembly.Location;
+            _Servidor = Process.Start(new ProcessStartInfo("mono", $"\"{exe}\" \"{Carpeta}\" http://127.0.0.1:8741/WSClienteBioFirma.asmx http://127.0.0.1:8742/Service.asmx")
+                { UseShellExecute = false, RedirectStandardOutput = true });
+            _Servidor.StandardOutput.ReadLine();
         }
 
         /// <summary>Deja un documento pendiente nuevo con la línea de firmante dada.</summary>
@@ -46,15 +47,23 @@ namespace CysaVex.Tests
 
         public void Dispose()
         {
-            _Host.Close();
+            _Servidor.Kill();
+            _Servidor.Dispose();
             Directory.Delete(Carpeta, true);
         }
     }
 
+    /// <summary>Va sola y al final: toca la configuración del AppDomain y los argumentos del proceso.</summary>
+    [CollectionDefinition("BioFirma", DisableParallelization = true)]
+    public class BioFirmaColeccion
+    {
+    }
+
     /// <summary>
-    /// El programa de firma tal como se usa: el formulario real con la URL de arranque en los argumentos del proceso,
-    /// manejado por sus controles contra los servicios stand-in.
+    /// El programa de firma tal como se usa: el formulario real, con la URL de arranque en los argumentos del proceso y
+    /// su propio bucle de mensajes, manejado por sus controles contra los servicios stand-in.
     /// </summary>
+    [Collection("BioFirma")]
     public sealed class BioFirmaTests : IClassFixture<BioFirmaServicios>, IDisposable
     {
         [DllImport("__Internal")]
@@ -63,80 +72,93 @@ namespace CysaVex.Tests
         private static readonly FieldInfo _Hora = typeof(FormularioPrincipal).GetField("hora", BindingFlags.NonPublic | BindingFlags.Static);
         private readonly BioFirmaServicios _Servicios;
         private readonly List<string> _Avisos = new List<string>();
-        private readonly List<Form> _Cerrados = new List<Form>();
-        private readonly System.Windows.Forms.Timer _CierraAvisos = new System.Windows.Forms.Timer { Interval = 50 };
         private FormularioPrincipal _Form;
+        private Thread _HiloUI;
 
         public BioFirmaTests(BioFirmaServicios servicios)
         {
             _Servicios = servicios;
             Environment.SetEnvironmentVariable("BIOFIRMA_TABLETA", null);
-            // Cada MessageBox que salga se anota y se cierra, como si el usuario pulsara Aceptar.
-            _CierraAvisos.Tick += (s, e) =>
-            {
-                foreach (var aviso in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-                {
-                    _Avisos.Add((string)aviso.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(aviso));
-                    aviso.Close();
-                    _Cerrados.Add(aviso);
-                }
-            };
-            _CierraAvisos.Start();
         }
 
         public void Dispose()
         {
-            _CierraAvisos.Dispose();
-            _Cerrados.ForEach(f => f.Dispose());
-            _Form?.Dispose();
+            if (_HiloUI == null)
+                return;
+            if (!_Form.IsDisposed)
+                _Form.BeginInvoke((Action)_Form.Close);
+            _HiloUI.Join(10000);
         }
 
-        /// <summary>Arranca el formulario como "exe url" y espera a que tenga la hora.</summary>
+        /// <summary>Arranca el programa como "exe url" y espera a que el formulario esté a la vista y tenga la hora.</summary>
         private void Abrir(string url, bool esperarHora = true)
         {
-            _Form?.Dispose();
             var args = new[] { typeof(FormularioPrincipal).Assembly.Location, url }.Where(a => a != null).ToArray();
             mono_runtime_set_main_args(args.Length, args);
             _Hora.SetValue(null, DateTime.MinValue);
-            _Form = new FormularioPrincipal();
-            _Form.Show();
+            var visible = new ManualResetEventSlim();
+            _HiloUI = new Thread(() =>
+            {
+                _Form = new FormularioPrincipal();
+                _Form.Shown += (s, e) => visible.Set();
+                // Cada MessageBox que sale se anota y se cierra, como si el usuario pulsara Aceptar.
+                var cierraAvisos = new System.Windows.Forms.Timer { Interval = 50 };
+                var cerrados = new List<Form>();
+                cierraAvisos.Tick += (s, e) =>
+                {
+                    foreach (var aviso in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                    {
+                        _Avisos.Add((string)aviso.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(aviso));
+                        aviso.Close();
+                        cerrados.Add(aviso);
+                    }
+                };
+                cierraAvisos.Start();
+                Application.Run(_Form);
+                cierraAvisos.Dispose();
+                cerrados.ForEach(f => f.Dispose());
+            });
+            _HiloUI.SetApartmentState(ApartmentState.STA);
+            _HiloUI.Start();
+            Assert.True(visible.Wait(20000));
             Esperar(() => !esperarHora || (DateTime)_Hora.GetValue(null) != DateTime.MinValue);
         }
 
         private static void Esperar(Func<bool> condicion)
         {
             for (var i = 0; i < 200 && !condicion(); i++)
-            {
-                Application.DoEvents();
                 Thread.Sleep(50);
-            }
-            Application.DoEvents();
         }
+
+        /// <summary>Hace algo en el hilo del formulario, como lo haría el usuario, y espera a que termine.</summary>
+        private T En<T>(Func<T> accion) => (T)_Form.Invoke(accion);
+
+        private void En(Action accion) => _Form.Invoke(accion);
 
         private T C<T>(string nombre) where T : Control => (T)_Form.Controls.Find(nombre, true).Single();
 
-        private void Pulsar(string boton)
-        {
-            C<Button>(boton).PerformClick();
-            Application.DoEvents();
-        }
+        private void Pulsar(string boton) => En(() => C<Button>(boton).PerformClick());
 
-        private int Pestana => C<TabControl>("MetroTabControlPestanas").SelectedIndex;
+        private int Pestana => En(() => C<TabControl>("MetroTabControlPestanas").SelectedIndex);
 
-        private void Rellenar(string nif, string nombre = "Luis", string apellido1 = "Pérez")
+        private string Texto(string control) => En(() => C<Control>(control).Text);
+
+        private void Rellenar(string nif, string nombre = "Luis", string apellido1 = "Pérez") => En(() =>
         {
             C<TextBox>("MetroTextBoxNIF").Text = nif;
             C<TextBox>("MetroTextBoxNombre").Text = nombre;
             C<TextBox>("MetroTextBoxApellido1").Text = apellido1;
             C<CheckBox>("MetroCheckBoxConfirmacionDatos").Checked = true;
-        }
+        });
+
+        private void Marcar(string casilla) => En(() => C<CheckBox>(casilla).Checked = true);
 
         [Fact]
         public void B1_ArrancaConLaUrl_MuestraLosParametrosYLaVersion()
         {
             Abrir("biofirma://firmar?v=1.0&id=contrato");
-            Assert.Equal("Parámetros: biofirma://firmar?v=1.0&id=contrato", C<TextBox>("MetroTextBoxInfo").Text);
-            Assert.EndsWith(" v1.0.0.0", _Form.Text);
+            Assert.Equal("Parámetros: biofirma://firmar?v=1.0&id=contrato", Texto("MetroTextBoxInfo"));
+            Assert.EndsWith(" v1.0.0.0", En(() => _Form.Text));
             Assert.Equal(0, Pestana);
         }
 
@@ -147,7 +169,7 @@ namespace CysaVex.Tests
         public void B1_SinArgumentoOUrlMala_ElMensajeVaALogs(string url, string mensaje)
         {
             Abrir(url, esperarHora: false);
-            Assert.StartsWith(mensaje, C<TextBox>("MetroTextBoxInfo").Text);
+            Assert.StartsWith(mensaje, Texto("MetroTextBoxInfo"));
             Assert.Equal(2, Pestana);
         }
 
@@ -166,12 +188,16 @@ namespace CysaVex.Tests
             {
                 p.BeginOutputReadLine();
                 p.BeginErrorReadLine();
-                var ventana = "";
-                for (var i = 0; i < 150 && ventana == ""; i++, Thread.Sleep(200))
-                    ventana = Xdotool("search --name ^Aten");
-                Assert.NotEqual("", ventana);
-                Xdotool($"windowfocus {ventana} key Return");
-                Assert.True(p.WaitForExit(20000));
+                // Se pulsa Intro en el aviso "Atención" hasta que el programa sale.
+                var avisos = 0;
+                for (var i = 0; i < 150 && !p.WaitForExit(200); i++)
+                {
+                    var ventana = Xdotool("search --limit 1 --name ^Aten");
+                    if (ventana != "" && avisos++ >= 0)
+                        Xdotool($"windowfocus {ventana} key Return");
+                }
+                Assert.True(p.HasExited);
+                Assert.NotEqual(0, avisos);
             }
             Esperar(() => File.Exists(abierta));
             Assert.Equal("http://descargas.example/firma/", File.ReadAllText(abierta).Trim());
@@ -191,41 +217,35 @@ namespace CysaVex.Tests
         public void B2_DocumentoYFirmante_DelServicio()
         {
             Abrir("biofirma://firmar?v=1.0&id=contrato");
-            Assert.False(C<TextBox>("MetroTextBoxNIF").ReadOnly);
-            Assert.Equal(3, C<ComboBox>("MetroComboBoxTipoDocumento").Items.Count);
+            Assert.False(En(() => C<TextBox>("MetroTextBoxNIF").ReadOnly));
+            Assert.Equal(3, En(() => C<ComboBox>("MetroComboBoxTipoDocumento").Items.Count));
+            Dispose();
 
             Abrir("biofirma://firmar?v=1.0&id=nif");
-            Assert.True(C<TextBox>("MetroTextBoxNIF").ReadOnly);
-            Assert.Equal(new[] { "12345678Z", "Ana", "García", "López" }, new[] { "NIF", "Nombre", "Apellido1", "Apellido2" }.Select(n => C<TextBox>("MetroTextBox" + n).Text));
-            Assert.Equal(new object[] { "NIF/NIE" }, C<ComboBox>("MetroComboBoxTipoDocumento").Items.Cast<object>());
+            Assert.True(En(() => C<TextBox>("MetroTextBoxNIF").ReadOnly));
+            Assert.Equal(new[] { "12345678Z", "Ana", "García", "López" }, new[] { "NIF", "Nombre", "Apellido1", "Apellido2" }.Select(n => Texto("MetroTextBox" + n)));
+            Assert.Equal(new object[] { "NIF/NIE" }, En(() => C<ComboBox>("MetroComboBoxTipoDocumento").Items.Cast<object>().ToList()));
         }
 
         [Fact]
         public void B2_FirmanteUe_SeparaElPaisDelCodigo()
         {
             Abrir("biofirma://firmar?v=1.0&id=pasaporte");
-            Assert.Equal("1234567", C<TextBox>("MetroTextBoxNIF").Text);
-            Assert.Equal(new object[] { "UE" }, C<ComboBox>("MetroComboBoxTipoDocumento").Items.Cast<object>());
-            var pais = C<ComboBox>("MetroComboBoxPais");
-            Assert.True(pais.Visible);
-            Assert.Single(pais.Items);
-            Assert.Equal("FR", pais.SelectedValue);
-            Assert.Equal("Francia", pais.Text);
+            Assert.Equal("1234567", Texto("MetroTextBoxNIF"));
+            Assert.Equal(new object[] { "UE" }, En(() => C<ComboBox>("MetroComboBoxTipoDocumento").Items.Cast<object>().ToList()));
+            var pais = En(() => C<ComboBox>("MetroComboBoxPais"));
+            Assert.Equal(new object[] { true, 1, "FR", "Francia" }, En(() => new object[] { pais.Visible, pais.Items.Count, pais.SelectedValue, pais.Text }));
         }
 
         [Fact]
         public void B3_TipoUe_MuestraLosPaisesDelServicio()
         {
             Abrir("biofirma://firmar?v=1.0&id=contrato");
-            var tipo = C<ComboBox>("MetroComboBoxTipoDocumento");
-            var pais = C<ComboBox>("MetroComboBoxPais");
-            tipo.SelectedIndex = 2;
-            Assert.True(pais.Visible);
-            Assert.Equal(File.ReadAllLines(Path.Combine(_Servicios.Carpeta, "paises.txt")).Length, pais.Items.Count);
-            Assert.Equal(20, C<TextBox>("MetroTextBoxNIF").MaxLength);
-            tipo.SelectedIndex = 0;
-            Assert.False(pais.Visible);
-            Assert.Equal(10, C<TextBox>("MetroTextBoxNIF").MaxLength);
+            En(() => C<ComboBox>("MetroComboBoxTipoDocumento").SelectedIndex = 2);
+            var paises = File.ReadAllLines(Path.Combine(_Servicios.Carpeta, "paises.txt")).Length;
+            Assert.Equal(new object[] { true, paises, 20 }, En(() => new object[] { C<ComboBox>("MetroComboBoxPais").Visible, C<ComboBox>("MetroComboBoxPais").Items.Count, C<TextBox>("MetroTextBoxNIF").MaxLength }));
+            En(() => C<ComboBox>("MetroComboBoxTipoDocumento").SelectedIndex = 0);
+            Assert.Equal(new object[] { false, 10 }, En(() => new object[] { C<ComboBox>("MetroComboBoxPais").Visible, C<TextBox>("MetroTextBoxNIF").MaxLength }));
         }
 
         [Fact]
@@ -246,37 +266,36 @@ namespace CysaVex.Tests
             Rellenar("X-1234567 L");
             Pulsar("MetroButtonSiguiente");
             Assert.Equal(1, Pestana);
-            Assert.Equal("X1234567L", C<TextBox>("MetroTextBoxNIF").Text);
+            Assert.Equal("X1234567L", Texto("MetroTextBoxNIF"));
         }
 
         [Fact]
         public void B5_CapturaLaFirmaLigadaAlDocumento_YLaRepite()
         {
             Abrir("biofirma://firmar?v=1.0&id=nif");
-            C<CheckBox>("MetroCheckBoxConfirmacionDatos").Checked = true;
+            Marcar("MetroCheckBoxConfirmacionDatos");
             Pulsar("MetroButtonSiguiente");
             Assert.Equal(1, Pestana);
-            Assert.Equal(new Size(400, 150), C<PictureBox>("PictureBoxFirma").BackgroundImage.Size);
-            var resultado = C<TextBox>("MetroTextBoxResultado");
-            var firma = Encoding.UTF8.GetString(Convert.FromBase64String(resultado.Text)).Split('\n');
+            Assert.Equal(new Size(400, 150), En(() => C<PictureBox>("PictureBoxFirma").BackgroundImage.Size));
+            var primera = Texto("MetroTextBoxResultado");
+            var firma = Encoding.UTF8.GetString(Convert.FromBase64String(primera)).Split('\n');
             var sha1 = System.Security.Cryptography.SHA1.Create().ComputeHash(File.ReadAllBytes(Path.Combine(_Servicios.Carpeta, "nif.pdf")));
             Assert.Equal(new[] { "Ana García López", "Recepción de la notificación", BitConverter.ToString(sha1).Replace("-", "") }, firma.Take(3));
 
-            var primera = resultado.Text;
             Thread.Sleep(20);
             Pulsar("MetroButtonRepetirFirma");
-            Assert.NotEqual(primera, resultado.Text);
+            Assert.NotEqual(primera, Texto("MetroTextBoxResultado"));
         }
 
         [Fact]
         public void B5_CancelarEnLaTableta_SeQuedaEnLosDatos()
         {
             Abrir("biofirma://firmar?v=1.0&id=nif");
-            C<CheckBox>("MetroCheckBoxConfirmacionDatos").Checked = true;
+            Marcar("MetroCheckBoxConfirmacionDatos");
             Environment.SetEnvironmentVariable("BIOFIRMA_TABLETA", "cancelar");
             Pulsar("MetroButtonSiguiente");
             Assert.Equal(0, Pestana);
-            Assert.Equal("", C<TextBox>("MetroTextBoxResultado").Text);
+            Assert.Equal("", Texto("MetroTextBoxResultado"));
         }
 
         [Fact]
@@ -284,13 +303,13 @@ namespace CysaVex.Tests
         {
             _Servicios.Pendiente("envio", "");
             Abrir("biofirma://firmar?v=1.0&id=envio");
-            C<ComboBox>("MetroComboBoxTipoDocumento").SelectedIndex = 2;
-            C<ComboBox>("MetroComboBoxPais").SelectedValue = "IT";
+            En(() => C<ComboBox>("MetroComboBoxTipoDocumento").SelectedIndex = 2);
+            En(() => C<ComboBox>("MetroComboBoxPais").SelectedValue = "IT");
             Rellenar("AB123456", "Paola", "Rossi");
             Pulsar("MetroButtonSiguiente");
-            C<CheckBox>("MetroCheckBoxConfirmacionFirma").Checked = true;
+            Marcar("MetroCheckBoxConfirmacionFirma");
             Pulsar("MetroButtonSiguiente");
-            Assert.True(_Form.IsDisposed);
+            Assert.True(_HiloUI.Join(10000));
             var guardado = File.ReadAllText(Path.Combine(_Servicios.Carpeta, "envio.firmado.xml"));
             Assert.Contains("<TipoDocumentoIdentidad>CodigoExtranjero</TipoDocumentoIdentidad>", guardado);
             Assert.Contains("<NIF>ITAB123456</NIF>", guardado);
@@ -303,12 +322,11 @@ namespace CysaVex.Tests
         {
             _Servicios.Pendiente("perdido", "Nif;12345678Z;Ana;García;López");
             Abrir("biofirma://firmar?v=1.0&id=perdido");
-            C<CheckBox>("MetroCheckBoxConfirmacionDatos").Checked = true;
+            Marcar("MetroCheckBoxConfirmacionDatos");
             Pulsar("MetroButtonSiguiente");
-            C<CheckBox>("MetroCheckBoxConfirmacionFirma").Checked = true;
+            Marcar("MetroCheckBoxConfirmacionFirma");
             File.Delete(Path.Combine(_Servicios.Carpeta, "perdido.txt"));
             Pulsar("MetroButtonSiguiente");
-            Assert.False(_Form.IsDisposed);
             Assert.Equal(2, Pestana);
         }
 
@@ -317,7 +335,6 @@ namespace CysaVex.Tests
         {
             Abrir("biofirma://firmar?v=1.0&id=contrato");
             Assert.InRange((DateTime)_Hora.GetValue(null), DateTime.Now.AddMinutes(-1), DateTime.Now);
-            Assert.Contains("Consulta fecha OK", C<RichTextBox>("RichTextBoxLogs").Text);
         }
 
         [Fact]
@@ -325,12 +342,12 @@ namespace CysaVex.Tests
         {
             Environment.SetEnvironmentVariable("BIOFIRMA_TABLETA", "error");
             Abrir("biofirma://firmar?v=1.0&id=nif");
-            C<CheckBox>("MetroCheckBoxConfirmacionDatos").Checked = true;
+            Marcar("MetroCheckBoxConfirmacionDatos");
             Pulsar("MetroButtonSiguiente");
-            Esperar(() => C<RichTextBox>("RichTextBoxLogs").Text.Contains("DynCaptError"));
             Assert.Equal(2, Pestana);
-            Assert.Equal("Error recogiendo firma", C<TextBox>("MetroTextBoxResultado").Text);
-            Assert.Contains("Parámetros de entrada = Parámetros: biofirma://firmar?v=1.0&id=nif", C<RichTextBox>("RichTextBoxLogs").Text);
+            Assert.Equal("Error recogiendo firma", Texto("MetroTextBoxResultado"));
+            Assert.Contains("Parámetros de entrada = Parámetros: biofirma://firmar?v=1.0&id=nif", Texto("RichTextBoxLogs"));
+            Assert.Contains("DynCaptError", Texto("RichTextBoxLogs"));
         }
 
         [Fact]

@@ -74,8 +74,8 @@ namespace CysaVex.BioFirma.Libreria.NewWsClienteBioFirma {
             return Channel.GetDatosAFirmarV2(new GetDatosAFirmarV2Request { idDocumento = idDocumento });
         }
 
-        public void GuardarDatosFirmadosV2(string idDocumento, OutputClienteBioFirmaGenerico datos) {
-            Channel.GuardarDatosFirmadosV2(new GuardarDatosFirmadosV2Request { idDocumento = idDocumento, Datos = datos });
+        public GuardarDatosFirmadosV2Response GuardarDatosFirmadosV2(string idDocumento, OutputClienteBioFirmaGenerico datos) {
+            return Channel.GuardarDatosFirmadosV2(new GuardarDatosFirmadosV2Request { idDocumento = idDocumento, Datos = datos });
         }
 
         public CodigoExtranjero[] ListarCodigosExtranjeros() {

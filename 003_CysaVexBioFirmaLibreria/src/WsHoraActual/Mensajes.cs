@@ -27,7 +27,7 @@ namespace CysaVex.BioFirma.Libreria.WsHoraActual {
     /// </summary>
     public class ServiceSoapClient : ClientBase<ServiceSoap> {
         public DateTime HoraActual(string clave) {
-            return Channel.HoraActual(new HoraActualRequest { clave = clave }).HoraActualResult;
+            return Comunicacion.Llamar(() => Channel.HoraActual(new HoraActualRequest { clave = clave }).HoraActualResult);
         }
     }
 }
