@@ -52,6 +52,14 @@ namespace CysaVex.Ejemplos
                     OperadorPdf.NormalizarTamaño(args[1], args[2], OperadorPdf.AnchoA4, OperadorPdf.AltoA4);
                     Console.WriteLine(args[2] + ": " + new Metadatos(args[2]).Dimensiones.EsA4);
                     return 0;
+                case "biofirma":
+                    // Pasa cada página del PDF a imagen a 96 ppp, como la librería de firma biométrica
+                    var paginas = CysaVex.BioFirma.Libreria.PDF.RasterizarPDF(args[1]);
+                    for (int i = 0; i < paginas.Count; i++)
+                    {
+                        Console.WriteLine("Página " + (i + 1) + ": " + paginas[i].Width + "x" + paginas[i].Height);
+                    }
+                    return 0;
                 case "sede":
                     // Abre el contexto de la entidad por su dominio (sharding) y lista los idiomas de su base de datos
                     using (Contexto contexto = Contexto.Load(args[1], null, new Consulta()))
@@ -102,7 +110,7 @@ namespace CysaVex.Ejemplos
                     }
                     return 0;
                 default:
-                    Console.WriteLine("Uso: CysaVex.Ejemplos.exe util NIF... | datos NOMBRE | sharding DOMINIO|CSV | pdf entrada.pdf salida.pdf | sede DOMINIO [CSV|ENTIDAD]");
+                    Console.WriteLine("Uso: CysaVex.Ejemplos.exe util NIF... | datos NOMBRE | sharding DOMINIO|CSV | pdf entrada.pdf salida.pdf | biofirma entrada.pdf | sede DOMINIO [CSV|ENTIDAD]");
                     return 1;
             }
         }
