@@ -9,7 +9,6 @@ crear() { # crear <base> [ficheros sql...]
   su_psql -c "DROP DATABASE IF EXISTS $db WITH (FORCE)" -c "CREATE DATABASE $db OWNER cysavex"
   for f in "$@"; do PGPASSWORD=cysavex psql -q -v ON_ERROR_STOP=1 -h 127.0.0.1 -U cysavex -d "$db" -f "$f" >/dev/null; done
 }
-crear cysavex_test
 crear cysavex_datos tests/datos.sql
 crear cysavex_sharding 006_CysaVexSedeElectronicaSharding/sql/sharding.sql tests/sharding.sql
 crear cysavex_sede 002_CysaVexSedeElectronica/sql/sede.sql 002_CysaVexSedeElectronica/sql/directorio.sql
