@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Configuration;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
@@ -24,11 +23,8 @@ namespace CysaVex.Tests
 
         public BioFirmaServicios()
         {
-            // Bajo Mono, al cargarse System.Web en el AppDomain de xunit cambia el sistema de configuración y el .config
-            // del test deja de leerse (el programa lo carga al leer su URL): se carga aquí y se vuelve al de cliente.
-            System.Web.HttpUtility.ParseQueryString("a=%20");
-            typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null,
-                Activator.CreateInstance(typeof(ConfigurationManager).Assembly.GetType("System.Configuration.ClientConfigurationSystem"), true));
+            // El programa usa HttpUtility al leer su URL
+            ConfiguracionMono.MantenerAppConfig();
             Directory.CreateDirectory(Carpeta);
             foreach (var f in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "datos")))
                 File.Copy(f, Path.Combine(Carpeta, Path.GetFileName(f)));

@@ -23,10 +23,8 @@ namespace CysaVex.Tests
 
 		static PdfTests()
 		{
-			// Bajo Mono, en el AppDomain de xunit, el primer HttpUtility.HtmlEncode (AñadirParametroHtml) busca
-			// el codificador en la configuración web y deja a ConfigurationManager sin el App.config de los
-			// demás tests; con el codificador ya fijado no la busca.
-			System.Web.Util.HttpEncoder.Current = System.Web.Util.HttpEncoder.Default;
+			// AñadirParametroHtml usa HttpUtility.HtmlEncode
+			ConfiguracionMono.MantenerAppConfig();
 		}
 
 		public void Dispose() { _T.Dispose(); }

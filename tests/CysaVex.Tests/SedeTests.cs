@@ -7,7 +7,6 @@ using System.Drawing.Imaging;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
 using System.Security.Cryptography;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -282,13 +281,7 @@ namespace CysaVex.Tests
     {
         static SedeEntidadTests()
         {
-            // Bajo Mono, en el AppDomain de xunit, lo primero que inicia HttpRuntime (los clientes SOAP, el HtmlEncode de
-            // EnviarEmail) cambia el sistema de configuración por el web, que no ve el App.config de las pruebas. Con la
-            // configuración web ya puesta, WebConfigurationManager.Init no lo cambia.
-            Type w = typeof(System.Web.Configuration.WebConfigurationManager);
-            FieldInfo f = w.GetField("config", BindingFlags.NonPublic | BindingFlags.Static);
-            if (f.GetValue(null) == null)
-                f.SetValue(null, w.Assembly.GetType("System.Web.Configuration.Web20DefaultConfig").GetMethod("GetInstance").Invoke(null, null));
+            ConfiguracionMono.MantenerAppConfig();
         }
 
         /// <summary>
