@@ -345,6 +345,10 @@ namespace CysaVex.Tests
                 e.Telefono = "965000001";
                 c.GuardarCambios();
                 Assert.Equal("965000001", Entidad.LoadPorId(c, "90003").Telefono);
+                // Un cambio sólo de idiomas también se valida
+                e.SetContexto(c);
+                e.DelIdioma(c, c.IdiomaPorDefecto);
+                Assert.Equal("La entidad debe tener asociado al menos un idioma", Assert.Throws<ValidacionException>(() => c.GuardarCambios()).Message);
             }
             DataRow r = Sede.Bd().EjecutarConsultaUnaFila("SELECT e.*, nc.cdescripcion AS raiz, (SELECT count(*) FROM entidades_idiomas " +
                 "WHERE cfk_entidad='90003') AS idiomas FROM entidades e JOIN directorio.nodoscontenedor nc ON nc.ipk_nodo=e.ifk_nododirectorioraiz " +
@@ -434,7 +438,7 @@ INSERT INTO subtiposprocedimiento (ipk_subtipoprocedimiento, cdesccompletasubtip
         }
 
         [Fact]
-        public void ElClienteSirLeeElDepartamentoConLosNombresDelServicio()
+        public void LosClientesSirLeenElDepartamentoConLosNombresDelServicio()
         {
             Sede.CrearEntidad("90005");
             TcpListener libre = new TcpListener(IPAddress.Loopback, 0);
@@ -446,18 +450,19 @@ INSERT INTO subtiposprocedimiento (ipk_subtipoprocedimiento, cdesccompletasubtip
             {
                 http.Prefixes.Add("http://127.0.0.1:" + puerto + "/");
                 http.Start();
-                // La respuesta del servicio a New_DepartamentoEntidadSIR
-                http.BeginGetContext(ar =>
+                // La respuesta del servicio a la operación op del espacio de nombres ns
+                Action<string, string> responder = (op, ns) => http.BeginGetContext(ar =>
                 {
                     HttpListenerContext h = http.EndGetContext(ar);
                     byte[] b = Encoding.UTF8.GetBytes("<soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>" +
-                        "<New_DepartamentoEntidadSIRResponse xmlns=\"http://http://www.cysavex.es/WSConsultaSIR/\"><New_DepartamentoEntidadSIRResult>" +
-                        "<cCodDpto>D9</cCodDpto><ipk_Entidad>9</ipk_Entidad></New_DepartamentoEntidadSIRResult><cCodError>0</cCodError>" +
-                        "<cDesError /></New_DepartamentoEntidadSIRResponse></soap:Body></soap:Envelope>");
+                        "<" + op + "Response xmlns=\"" + ns + "\"><" + op + "Result>" +
+                        "<cCodDpto>D9</cCodDpto><ipk_Entidad>9</ipk_Entidad></" + op + "Result><cCodError>0</cCodError>" +
+                        "<cDesError /></" + op + "Response></soap:Body></soap:Envelope>");
                     h.Response.ContentType = "text/xml; charset=utf-8";
                     h.Response.OutputStream.Write(b, 0, b.Length);
                     h.Response.Close();
                 }, null);
+                responder("New_DepartamentoEntidadSIR", "http://http://www.cysavex.es/WSConsultaSIR/");
                 var sir = Entidad.LoadPorId(c, "90005").CreateWSConsultaEntidadesSir(c);
                 sir.Url = "http://127.0.0.1:" + puerto + "/WSConsultaEntidadesSIR.asmx";
                 string cod = null, des = null;
@@ -465,6 +470,12 @@ INSERT INTO subtiposprocedimiento (ipk_subtipoprocedimiento, cdesccompletasubtip
                 Assert.Equal("D9", d.CCodDpto);
                 Assert.Equal(9, d.Ipk_Entidad);
                 Assert.Equal("0", cod);
+                // El de registro devuelve el mismo tipo en su propio espacio de nombres
+                responder("WSNew_EntidadSIR", "http://www.cysavex.es/WSRegistro");
+                var registro = new CysaVex.SedeElectronica.wsregistro.WSRegistro { Url = "http://127.0.0.1:" + puerto + "/WSRegistro.asmx" };
+                var r = registro.WSNew_EntidadSIR("u", "p", "90005", 1, "E9", ref cod, ref des);
+                Assert.Equal("D9", r.CCodDpto);
+                Assert.Equal(9, r.Ipk_Entidad);
             }
         }
 

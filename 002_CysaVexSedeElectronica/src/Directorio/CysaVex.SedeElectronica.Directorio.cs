@@ -1292,6 +1292,7 @@ public class Entidad : IGuardarObserver {
                           Idioma i) {
         if (_Contexto == null) throw new InvalidOperationException();
         _Row.idiomas.Add(i.Row);
+        _Contexto.AddGuardarObserver(this);
         // Only the cached list is touched when it exists. If it has not been loaded yet, the next
         // ListIdiomas reads the updated collection.
         if (_Idiomas != null)
@@ -1302,6 +1303,7 @@ public class Entidad : IGuardarObserver {
                           Idioma i) {
         if (_Contexto == null) throw new InvalidOperationException();
         _Row.idiomas.Remove(i.Row);
+        _Contexto.AddGuardarObserver(this);
         if (_Idiomas != null)
             _Idiomas.Remove(i);
     }

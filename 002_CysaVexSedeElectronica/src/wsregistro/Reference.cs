@@ -10,6 +10,32 @@ namespace CysaVex.SedeElectronica.wsregistro {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.cysavex.es/WSRegistro")]
     public partial class ParametrosDepartamentoSIR {
+        
+        private string cCodDptoField;
+        
+        private int ipk_EntidadField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("cCodDpto")]
+        public string CCodDpto {
+            get {
+                return this.cCodDptoField;
+            }
+            set {
+                this.cCodDptoField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ipk_Entidad")]
+        public int Ipk_Entidad {
+            get {
+                return this.ipk_EntidadField;
+            }
+            set {
+                this.ipk_EntidadField = value;
+            }
+        }
     }
     
     /// <remarks/>
