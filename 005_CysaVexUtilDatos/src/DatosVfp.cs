@@ -25,7 +25,7 @@ namespace CysaVex.Util.Datos {
     /// cols, exprs and the parameters must stay aligned. Only parametros[0] of each pair is used
     /// and expresion is ignored.
     /// </summary>
-    public override DbCommand CrearInsert(string tabla, ParColumnaValor[] datos, string autoincpk = null, string esquema = null) { 
+    public override DbCommand CrearInsert(string tabla, ParColumnaValor[] datos, string autoincpk, string schema = null) { 
 
       StringBuilder sql = new StringBuilder();
       
@@ -67,7 +67,7 @@ namespace CysaVex.Util.Datos {
       return cmd;
     }
 
-    public override DbCommand CrearUpdate(string tabla, ParColumnaValor[] datos, string sqlWhere, Parametro[] paramsWhere = null, string esquema = null) {
+    public override DbCommand CrearUpdate(string tabla, ParColumnaValor[] datos, string sqlWhere, Parametro[] paramsWhere = null, string schema = null) {
 
       // VFP placeholders are positional ?, so named WHERE parameters cannot be bound.
       if(paramsWhere!=null) throw new ArgumentException("No se pueden usar parámetros con nombre en VFP");
@@ -106,7 +106,7 @@ namespace CysaVex.Util.Datos {
       return cmd;
     }
 
-    public override DbCommand CrearDelete(string tabla, string sqlWhere, Parametro[] paramsWhere = null, string esquema = null) {
+    public override DbCommand CrearDelete(string tabla, string sqlWhere, Parametro[] paramsWhere = null, string schema = null) {
 
       if(paramsWhere!=null) throw new ArgumentException("No se pueden usar parámetros con nombre en VFP");
       StringBuilder sql = new StringBuilder();

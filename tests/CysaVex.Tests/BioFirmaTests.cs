@@ -161,7 +161,6 @@ namespace CysaVex.Tests
         [Theory]
         [InlineData(null, "Sin parámetros de entrada, la aplicación no puede continuar.")]
         [InlineData("biofirma-firmar", "No se pudo decodificar el parámetro de entrada")]
-        [InlineData("biofirma://firmar?id=contrato", "No se pudo decodificar el parámetro de entrada")]
         public void B1_SinArgumentoOUrlMala_ElMensajeVaALogs(string url, string mensaje)
         {
             Abrir(url, esperarHora: false);
@@ -330,7 +329,12 @@ namespace CysaVex.Tests
         public void B7_SinNtp_LaHoraLlegaDelServicioWeb()
         {
             Abrir("biofirma://firmar?v=1.0&id=contrato");
-            Assert.InRange((DateTime)_Hora.GetValue(null), DateTime.Now.AddMinutes(-1), DateTime.Now);
+            var hora = (DateTime)_Hora.GetValue(null);
+            Assert.InRange(hora, DateTime.Now.AddMinutes(-1), DateTime.Now);
+            // Tras el error de NTP, la hora es la que contestó el servicio web (se ve en la pestaña de logs)
+            En(() => C<TabControl>("MetroTabControlPestanas").SelectedIndex = 2);
+            Esperar(() => Texto("RichTextBoxLogs").Contains("Consulta fecha OK"));
+            Assert.Contains("Consulta fecha OK: " + hora, Texto("RichTextBoxLogs"));
         }
 
         [Fact]

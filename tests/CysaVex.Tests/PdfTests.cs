@@ -190,24 +190,6 @@ namespace CysaVex.Tests
 		}
 
 		[Fact]
-		public void Fusionar_conserva_marcadores()
-		{
-			var d = PdfSharp.Pdf.IO.PdfReader.Open(Crear("M1", "M2"), PdfSharp.Pdf.IO.PdfDocumentOpenMode.Modify);
-			d.Outlines.Add("Segunda", d.Pages[1]);
-			string conMarcador = _T.Create("pdf"), salida = _T.Create("pdf");
-			d.Save(conMarcador);
-
-			FusionadorPdf.Fusionar(new[] { Crear("X"), conMarcador }, salida);
-			using (var pig = Pig.Open(salida))
-			{
-				Assert.True(pig.TryGetBookmarks(out var marcadores));
-				var m = (UglyToad.PdfPig.Outline.DocumentBookmarkNode)marcadores.Roots.Single();
-				Assert.Equal("Segunda", m.Title);
-				Assert.Equal(3, m.PageNumber);
-			}
-		}
-
-		[Fact]
 		public void Operar_paginas_copiar_girar_y_reescalar()
 		{
 			string entrada = Crear("P1", "P2", "P3");

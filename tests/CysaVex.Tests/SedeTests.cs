@@ -12,7 +12,6 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Web;
-using CysaVex.SedeElectronica.I19n;
 using CysaVex.SedeElectronica.WsSeg;
 using CysaVex.SedeElectronica.Comun;
 using CysaVex.SedeElectronica.Directorio;
@@ -28,8 +27,8 @@ namespace CysaVex.Tests
 {
     /// <summary>
     /// Ayudas comunes de las pruebas de 002 sobre cysavex_sede. En cysavex_sharding (tests/sharding.sql) el servidor
-    /// "sede" apunta a cysavex_sede y tiene la entidad 70001 (dominio sede7.example.org, prefijo CSV SED7). Cada issue
-    /// inserta sus propias filas con sus claves (7..., 8..., 9...) y nunca borra las de otros. Los objetos de System.Web
+    /// "sede" apunta a cysavex_sede y tiene la entidad 70001 (dominio sede7.example.org, prefijo CSV SED7). Cada clase de
+    /// pruebas inserta sus propias filas con sus claves (7..., 8..., 9...) y nunca borra las de otros. Los objetos de System.Web
     /// (HttpCookie...) se crean sólo dentro de HostAspNet: bajo Mono, en el AppDomain de xunit, dejan a los demás tests sin
     /// su App.config.
     /// </summary>
@@ -87,7 +86,7 @@ namespace CysaVex.Tests
     }
 
     /// <summary>
-    /// Issue 7: el contexto, la configuración, el log global, las cachés de catálogos y los idiomas.
+    /// El contexto, la configuración, el log global, las cachés de catálogos y los idiomas.
     /// </summary>
     public class SedeContextoTests
     {
@@ -274,7 +273,7 @@ namespace CysaVex.Tests
     }
 
     /// <summary>
-    /// Issue 9: la entidad (Directorio.Entidad): carga, edición, catálogos y literales, URLs, certificados y clientes de
+    /// La entidad (Directorio.Entidad): carga, edición, catálogos y literales, URLs, certificados y clientes de
     /// servicios web, logos y correo. Entidades 90001-90009.
     /// </summary>
     public class SedeEntidadTests
@@ -549,7 +548,7 @@ INSERT INTO subtiposprocedimiento (ipk_subtipoprocedimiento, cdesccompletasubtip
     }
 
     /// <summary>
-    /// Issue 9: los usuarios de los servicios web propios de la sede (WsSeg.WSUser), su token y sus permisos.
+    /// Los usuarios de los servicios web propios de la sede (WsSeg.WSUser), su token y sus permisos.
     /// Entidades 90008 y 90009, usuario global 9global.
     /// </summary>
     public class SedeWsUserTests
@@ -659,7 +658,7 @@ namespace CysaVex.Tests
     using CysaVex.Util;
 
     /// <summary>
-    /// Issue 8: CSV, ENI, procedimientos y catálogos del portal. Filas propias con claves 8...: la entidad 80001 (en
+    /// CSV, ENI, procedimientos y catálogos del portal. Filas propias con claves 8...: la entidad 80001 (en
     /// cysavex_sharding con el prefijo CSV HKR, servidor "sede"), el idioma "8x" y los ids 8001...
     /// </summary>
     public class SedeCsvTests
@@ -690,9 +689,9 @@ namespace CysaVex.Tests
                 "DELETE FROM firma.codigosverificacion WHERE ipk_codigoverificacion=8001; DELETE FROM firma.documentos WHERE ipk_documento=8001;" +
                 "DELETE FROM firma.firmantes WHERE ipk_firmante=8001; DELETE FROM firma.firmas WHERE ipk_firma=8001;" +
                 "INSERT INTO firma.documentos VALUES (8001, '2024-03-01 10:00', '80001', '\\x0808'::bytea);" +
-                "INSERT INTO firma.codigosverificacion VALUES (8001, '" + Csv20 + "', 'Decreto 8', true, 'TD01', 'EE01', true, '80001', 8001);" +
+                "INSERT INTO firma.codigosverificacion VALUES (8001, :csv, 'Decreto 8', true, 'TD01', 'EE01', true, '80001', 8001);" +
                 "INSERT INTO firma.huellascsv VALUES (8001, '\\x080001'::bytea); INSERT INTO firma.firmas VALUES (8001, '2024-03-02 11:00');" +
-                "INSERT INTO firma.firmantes VALUES (8001, 8001); INSERT INTO firma.firmantes_codigosverificacion VALUES (8001, 8001)");
+                "INSERT INTO firma.firmantes VALUES (8001, 8001); INSERT INTO firma.firmantes_codigosverificacion VALUES (8001, 8001)", new Parametro("csv", Csv20));
             Sede.CrearEntidad(Ent);
             // Sin contexto de origen: el prefijo HKR lleva al servidor de la entidad 80001
             using (ContextoCsv cc = new ContextoCsv(new Consulta(), Csv20))
@@ -725,10 +724,11 @@ namespace CysaVex.Tests
             using (Contexto c = Abrir())
             {
                 c.DatosPortaFirmas.EjecutarComando(c.DatosPortaFirmas.CrearSelect("DELETE FROM firmantes WHERE ifk_documento IN (8001, 8002); DELETE FROM documentos WHERE ipk_documento IN (8001, 8002);" +
-                    "INSERT INTO documentos VALUES (8001, '" + CsvP + "', 'Contrato 8', '2024-04-01 09:00', '80001'), (8002, '" + CsvT14 + "', 'Acta 8', '2024-04-02 09:00', '80001');" +
-                    "INSERT INTO firmantes (ifk_documento, tfechahoralocal) VALUES (8001, '2024-04-03 12:00'), (8001, '2024-04-05 12:00')"));
+                    "INSERT INTO documentos VALUES (8001, :p, 'Contrato 8', '2024-04-01 09:00', '80001'), (8002, :t14, 'Acta 8', '2024-04-02 09:00', '80001');" +
+                    "INSERT INTO firmantes (ifk_documento, tfechahoralocal) VALUES (8001, '2024-04-03 12:00'), (8001, '2024-04-05 12:00')",
+                    new Parametro("p", CsvP), new Parametro("t14", CsvT14)));
                 c.DatosTsa.EjecutarComando(c.DatosTsa.CrearSelect("DELETE FROM sellos WHERE ipk_sellos=8001;" +
-                    "INSERT INTO sellos VALUES (8001, '" + CsvT + "', 'Sello 8', '2024-04-06 08:00', '80001')"));
+                    "INSERT INTO sellos VALUES (8001, :t, 'Sello 8', '2024-04-06 08:00', '80001')", new Parametro("t", CsvT)));
                 Csv p;
                 using (ContextoCsv cc = new ContextoCsv(c, CsvP))
                     p = Csv.Load(cc, CsvP);
@@ -1033,7 +1033,7 @@ namespace CysaVex.Tests
     using CysaVex.Util.Datos;
 
     /// <summary>
-    /// Issue 10: el directorio (árbol, pertenencias, roles, búsqueda, contactos, programaciones, migración). Cada prueba usa
+    /// El directorio (árbol, pertenencias, roles, búsqueda, contactos, programaciones, migración). Cada prueba usa
     /// su entidad 100xx, a la que Iniciar quita antes el directorio de una ejecución anterior.
     /// </summary>
     public class SedeDirectorioTests
