@@ -274,7 +274,7 @@ namespace CysaVex.Tests
 
     /// <summary>
     /// La entidad (Directorio.Entidad): carga, edición, catálogos y literales, URLs, certificados y clientes de
-    /// servicios web, logos y correo. Entidades 90001-90009.
+    /// servicios web, logos y correo. Entidades 90001-90010.
     /// </summary>
     public class SedeEntidadTests
     {
@@ -418,9 +418,9 @@ INSERT INTO subtiposprocedimiento (ipk_subtipoprocedimiento, cdesccompletasubtip
                 Assert.Equal("https://sede.example/tramites?a=1&entidad=90005", e.GetUrlSedeElectronica(c, "tramites", "a=1"));
                 Assert.Equal("https://sede.example/escudos/90005.png", e.GetUrlEscudo(c));
                 // Los clientes van a la URL configurada con el dominio interno de la entidad; el de TPV, tal cual
-                Assert.Equal("http://interno9.local:8080/WSFactura.asmx", e.CreateWSFactura(c).Url);
-                Assert.Equal("http://interno9.local:8080/WSSegex.asmx", e.CreateWSSegex(c).Url);
-                Assert.Equal("http://interno9.local:8080/WSConsultaEntidadesSIR.asmx", e.CreateWSConsultaEntidadesSir(c).Url);
+                Assert.Equal("http://interno9.local:25926/WSFactura.asmx", e.CreateWSFactura(c).Url);
+                Assert.Equal("http://interno9.local:25926/WSSegex.asmx", e.CreateWSSegex(c).Url);
+                Assert.Equal("http://interno9.local:25926/WSConsultaEntidadesSIR.asmx", e.CreateWSConsultaEntidadesSir(c).Url);
                 Assert.Equal("http://interno9.local:8080/WSSedeElectronica.asmx", e.CreateWSSedeElectronicaSegex(c).Url);
                 Assert.Equal("http://interno9.local:8080/WSFormularios.asmx", e.CreateWSFormularios(c).Url);
                 Assert.Equal("http://localhost:8080/WSTpv.asmx", e.CreateWSTpv(c).Url);
@@ -475,6 +475,36 @@ INSERT INTO subtiposprocedimiento (ipk_subtipoprocedimiento, cdesccompletasubtip
                 var r = registro.WSNew_EntidadSIR("u", "p", "90005", 1, "E9", ref cod, ref des);
                 Assert.Equal("D9", r.CCodDpto);
                 Assert.Equal(9, r.Ipk_Entidad);
+            }
+        }
+
+        [Fact]
+        public void LosClientesSoapLlamanAlServidorDeLaConfiguracion()
+        {
+            Sede.CrearEntidad("90010");
+            // El puerto de las URL de App.config; otra ejecución de las pruebas puede tenerlo un rato
+            ServidorSoap.ServidorSoap soap = null;
+            for (int i = 0; soap == null; i++)
+            {
+                try { soap = new ServidorSoap.ServidorSoap(25926); }
+                catch (SocketException) when (i < 30) { Thread.Sleep(1000); }
+            }
+            using (soap)
+            using (Contexto c = Sede.Abrir())
+            {
+                Entidad e = Entidad.LoadPorId(c, "90010");
+                // Los parámetros ref vuelven de la respuesta tal como se enviaron
+                string cod = "9", des = "Factura";
+                e.CreateWSFactura(c).Get_TipoEntidad("u", "p", "90010", 1, ref cod, ref des);
+                Assert.Equal(new[] { "9", "Factura" }, new[] { cod, des });
+                cod = "8"; des = "SIR";
+                e.CreateWSConsultaEntidadesSir(c).Enviar_RegTelematicoSIR_SECYSAVEX("u", "p", "90010", 1, "2030", 9, ref cod, ref des);
+                Assert.Equal(new[] { "8", "SIR" }, new[] { cod, des });
+                cod = "7"; des = "Registro";
+                new CysaVex.SedeElectronica.wsregistro.WSRegistro().PonerArchivado("u", "p", "90010", 1, "E", 9, "A", "Archivado", ref cod, ref des);
+                Assert.Equal(new[] { "7", "Registro" }, new[] { cod, des });
+                // Sin parámetros ref: basta con que responda sin fallo
+                e.CreateWSSegex(c).CambiarSubestado("u", "p", "90010", "EXP9", "12345678Z", "Subestado 9");
             }
         }
 
