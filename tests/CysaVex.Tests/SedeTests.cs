@@ -71,6 +71,18 @@ namespace CysaVex.Tests
         }
 
         /// <summary>
+        /// Crea un servidor stand-in en un puerto fijo de App.config, que otra ejecución de las pruebas puede tener un rato.
+        /// </summary>
+        public static T EnPuertoFijo<T>(Func<T> crear)
+        {
+            for (int i = 0; ; i++)
+            {
+                try { return crear(); }
+                catch (SocketException) when (i < 30) { Thread.Sleep(1000); }
+            }
+        }
+
+        /// <summary>
         /// Copia los literales comunes de 002 (Literales/Comunes) a la carpeta de la configuración
         /// CysaVex.SedeElectronica.Directorio.FileBaseComun, de donde los lee Entidad.GetLiteral.
         /// </summary>
@@ -482,14 +494,8 @@ INSERT INTO subtiposprocedimiento (ipk_subtipoprocedimiento, cdesccompletasubtip
         public void LosClientesSoapLlamanAlServidorDeLaConfiguracion()
         {
             Sede.CrearEntidad("90010");
-            // El puerto de las URL de App.config; otra ejecución de las pruebas puede tenerlo un rato
-            ServidorSoap.ServidorSoap soap = null;
-            for (int i = 0; soap == null; i++)
-            {
-                try { soap = new ServidorSoap.ServidorSoap(25926); }
-                catch (SocketException) when (i < 30) { Thread.Sleep(1000); }
-            }
-            using (soap)
+            // El puerto de las URL de App.config
+            using (Sede.EnPuertoFijo(() => new ServidorSoap.ServidorSoap(25926)))
             using (Contexto c = Sede.Abrir())
             {
                 Entidad e = Entidad.LoadPorId(c, "90010");
@@ -555,14 +561,8 @@ INSERT INTO subtiposprocedimiento (ipk_subtipoprocedimiento, cdesccompletasubtip
                 Directory.CreateDirectory(c.FileBaseDirectorio + "Logos");
                 using (Bitmap b = new Bitmap(20, 20))
                     b.Save(c.FileBaseDirectorio + "Logos/90007.jpg", ImageFormat.Jpeg);
-                // El puerto de App.config (system.net/mailSettings); otra ejecución de las pruebas puede tenerlo un rato
-                ServidorSmtp.ServidorSmtp smtp = null;
-                for (int i = 0; smtp == null; i++)
-                {
-                    try { smtp = new ServidorSmtp.ServidorSmtp(25925, carpeta); }
-                    catch (SocketException) when (i < 30) { Thread.Sleep(1000); }
-                }
-                using (smtp)
+                // El puerto de App.config (system.net/mailSettings)
+                using (Sede.EnPuertoFijo(() => new ServidorSmtp.ServidorSmtp(25925, carpeta)))
                     e.EnviarEmail(c, c.IdiomaPorDefecto, "Aviso", "<p>Contenido 9</p>", "ana@example.org");
             }
             string m = File.ReadAllText(Path.Combine(carpeta, "1.eml"));
