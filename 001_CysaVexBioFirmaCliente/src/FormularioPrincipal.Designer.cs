@@ -562,7 +562,7 @@ namespace CysaVex.BioFirma.Cliente
             // 
             // FormularioPrincipal
             // 
-            this.AcceptButton = this.MetroButtonAtras;
+            this.AcceptButton = this.MetroButtonSiguiente;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.CancelButton = this.MetroButtonSalir;
