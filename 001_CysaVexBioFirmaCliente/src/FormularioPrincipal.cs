@@ -227,6 +227,7 @@ namespace CysaVex.BioFirma.Cliente
             catch (Exception ex)
             {
                 LogManager.GetCurrentClassLogger().Warn(ex, "Error recogiendo rúbrica: " + ex.ToString());
+                firma = null;
                 MetroTabControlPestanas.SelectedTab = MetroTabPageLogs;
                 return;
             }
