@@ -594,38 +594,42 @@ namespace CysaVex.SedeElectronica.Comun
 
 		#region Literales Comunes
 		private Dictionary<string, Directorio.Literales> _LiteralesComunes = null;
+		private readonly object _LockLiteralesComunes = new object();
 		internal Directorio.Literales LoadLiteralesComunes(Contexto c, string id)
 		{
-			if (_LiteralesComunes == null)
+			lock (_LockLiteralesComunes)
 			{
-				_LiteralesComunes = new Dictionary<string, Directorio.Literales>();
-			}
-			Directorio.Literales literales = null;
-			// Only files that exist are stored. A missing file is looked up on disk again on every
-			// call and returns null.
-			if (! _LiteralesComunes.ContainsKey(id))
-			{
-				// Cargar del fichero
-				string fic = c.FileBaseDirectorio;
-				// With no base directory the result is null.
-				if (fic != null)
+				if (_LiteralesComunes == null)
 				{
-					// The base directory must end with a separator: "C:\base\" with id "es" gives
-					// "C:\base\Literales\Comunes\es.txt".
-					fic = fic + @"Literales\Comunes\" + id + ".txt";
-					if (File.Exists(fic))
+					_LiteralesComunes = new Dictionary<string, Directorio.Literales>();
+				}
+				Directorio.Literales literales = null;
+				// Only files that exist are stored. A missing file is looked up on disk again on every
+				// call and returns null.
+				if (! _LiteralesComunes.ContainsKey(id))
+				{
+					// Cargar del fichero
+					string fic = c.FileBaseDirectorio;
+					// With no base directory the result is null.
+					if (fic != null)
 					{
-						literales = new Directorio.Literales(File.ReadAllLines(fic));
-						_LiteralesComunes[id] = literales;
+						// The base directory must end with a separator: "C:\base\" with id "es" gives
+						// "C:\base\Literales\Comunes\es.txt".
+						fic = fic + @"Literales\Comunes\" + id + ".txt";
+						if (File.Exists(fic))
+						{
+							literales = new Directorio.Literales(File.ReadAllLines(fic));
+							_LiteralesComunes[id] = literales;
+						}
 					}
 				}
+				else
+				{
+					// Returns the stored instance itself, not a clone, unlike the other lookups.
+					literales = _LiteralesComunes[id];
+				}
+				return literales;
 			}
-			else
-			{
-				// Returns the stored instance itself, not a clone, unlike the other lookups.
-				literales = _LiteralesComunes[id];
-			}
-			return literales;
 		}
 		#endregion
 
