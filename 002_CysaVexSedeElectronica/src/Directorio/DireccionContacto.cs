@@ -203,7 +203,7 @@ namespace CysaVex.SedeElectronica.Directorio
         internal DireccionContacto ClonarEnOtroNodo(Historico h, Nodo n)
         {
             DireccionContacto clon = (DireccionContacto)this.MemberwiseClone();
-            // The copy shares its cached objects with the original, and for e-mail also the
+            // The copy shares its other cached objects with the original, and for e-mail also the
             // subscription list. Id -1 makes Save insert new rows for it.
             clon.Id = -1;
             clon.IdNodo = n.Id;
