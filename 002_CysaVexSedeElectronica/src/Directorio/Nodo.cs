@@ -906,7 +906,7 @@ namespace CysaVex.SedeElectronica.Directorio
                 {
                     h.Log(NodoHistorico, String.Format("Se cambia Activo a {0} en este nodo", activo));
                     // Elimina la programación si es que tiene
-                    if (Programacion != null) Programacion.Delete(h);
+                    if (Programacion != null) { Programacion.Delete(h); _Programacion = null; }
                     // Cambia...
                     _SetActivo(activo);
                     t.CommitTransaccion();
