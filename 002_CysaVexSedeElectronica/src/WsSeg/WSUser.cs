@@ -257,8 +257,10 @@ namespace CysaVex.SedeElectronica.WsSeg
                     int sec;
                     if (!Int32.TryParse(token.Substring(12, 2), out sec)) return false;
                     // The parts are not range-checked, so digits such as month 13 or minute 61
-                    // make this constructor throw instead of returning false.
-                    DateTime t = new DateTime(anho, mes, dia, hora, min, sec, DateTimeKind.Utc);
+                    // make this constructor throw, and the token is then rejected.
+                    DateTime t;
+                    try { t = new DateTime(anho, mes, dia, hora, min, sec, DateTimeKind.Utc); }
+                    catch (ArgumentOutOfRangeException) { return false; }
                     // The window applies both ways. A token stamped 12:00:00 UTC is accepted from
                     // 11:50:00 to 12:10:00 UTC, so the caller's clock may run ahead or behind.
                     if (Math.Abs(t.Subtract(DateTime.UtcNow).TotalMinutes) > MinutosToleranciaAutenticacion)
@@ -393,7 +395,7 @@ namespace CysaVex.SedeElectronica.WsSeg
                 rv.Objeto = this;
                 rv.Mensaje = "La dirección de correo-e de contacto no es válida";
             }
-            else if (_NodoContenedor != null && _NodoContenedor.IdEntidad != _Entidad.Id)
+            else if (_NodoContenedor != null && (_Entidad == null || _NodoContenedor.IdEntidad != _Entidad.Id))
             {
                 rv.Valido = false;
                 rv.Objeto = this;
