@@ -30,14 +30,15 @@ namespace CysaVex.BioFirma.Libreria
                 var gsv = GhostscriptVersionInfo.GetLastInstalledVersion(
                     GhostscriptLicense.AFPL | GhostscriptLicense.GPL,
                     GhostscriptLicense.GPL);
-                var rasterizer = new GhostscriptRasterizer();
-
-                rasterizer.Open(path, gsv, false);
-                // Ghostscript numbers pages from 1.
-                for (var i = 1; i <= rasterizer.PageCount; i++)
+                using (var rasterizer = new GhostscriptRasterizer())
                 {
-                    var img = rasterizer.GetPage(96, 96, i);
-                    imagenes.Add(img);
+                    rasterizer.Open(path, gsv, false);
+                    // Ghostscript numbers pages from 1.
+                    for (var i = 1; i <= rasterizer.PageCount; i++)
+                    {
+                        var img = rasterizer.GetPage(96, 96, i);
+                        imagenes.Add(img);
+                    }
                 }
             }
             catch (Exception ex)
