@@ -92,7 +92,9 @@ namespace CysaVex.BioFirma.Libreria
                 sigObj.RenderBitmap(tempFilename, 400, 150, "image/png", (float)0.5, 0xff0000, 0xffffff, 10, 10, RBFlags.RenderOutputFilename | RBFlags.RenderColor32BPP | RBFlags.RenderEncodeData);
 
                 FileStream fs = new FileStream(tempFilename, FileMode.Open, FileAccess.Read); // Abrimos el archivo recién generado
-                firmaResultado.Imagen = Image.FromStream(fs);
+                Image imagenTemporal = Image.FromStream(fs);
+                firmaResultado.Imagen = new Bitmap(imagenTemporal);
+                imagenTemporal.Dispose();
                 fs.Close();
                 fs.Dispose();
                 try
