@@ -219,6 +219,7 @@ namespace CysaVex.Util.Datos {
       OleDbCommand cmd = new OleDbCommand();
       cmd.CommandText = "GETAUTOINCVALUE(0)";
       cmd.Connection = ConexionOleDb;
+      cmd.Transaction = (OleDbTransaction)_Transaccion;
 
       object o = cmd.ExecuteScalar();
 
