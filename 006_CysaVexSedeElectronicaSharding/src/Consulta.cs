@@ -174,11 +174,12 @@ namespace CysaVex.SedeElectronica.Sharding
             if (_ServidoresBdd == null)
             {
                 DbCommand cmd = _Datos.CrearSelect("SELECT * FROM servidoresbdd ORDER BY cpk_servidorbdd");
-                _ServidoresBdd = new List<ServidorBdd>();
+                List<ServidorBdd> servidores = new List<ServidorBdd>();
                 foreach (DataRow dr in _Datos.EjecutarConsulta(cmd).Rows)
                 {
-                    _ServidoresBdd.Add(new ServidorBdd(dr));
+                    servidores.Add(new ServidorBdd(dr));
                 }
+                _ServidoresBdd = servidores;
             }
             return _ServidoresBdd;
         }
@@ -188,11 +189,12 @@ namespace CysaVex.SedeElectronica.Sharding
             if (_GruposEntidades == null)
             {
                 DbCommand cmd = _Datos.CrearSelect("SELECT * FROM grupos ORDER BY cpk_grupo");
-                _GruposEntidades = new List<GrupoEntidades>();
+                List<GrupoEntidades> grupos = new List<GrupoEntidades>();
                 foreach (DataRow dr in _Datos.EjecutarConsulta(cmd).Rows)
                 {
-                    _GruposEntidades.Add(new GrupoEntidades(dr));
+                    grupos.Add(new GrupoEntidades(dr));
                 }
+                _GruposEntidades = grupos;
             }
             return _GruposEntidades;
         }
