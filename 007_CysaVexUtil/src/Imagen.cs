@@ -71,12 +71,13 @@ namespace CysaVex.Util
 
 			try
 			{
-				Graphics gfx = Graphics.FromImage(newImg);
+				using (Graphics gfx = Graphics.FromImage(newImg))
+				{
+					gfx.SmoothingMode = SmoothingMode.AntiAlias;
+					gfx.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
 
-				gfx.SmoothingMode = SmoothingMode.AntiAlias;
-				gfx.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
-
-				gfx.DrawImage(_Img, 0, 0, nuevoAncho, nuevoAlto);
+					gfx.DrawImage(_Img, 0, 0, nuevoAncho, nuevoAlto);
+				}
 
 				// The old image is disposed only after drawing succeeds; on failure the new bitmap
 				// is disposed and _Img stays.
@@ -105,15 +106,16 @@ namespace CysaVex.Util
 
 			try
 			{
-				Graphics gfx = Graphics.FromImage(newImg);
+				using (Graphics gfx = Graphics.FromImage(newImg))
+				{
+					gfx.Clear(relleno);
+					gfx.SmoothingMode = SmoothingMode.AntiAlias;
+					gfx.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
 
-				gfx.Clear(relleno);
-				gfx.SmoothingMode = SmoothingMode.AntiAlias;
-				gfx.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
-
-				// Centers the image. A smaller box gives negative offsets and crops the edges;
-				// 200x150 in 200x200 is drawn at (0, 25).
-				gfx.DrawImage(_Img, (int)((ancho - anchoFoto) / 2f), (int)((alto - altoFoto) / 2f), anchoFoto, altoFoto);
+					// Centers the image. A smaller box gives negative offsets and crops the edges;
+					// 200x150 in 200x200 is drawn at (0, 25).
+					gfx.DrawImage(_Img, (int)((ancho - anchoFoto) / 2f), (int)((alto - altoFoto) / 2f), anchoFoto, altoFoto);
+				}
 
 				_Img.Dispose();
 				_Img = newImg;
