@@ -379,7 +379,10 @@ namespace CysaVex.SedeElectronica.Directorio
                 // Si cambia el estado por un motivo diferente a activa o desactivado por la
                 // programación hay que eliminar que activa o desactivado por la programación
                 if (Programacion != null)
+                {
                     Programacion.Delete(h);
+                    _Programacion = null;
+                }
                 _SetActivo(activo);
                 t.CommitTransaccion();
             }

@@ -438,7 +438,7 @@ namespace CysaVex.SedeElectronica.Directorio
 				{
 					h.Log(NodoContenido, $"Se cambia Activo a {activo} en la {this}");
 					// Any schedule is deleted before the value is written.
-					if (Programacion != null) Programacion.Delete(h);
+					if (Programacion != null) { Programacion.Delete(h); _Programacion = null; }
 					_SetActivo(activo);
 					t.CommitTransaccion();
 				}
