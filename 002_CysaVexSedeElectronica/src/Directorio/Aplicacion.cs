@@ -86,22 +86,25 @@ public class Aplicacion
     private static Dictionary<IdEnum, Aplicacion> GetCacheDictionary(Contexto? c)
     {
         Dictionary<IdEnum, Aplicacion> d;
-        if (c.Cache.Diccionario.ContainsKey(CacheVar))
+        lock (c.Cache.Diccionario)
         {
-            d = (Dictionary<IdEnum, Aplicacion>)c.Cache.Diccionario[CacheVar];
-        }
-        else
-        {
-            d = new Dictionary<IdEnum, Aplicacion>();
-            var dt = c.DatosSede.EjecutarConsulta(c.DatosSede.CrearSelect("SELECT a.* FROM directorio.aplicaciones a"));
-            foreach (DataRow dr in dt.Rows)
+            if (c.Cache.Diccionario.ContainsKey(CacheVar))
             {
-                // Field<int> throws if ipk_aplicacion is DBNull.
-                var i = dr.Field<int>("ipk_aplicacion");
-                d[(IdEnum)i] = new Aplicacion(c, dr);
+                d = (Dictionary<IdEnum, Aplicacion>)c.Cache.Diccionario[CacheVar];
             }
+            else
+            {
+                d = new Dictionary<IdEnum, Aplicacion>();
+                var dt = c.DatosSede.EjecutarConsulta(c.DatosSede.CrearSelect("SELECT a.* FROM directorio.aplicaciones a"));
+                foreach (DataRow dr in dt.Rows)
+                {
+                    // Field<int> throws if ipk_aplicacion is DBNull.
+                    var i = dr.Field<int>("ipk_aplicacion");
+                    d[(IdEnum)i] = new Aplicacion(c, dr);
+                }
 
-            c.Cache.Diccionario[CacheVar] = d;
+                c.Cache.Diccionario[CacheVar] = d;
+            }
         }
 
         return d;

@@ -130,22 +130,25 @@ public class Rol
         Dictionary<int, Rol> d;
         // The first call for a context runs the query and later calls reuse the result, so rows
         // changed afterwards are not seen while this cache entry lives.
-        if (c.Cache.Diccionario.ContainsKey(CacheVar))
+        lock (c.Cache.Diccionario)
         {
-            d = (Dictionary<int, Rol>)c.Cache.Diccionario[CacheVar];
-        }
-        else
-        {
-            d = new Dictionary<int, Rol>();
-            var dt = c.DatosSede.EjecutarConsulta(c.DatosSede.CrearSelect("SELECT r.* FROM directorio.roles r"));
-            foreach (DataRow dr in dt.Rows)
+            if (c.Cache.Diccionario.ContainsKey(CacheVar))
             {
-                var i = dr["ipk_rol"].AInt32();
-                // If ipk_rol repeats, the last row read wins.
-                d[i] = new Rol(c, dr);
+                d = (Dictionary<int, Rol>)c.Cache.Diccionario[CacheVar];
             }
+            else
+            {
+                d = new Dictionary<int, Rol>();
+                var dt = c.DatosSede.EjecutarConsulta(c.DatosSede.CrearSelect("SELECT r.* FROM directorio.roles r"));
+                foreach (DataRow dr in dt.Rows)
+                {
+                    var i = dr["ipk_rol"].AInt32();
+                    // If ipk_rol repeats, the last row read wins.
+                    d[i] = new Rol(c, dr);
+                }
 
-            c.Cache.Diccionario[CacheVar] = d;
+                c.Cache.Diccionario[CacheVar] = d;
+            }
         }
 
         return d;

@@ -36,12 +36,15 @@ namespace CysaVex.SedeElectronica.Eni
             Dictionary<string, EstadoElaboracionDocumento> estados;
             // Only the first call per cache queries the database. Later calls return the same
             // dictionary instance, so any change to it is seen by every caller of that cache.
-            if (!c.Cache.Diccionario.ContainsKey(EstadoElaboracionDocumento.CacheVarEstadosElaboracion))
+            lock (c.Cache.Diccionario)
             {
-                estados = _LoadDictionary(c);
-                c.Cache.Diccionario[EstadoElaboracionDocumento.CacheVarEstadosElaboracion] = estados;
-            } else
-                estados = (Dictionary<string, EstadoElaboracionDocumento>) c.Cache.Diccionario[EstadoElaboracionDocumento.CacheVarEstadosElaboracion];
+                if (!c.Cache.Diccionario.ContainsKey(EstadoElaboracionDocumento.CacheVarEstadosElaboracion))
+                {
+                    estados = _LoadDictionary(c);
+                    c.Cache.Diccionario[EstadoElaboracionDocumento.CacheVarEstadosElaboracion] = estados;
+                } else
+                    estados = (Dictionary<string, EstadoElaboracionDocumento>) c.Cache.Diccionario[EstadoElaboracionDocumento.CacheVarEstadosElaboracion];
+            }
             return estados;
         }
 

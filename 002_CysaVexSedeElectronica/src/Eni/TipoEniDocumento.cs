@@ -39,12 +39,15 @@ namespace CysaVex.SedeElectronica.Eni
             Dictionary<string, TipoEniDocumento> tipos;
             // Only the first call per cache runs the query. Afterwards the stored instance is
             // returned and is shared by all callers of that cache.
-            if (!c.Cache.Diccionario.ContainsKey(TipoEniDocumento.CacheVarTiposEni))
+            lock (c.Cache.Diccionario)
             {
-                tipos = _LoadDictionary(c);
-                c.Cache.Diccionario[TipoEniDocumento.CacheVarTiposEni] = tipos;
-            } else
-                tipos = (Dictionary<string, TipoEniDocumento>) c.Cache.Diccionario[TipoEniDocumento.CacheVarTiposEni];
+                if (!c.Cache.Diccionario.ContainsKey(TipoEniDocumento.CacheVarTiposEni))
+                {
+                    tipos = _LoadDictionary(c);
+                    c.Cache.Diccionario[TipoEniDocumento.CacheVarTiposEni] = tipos;
+                } else
+                    tipos = (Dictionary<string, TipoEniDocumento>) c.Cache.Diccionario[TipoEniDocumento.CacheVarTiposEni];
+            }
             return tipos;
         }
 
