@@ -652,6 +652,8 @@ INSERT INTO subtiposprocedimiento (ipk_subtipoprocedimiento, cdesccompletasubtip
                 };
                 Assert.True(u.ComprobarToken(firmadoHace(9)));
                 Assert.False(u.ComprobarToken(firmadoHace(11)));
+                // Un mes 13 en la fecha del token se rechaza como cualquier otro token malo
+                Assert.False(u.ComprobarToken("20261301" + token.Substring(8)));
                 u.PermisoPagos = true;
                 Assert.True(u.PermiteAccederAUsuarioWSSegPagos(e));
                 Assert.False(u.PermiteAccederAUsuarioWSSegPagos(otra));
@@ -1456,6 +1458,10 @@ namespace CysaVex.Tests
                 Assert.Contains("Se establece activo a True en Nodo usuario " + u.Id + " - (Ána García López NIF 10000002Q)", r.Lineas);
                 Assert.True(Nodo.LoadById(c, u.Id).Activo);
                 Assert.Equal(new[] { u.Id }, NodoContenedor.LoadNodoContenedorById(c, area.Id).NodosContenidosActivos.Select(n => n.Id));
+                // Cambiar Activo a mano borra la programación del nodo
+                Assert.NotNull(u.Programacion);
+                u.SetActivo(h, false);
+                Assert.Null(u.Programacion);
                 // Una programación de la pertenencia, borrada con sus elementos
                 RelacionPertenencia rp = RelacionPertenencia.LoadByIds(c, area.Id, u.Id);
                 p = rp.CreateProgramacion();
