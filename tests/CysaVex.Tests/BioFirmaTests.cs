@@ -150,7 +150,7 @@ namespace CysaVex.Tests
         private void Marcar(string casilla) => En(() => C<CheckBox>(casilla).Checked = true);
 
         [Fact]
-        public void B1_ArrancaConLaUrl_MuestraLosParametrosYLaVersion()
+        public void ArrancaConLaUrl_MuestraLosParametrosYLaVersion()
         {
             Abrir("biofirma://firmar?v=1.0&id=contrato");
             Assert.Equal("Parámetros: biofirma://firmar?v=1.0&id=contrato", Texto("MetroTextBoxInfo"));
@@ -161,7 +161,7 @@ namespace CysaVex.Tests
         [Theory]
         [InlineData(null, "Sin parámetros de entrada, la aplicación no puede continuar.")]
         [InlineData("biofirma-firmar", "No se pudo decodificar el parámetro de entrada")]
-        public void B1_SinArgumentoOUrlMala_ElMensajeVaALogs(string url, string mensaje)
+        public void SinArgumentoOUrlMala_ElMensajeVaALogs(string url, string mensaje)
         {
             Abrir(url, esperarHora: false);
             Assert.StartsWith(mensaje, Texto("MetroTextBoxInfo"));
@@ -169,7 +169,7 @@ namespace CysaVex.Tests
         }
 
         [Fact]
-        public void B1_VersionMasNueva_AvisaAbreLaDescargaYSale()
+        public void VersionMasNueva_AvisaAbreLaDescargaYSale()
         {
             // Un xdg-open de prueba anota la URL que el programa manda abrir.
             var dir = Path.Combine(_Servicios.Carpeta, "bin");
@@ -209,7 +209,7 @@ namespace CysaVex.Tests
         }
 
         [Fact]
-        public void B2_DocumentoYFirmante_DelServicio()
+        public void DocumentoYFirmante_DelServicio()
         {
             Abrir("biofirma://firmar?v=1.0&id=contrato");
             Assert.False(En(() => C<TextBox>("MetroTextBoxNIF").ReadOnly));
@@ -223,7 +223,7 @@ namespace CysaVex.Tests
         }
 
         [Fact]
-        public void B2_FirmanteUe_SeparaElPaisDelCodigo()
+        public void FirmanteUe_SeparaElPaisDelCodigo()
         {
             Abrir("biofirma://firmar?v=1.0&id=pasaporte");
             Assert.Equal("1234567", Texto("MetroTextBoxNIF"));
@@ -233,7 +233,7 @@ namespace CysaVex.Tests
         }
 
         [Fact]
-        public void B3_TipoUe_MuestraLosPaisesDelServicio()
+        public void TipoUe_MuestraLosPaisesDelServicio()
         {
             Abrir("biofirma://firmar?v=1.0&id=contrato");
             En(() => C<ComboBox>("MetroComboBoxTipoDocumento").SelectedIndex = 2);
@@ -244,7 +244,7 @@ namespace CysaVex.Tests
         }
 
         [Fact]
-        public void B4_ValidaNifConfirmacionYNombres()
+        public void ValidaNifConfirmacionYNombres()
         {
             Abrir("biofirma://firmar?v=1.0&id=contrato");
             foreach (var caso in new[] { "12345678A", "B12345674", " " })
@@ -265,7 +265,7 @@ namespace CysaVex.Tests
         }
 
         [Fact]
-        public void B5_CapturaLaFirmaLigadaAlDocumento_YLaRepite()
+        public void CapturaLaFirmaLigadaAlDocumento_YLaRepite()
         {
             Abrir("biofirma://firmar?v=1.0&id=nif");
             Marcar("MetroCheckBoxConfirmacionDatos");
@@ -283,7 +283,7 @@ namespace CysaVex.Tests
         }
 
         [Fact]
-        public void B5_CancelarEnLaTableta_SeQuedaEnLosDatos()
+        public void CancelarEnLaTableta_SeQuedaEnLosDatos()
         {
             Abrir("biofirma://firmar?v=1.0&id=nif");
             Marcar("MetroCheckBoxConfirmacionDatos");
@@ -294,7 +294,7 @@ namespace CysaVex.Tests
         }
 
         [Fact]
-        public void B6_EnviaLaFirma_ElServicioLaGuarda_YSeCierra()
+        public void EnviaLaFirma_ElServicioLaGuarda_YSeCierra()
         {
             _Servicios.Pendiente("envio", "");
             Abrir("biofirma://firmar?v=1.0&id=envio");
@@ -313,7 +313,7 @@ namespace CysaVex.Tests
         }
 
         [Fact]
-        public void B6_ErrorAlEnviar_MuestraLogs()
+        public void ErrorAlEnviar_MuestraLogs()
         {
             _Servicios.Pendiente("perdido", "Nif;12345678Z;Ana;García;López");
             Abrir("biofirma://firmar?v=1.0&id=perdido");
@@ -326,7 +326,7 @@ namespace CysaVex.Tests
         }
 
         [Fact]
-        public void B7_SinNtp_LaHoraLlegaDelServicioWeb()
+        public void SinNtp_LaHoraLlegaDelServicioWeb()
         {
             Abrir("biofirma://firmar?v=1.0&id=contrato");
             var hora = (DateTime)_Hora.GetValue(null);
@@ -338,7 +338,7 @@ namespace CysaVex.Tests
         }
 
         [Fact]
-        public void B8_PestanaLogs_RecibeElLogDelPrograma()
+        public void PestanaLogs_RecibeElLogDelPrograma()
         {
             Environment.SetEnvironmentVariable("BIOFIRMA_TABLETA", "error");
             Abrir("biofirma://firmar?v=1.0&id=nif");
@@ -351,7 +351,7 @@ namespace CysaVex.Tests
         }
 
         [Fact]
-        public void B9_Pdf_RasterizaCadaPaginaA96ppp_YGuardaElDocumento()
+        public void Pdf_RasterizaCadaPaginaA96ppp_YGuardaElDocumento()
         {
             var pdf = Path.Combine(_Servicios.Carpeta, "contrato.pdf");
             var paginas = PDF.RasterizarPDF(pdf);
