@@ -59,7 +59,7 @@ namespace CysaVex.BioFirma.Libreria
 
             // Devolver el Resto + 1 para que el array empieze en 1 y no en 0    
             // Extraer la letra ala que corresponda por su posición segun el array    
-            NIF = strA + Strings.Mid("TRWAGMYFPDXBNJZSQVHLCKE", (int)Resto + 1, 1);
+            NIF = strA + Strings.Mid("TRWAGMYFPDXBNJZSQVHLCKE", Resto + 1, 1);
 
             return NIF;
         }
