@@ -284,7 +284,7 @@ namespace CysaVex.Pdf
             args.Add("-sOutputFile=\"" + rutaDst + "\"");
             args.Add("-f \"" + rutaSrc + "\"");
 
-            string gsArgString = args.Cast<string>().Aggregate((string c, string n) => c + " " + n);
+            string gsArgString = args.Aggregate((string c, string n) => c + " " + n);
 
             ProcessStartInfo start = new ProcessStartInfo(gsPath);
             start.RedirectStandardError = true;
