@@ -78,8 +78,7 @@ namespace CysaVex.Util
 
             decimal decenasRestantes = (decimal)((int)((resto1 - resto2) * 100));
             decimal dcDecena = 99 - decenasRestantes;
-            var zero2Century = Padl(dcDecena.ToString(), 2, '0');
-            return zero2Century;
+            return Padl(dcDecena.ToString(), 2, '0');
         }
 
         private static string Padl(string cadena, int num, char c)
