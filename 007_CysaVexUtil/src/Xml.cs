@@ -66,8 +66,7 @@ namespace CysaVex.Util
                 StreamReader sReader = new StreamReader(memoryStream);
 
                 // Extract the text from the StreamReader.
-                string formattedXml = sReader.ReadToEnd();
-                resultadoXml = formattedXml;
+                resultadoXml = sReader.ReadToEnd();
 
             }
             catch (XmlException)
