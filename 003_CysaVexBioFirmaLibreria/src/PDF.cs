@@ -20,7 +20,6 @@ namespace CysaVex.BioFirma.Libreria
         /// </summary>
         public static List<Image> RasterizarPDF(string rutaPDF)
         {
-            string path = rutaPDF;
             var imagenes = new List<Image>();
             LogManager.GetCurrentClassLogger().Debug("Conviertiendo PDF...");
             try
@@ -32,7 +31,7 @@ namespace CysaVex.BioFirma.Libreria
                     GhostscriptLicense.GPL);
                 using (var rasterizer = new GhostscriptRasterizer())
                 {
-                    rasterizer.Open(path, gsv, false);
+                    rasterizer.Open(rutaPDF, gsv, false);
                     // Ghostscript numbers pages from 1.
                     for (var i = 1; i <= rasterizer.PageCount; i++)
                     {
