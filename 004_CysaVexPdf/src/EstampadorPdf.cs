@@ -108,14 +108,14 @@ namespace CysaVex.Pdf
 
                 // Recolocar el sistema de coordenadas en su estado inicial para la siguiente firma, etc
 
-                var gs = pdfCanvas.GetGraphicsState().GetCtm();
+                var ctm = pdfCanvas.GetGraphicsState().GetCtm();
                 // The content streams of a page share graphics state, so the CTM left by the
                 // stamps would carry into later content. Concatenating its inverse restores the
                 // identity. The element order matches iText's I11…I32. A singular matrix makes
                 // Invert throw.
-                var mof = new System.Drawing.Drawing2D.Matrix(gs.Get(Matrix.I11), gs.Get(Matrix.I12), gs.Get(Matrix.I21), gs.Get(Matrix.I22), gs.Get(Matrix.I31), gs.Get(Matrix.I32));
-                mof.Invert();
-                pdfCanvas.ConcatMatrix(mof.Elements[0], mof.Elements[1], mof.Elements[2], mof.Elements[3], mof.Elements[4], mof.Elements[5]);
+                var inversa = new System.Drawing.Drawing2D.Matrix(ctm.Get(Matrix.I11), ctm.Get(Matrix.I12), ctm.Get(Matrix.I21), ctm.Get(Matrix.I22), ctm.Get(Matrix.I31), ctm.Get(Matrix.I32));
+                inversa.Invert();
+                pdfCanvas.ConcatMatrix(inversa.Elements[0], inversa.Elements[1], inversa.Elements[2], inversa.Elements[3], inversa.Elements[4], inversa.Elements[5]);
             }
         }
 
