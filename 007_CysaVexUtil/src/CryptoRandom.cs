@@ -31,9 +31,9 @@ namespace CysaVex.Util
 		/// </summary>
 		public byte[] NextBytes(int length)
 		{
-			byte[] padding = new byte[length];
-			_Rcsp.GetBytes(padding);
-			return padding;
+			byte[] bytes = new byte[length];
+			_Rcsp.GetBytes(bytes);
+			return bytes;
 		}
 
 		/// <summary>
