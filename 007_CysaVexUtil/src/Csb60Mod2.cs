@@ -52,7 +52,7 @@ namespace CysaVex.Util
         /// <param name="id">int (hasta 10 posiciones) es el campo de libre elección </param>
         /// <param name="identificacion">string (12 posiciones Periodo ejecutivo + mensajería determinada)</param>
         /// <param name="emisora">código de la emisora</param>
-        private static string GetDC(string identificacion, string emisora, long @ref, decimal importe)
+        private static string GetDC(string identificacion, string emisora, long id, decimal importe)
         {
             // identificacion must be digits fitting a long and emisora must parse as an int, or
             // Parse throws.
@@ -65,7 +65,7 @@ namespace CysaVex.Util
              * últimas cifras del año, pero el resto de variables son las mismas, el dígito de control
              * será distinto para cada caso
              */
-            decimal sumaId = (@ref * 9);
+            decimal sumaId = (id * 9);
             decimal importeCentimos = importe * 100;
             decimal sumaImporteDvc = ((importeIdent + importeCentimos - 1) * 55);
 
