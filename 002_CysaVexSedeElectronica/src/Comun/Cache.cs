@@ -117,7 +117,7 @@ namespace CysaVex.SedeElectronica.Comun
 			}
 			if (!dict.ContainsKey(id))
 				return null;
-			Tasas.DestinoPago destino = (Tasas.DestinoPago)dict[id];
+			Tasas.DestinoPago destino = dict[id];
 			// Callers get the result of Clonar, never the cached instance.
 			return destino.Clonar(c);
 		}
@@ -168,7 +168,7 @@ namespace CysaVex.SedeElectronica.Comun
 			}
 			if (!dict.ContainsKey(id))
 				return null;
-			var materia = (Procedimientos.Materia)dict[id];
+			var materia = dict[id];
 			return materia.Clonar(c);
 		}
 		#endregion
@@ -216,7 +216,7 @@ namespace CysaVex.SedeElectronica.Comun
 			}
 			if (!dict.ContainsKey(id))
 				return null;
-			var submateria = (Procedimientos.Submateria)dict[id];
+			var submateria = dict[id];
 			return submateria.Clonar(c);
 		}
 		#endregion
@@ -255,7 +255,7 @@ namespace CysaVex.SedeElectronica.Comun
 			}
 			if (!dict.ContainsKey(id))
 				return null;
-			var siaTramite = (Procedimientos.SiaTramite)dict[id];
+			var siaTramite = dict[id];
 			return siaTramite.Clonar(c);
 		}
 		#endregion
@@ -294,7 +294,7 @@ namespace CysaVex.SedeElectronica.Comun
 			}
 			if (!dict.ContainsKey(id))
 				return null;
-			var siaTipo = (Procedimientos.SiaTipo)dict[id];
+			var siaTipo = dict[id];
 			return siaTipo.Clonar(c);
 		}
 		#endregion
@@ -333,7 +333,7 @@ namespace CysaVex.SedeElectronica.Comun
 			}
 			if (!dict.ContainsKey(id))
 				return null;
-			var siaTipo1 = (Procedimientos.SiaTipo1)dict[id];
+			var siaTipo1 = dict[id];
 			return siaTipo1.Clonar(c);
 		}
 		#endregion
@@ -372,7 +372,7 @@ namespace CysaVex.SedeElectronica.Comun
 			}
 			if (!dict.ContainsKey(id))
 				return null;
-			var siaTipo2 = (Procedimientos.SiaTipo2)dict[id];
+			var siaTipo2 = dict[id];
 			return siaTipo2.Clonar(c);
 		}
 		#endregion
@@ -464,7 +464,7 @@ namespace CysaVex.SedeElectronica.Comun
 			}
 			if (!dict.ContainsKey(id))
 				return null;
-			Directorio.Entidad entidad = (Directorio.Entidad)dict[id];
+			Directorio.Entidad entidad = dict[id];
 			return entidad.Clonar(c);
 		}
 		internal Directorio.Entidad LoadEntidadPorDominio(Contexto c, string dominio)
@@ -482,7 +482,7 @@ namespace CysaVex.SedeElectronica.Comun
 			}
 			if (!dict.ContainsKey(dominio))
 				return null;
-			Directorio.Entidad entidad = (Directorio.Entidad)dict[dominio];
+			Directorio.Entidad entidad = dict[dominio];
 			return entidad.Clonar(c);
 		}
 		internal Directorio.Entidad LoadEntidadPorDir3(Contexto c, string codDir3)
@@ -539,7 +539,7 @@ namespace CysaVex.SedeElectronica.Comun
 			}
 			if (!dict.ContainsKey(id))
 				return null;
-			I19n.Idioma idioma = (I19n.Idioma)dict[id];
+			I19n.Idioma idioma = dict[id];
 			return idioma.Clonar(c);
 		}
 		#endregion
@@ -587,7 +587,7 @@ namespace CysaVex.SedeElectronica.Comun
 			}
 			if (!dict.ContainsKey(id))
 				return null;
-			Procedimientos.Aplicacion idioma = (Procedimientos.Aplicacion)dict[id];
+			Procedimientos.Aplicacion idioma = dict[id];
 			return idioma.Clonar(c);
 		}
 		#endregion
