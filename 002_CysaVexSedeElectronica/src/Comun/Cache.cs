@@ -587,8 +587,8 @@ namespace CysaVex.SedeElectronica.Comun
 			}
 			if (!dict.ContainsKey(id))
 				return null;
-			Procedimientos.Aplicacion idioma = dict[id];
-			return idioma.Clonar(c);
+			Procedimientos.Aplicacion aplicacion = dict[id];
+			return aplicacion.Clonar(c);
 		}
 		#endregion
 
