@@ -24,13 +24,13 @@ namespace CysaVex.SedeElectronica.Geografia
         {
             if (c == null) throw new ArgumentException("c no puede ser nulo");
             if (i == null) throw new ArgumentException("idioma no puede ser nulo");
-            var provincias = c.ModeloSede.paisesue;
-            var provinciasI19n = c.ModeloSede.paisesuei19n;
-            // Left join on (country, language): provinciaI19n is null when that language has no
+            var paises = c.ModeloSede.paisesue;
+            var paisesI19n = c.ModeloSede.paisesuei19n;
+            // Left join on (country, language): paisI19n is null when that language has no
             // translation, and Init then falls back or creates one. An unknown id returns null.
-            var tupla = provincias.GroupJoin(provinciasI19n, provincia => new { cfk_paisue = provincia.cpk_paisue, cfk_idioma = i.Id }, provinciaI19n => new { provinciaI19n.cfk_paisue, provinciaI19n.cfk_idioma }, (provincia, provinciasI19n1) => new { provincia, provinciaI19n = provinciasI19n1.FirstOrDefault() }).Where(r => r.provincia.cpk_paisue == id).FirstOrDefault();
+            var tupla = paises.GroupJoin(paisesI19n, pais => new { cfk_paisue = pais.cpk_paisue, cfk_idioma = i.Id }, paisI19n => new { paisI19n.cfk_paisue, paisI19n.cfk_idioma }, (pais, paisesI19n1) => new { pais, paisI19n = paisesI19n1.FirstOrDefault() }).Where(r => r.pais.cpk_paisue == id).FirstOrDefault();
             if (tupla == null) return null;
-            return new PaisUE(c, i, tupla.provincia, tupla.provinciaI19n);
+            return new PaisUE(c, i, tupla.pais, tupla.paisI19n);
         }
 
         public static List<PaisUE> ListPaisesUE(Contexto c, Idioma i)
