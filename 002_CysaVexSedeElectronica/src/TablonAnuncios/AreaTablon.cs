@@ -102,7 +102,7 @@ namespace CysaVex.SedeElectronica.TablonAnuncios
                 if (_RowI19n == null)
                 {
                     // crear traduccion
-                    bool enc = c.HayCambiosPendientes();
+                    bool hayCambiosPendientes = c.HayCambiosPendientes();
                     _RowI19n = new Modelo.areastabloni19n();
                     c.ModeloSede.areastabloni19n.Add(_RowI19n);
                     _RowI19n.areastablon = _Row;
@@ -121,7 +121,7 @@ namespace CysaVex.SedeElectronica.TablonAnuncios
                     // The copy is saved at once only when no other edits were pending, since
                     // SaveChanges would commit those too. A placeholder row is left for the next
                     // save.
-                    if (auxI19n != null && !enc)
+                    if (auxI19n != null && !hayCambiosPendientes)
                     {
                         c.ModeloSede.SaveChanges();
                     }

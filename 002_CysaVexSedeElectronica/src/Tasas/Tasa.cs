@@ -82,7 +82,7 @@ namespace CysaVex.SedeElectronica.Tasas
                 if (_RowI19n == null)
                 {
                     // crear traduccion
-                    bool enc = c.HayCambiosPendientes();
+                    bool hayCambiosPendientes = c.HayCambiosPendientes();
                     _RowI19n = new Modelo.tasasi19n();
                     c.ModeloSede.tasasi19n.Add(_RowI19n);
                     _RowI19n.tasas = _Row;
@@ -101,7 +101,7 @@ namespace CysaVex.SedeElectronica.Tasas
                     // The copied translation is saved at once only when nothing else was pending,
                     // because SaveChanges would also commit those edits. A placeholder
                     // translation, or one made while edits were pending, waits for the next save.
-                    if (auxI19n != null && !enc)
+                    if (auxI19n != null && !hayCambiosPendientes)
                     {
                         c.ModeloSede.SaveChanges();
                     }
