@@ -18,14 +18,14 @@ namespace CysaVex.SedeElectronica.Sede
 
             // Left join: a link with no translation in the requested language is still returned,
             // with urlsi19n null, and the constructor then falls back.
-            var tmp = (from urls in c.ModeloSede.urls
-                       join urlsi19n in c.ModeloSede.urlsi19n on new { ifk_url = urls.ipk_url, cfk_idioma = i.Id } equals new { urlsi19n.ifk_url, urlsi19n.cfk_idioma } into tmp1
-                       from urlsi19n in tmp1.DefaultIfEmpty()
+            var par = (from urls in c.ModeloSede.urls
+                       join urlsi19n in c.ModeloSede.urlsi19n on new { ifk_url = urls.ipk_url, cfk_idioma = i.Id } equals new { urlsi19n.ifk_url, urlsi19n.cfk_idioma } into traducciones
+                       from urlsi19n in traducciones.DefaultIfEmpty()
                        where urls.ipk_url == id
                        select new { urls, urlsi19n }).FirstOrDefault();
 
-            if (tmp == null) return null;
-            return new EnlaceNormativa(c, i, tmp.urls, tmp.urlsi19n);
+            if (par == null) return null;
+            return new EnlaceNormativa(c, i, par.urls, par.urlsi19n);
         }
 
         internal EnlaceNormativa(Comun.Contexto c, I19n.Idioma i, Modelo.urls row, Modelo.urlsi19n rowI19n)

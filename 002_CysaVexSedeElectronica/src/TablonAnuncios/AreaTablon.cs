@@ -47,9 +47,9 @@ namespace CysaVex.SedeElectronica.TablonAnuncios
                         from ti in t_ti.DefaultIfEmpty()
                         select new { areastablon = t,
                                      areastabloni19n = ti };
-            var x = query.Where(r => r.areastablon.ipk_areatablon == id).FirstOrDefault();
-            if (x == null) return null;
-            return new AreaTablon(c, i, x.areastablon, x.areastabloni19n);
+            var tupla = query.Where(r => r.areastablon.ipk_areatablon == id).FirstOrDefault();
+            if (tupla == null) return null;
+            return new AreaTablon(c, i, tupla.areastablon, tupla.areastabloni19n);
         }
 
         /// <summary>

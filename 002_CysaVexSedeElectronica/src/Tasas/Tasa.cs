@@ -38,9 +38,9 @@ namespace CysaVex.SedeElectronica.Tasas
                         from ti in t_ti.DefaultIfEmpty()
                         select new { tasas = t,
                                      tasasi19n = ti };
-            var x = query.Where(r => r.tasas.ipk_tasa == id).FirstOrDefault();
-            if (x == null) return null;
-            return new Tasa(c, i, x.tasas, x.tasasi19n);
+            var tupla = query.Where(r => r.tasas.ipk_tasa == id).FirstOrDefault();
+            if (tupla == null) return null;
+            return new Tasa(c, i, tupla.tasas, tupla.tasasi19n);
         }
 
         Modelo.tasas _Row;
