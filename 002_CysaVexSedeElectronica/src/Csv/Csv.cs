@@ -363,14 +363,14 @@ namespace CysaVex.SedeElectronica.Csv
             else if (csv.Length == 15)
             {
                 // NÚMEROS + LETRAS
-                string len = "34679ACDEFGHJKLMNPQRTUVWXY";
+                string ok = "34679ACDEFGHJKLMNPQRTUVWXY";
                 int checksum = 0;
                 for (int i = 0; i < 14; i++)
                 {
                     byte c = ASCIIEncoding.ASCII.GetBytes(csv.Substring(i, 1))[0];
-                    checksum = (checksum + c) % len.Length;
+                    checksum = (checksum + c) % ok.Length;
                 }
-                return (len[checksum] == csv[14]);
+                return (ok[checksum] == csv[14]);
             }
             else if (csv.Length == 14)
             {
