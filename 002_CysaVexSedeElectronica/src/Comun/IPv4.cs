@@ -137,12 +137,12 @@ namespace CysaVex.SedeElectronica.Comun
             if (addressBytes.Length != maskBytes.Length)
                 throw new ArgumentException("Lengths of IP address and subnet mask do not match.");
 
-            byte[] broadcastAddress = new byte[addressBytes.Length];
-            for (int i = 0; i <= broadcastAddress.Length - 1; i++)
+            byte[] networkAddress = new byte[addressBytes.Length];
+            for (int i = 0; i <= networkAddress.Length - 1; i++)
             {
-                broadcastAddress[i] = Convert.ToByte((addressBytes[i] & maskBytes[i]));
+                networkAddress[i] = Convert.ToByte((addressBytes[i] & maskBytes[i]));
             }
-            return new IPAddress(broadcastAddress);
+            return new IPAddress(networkAddress);
         }
 
         private static int CreateBitLengthByMask(IPAddress mask)
@@ -181,8 +181,8 @@ namespace CysaVex.SedeElectronica.Comun
                 else
                 {
                     int subnetPart = Convert.ToInt32(netPartLength - (i * 8));
-                    string temp = string.Empty.PadLeft(subnetPart, '1').PadRight(8, '0');
-                    maskAddress[i] = Convert.ToByte(temp, 2);
+                    string maskBits = string.Empty.PadLeft(subnetPart, '1').PadRight(8, '0');
+                    maskAddress[i] = Convert.ToByte(maskBits, 2);
                 }
             }
             return new IPAddress(maskAddress);
