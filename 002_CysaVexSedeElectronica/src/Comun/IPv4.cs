@@ -180,7 +180,7 @@ namespace CysaVex.SedeElectronica.Comun
                     maskAddress[i] = Convert.ToByte(0);
                 else
                 {
-                    int subnetPart = Convert.ToInt32(netPartLength - (i * 8));
+                    int subnetPart = netPartLength - (i * 8);
                     string maskBits = string.Empty.PadLeft(subnetPart, '1').PadRight(8, '0');
                     maskAddress[i] = Convert.ToByte(maskBits, 2);
                 }
