@@ -330,10 +330,9 @@ namespace CysaVex.SedeElectronica.WsSeg
             // This format must match the six fixed-width fields that ComprobarToken reads back.
             // The caller always passes a UTC time.
             string texto1 = t.ToString("yyyyMMddHHmmss");
-            string texto2 = texto1 + _Password;
 
             string resultado = Convert.ToBase64String(
-                SHA256.ComputeHash(System.Text.Encoding.UTF8.GetBytes(texto2))
+                SHA256.ComputeHash(System.Text.Encoding.UTF8.GetBytes(texto1 + _Password))
             );
 
             // The token is the 14-digit UTC timestamp followed by the Base64 of the 32-byte
