@@ -329,15 +329,15 @@ namespace CysaVex.SedeElectronica.WsSeg
             var SHA256 = new System.Security.Cryptography.SHA256Managed();
             // This format must match the six fixed-width fields that ComprobarToken reads back.
             // The caller always passes a UTC time.
-            string texto1 = t.ToString("yyyyMMddHHmmss");
+            string prefijo = t.ToString("yyyyMMddHHmmss");
 
             string resultado = Convert.ToBase64String(
-                SHA256.ComputeHash(System.Text.Encoding.UTF8.GetBytes(texto1 + _Password))
+                SHA256.ComputeHash(System.Text.Encoding.UTF8.GetBytes(prefijo + _Password))
             );
 
             // The token is the 14-digit UTC timestamp followed by the Base64 of the 32-byte
             // SHA-256 digest (44 characters), for 58 characters in all.
-            return texto1 + resultado;
+            return prefijo + resultado;
         }
 
         public void UpdateLastLogin(Comun.Contexto c)
