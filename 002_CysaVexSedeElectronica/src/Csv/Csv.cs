@@ -168,14 +168,13 @@ namespace CysaVex.SedeElectronica.Csv
         {
             // Selects the same columns as SelectSqlPortafirmas, which LoadFromPortafirmasDataRow
             // reads by these names.
-            DataRow dr = c.DatosPortaFirmas.EjecutarConsultaUnaFila(
+            return c.DatosPortaFirmas.EjecutarConsultaUnaFila(
                 c.DatosPortaFirmas.CrearSelect(
                     @"SELECT d.ipk_documento,d.cclaveacceso,d.ctitulo,d.tfechacreacion,d.centidad
                     FROM documentos d
                     WHERE d.cclaveacceso=:csv",
                     new Parametro("csv", codigoCsv)
                 ));
-            return dr;
         }
         /// <summary>
         /// Devuelve el CSV de TSA dado su ipk_sellos.
@@ -197,28 +196,26 @@ namespace CysaVex.SedeElectronica.Csv
         /// </summary>
         internal static DataRow GetTsaDataRow(Contexto c, int idSello)
         {
-            DataRow dr = c.DatosTsa.EjecutarConsultaUnaFila(
+            return c.DatosTsa.EjecutarConsultaUnaFila(
                 c.DatosTsa.CrearSelect(
                     @"SELECT s.ipk_sellos,s.ccodigoseguroverificacion,s.ctitulo,s.tfechahorasello,s.centidad
                     FROM sellos s
                     WHERE s.ipk_sellos=:idSello",
                     new Parametro("idSello", idSello)
                 ));
-            return dr;
         }
         /// <summary>
         /// Devuelve el registro de la TSA de un CSV de TSA dado su CSV.
         /// </summary>
         internal static DataRow GetTsaDataRow(Contexto c, string codigoCsv)
         {
-            DataRow dr = c.DatosTsa.EjecutarConsultaUnaFila(
+            return c.DatosTsa.EjecutarConsultaUnaFila(
                 c.DatosTsa.CrearSelect(
                     @"SELECT s.ipk_sellos,s.ccodigoseguroverificacion,s.ctitulo,s.tfechahorasello,s.centidad
                     FROM sellos s
                     WHERE s.ccodigoseguroverificacion=:csv",
                     new Parametro("csv", codigoCsv)
                 ));
-            return dr;
         }
         private static Csv LoadFromPortafirmasCsv(ContextoCsv cc, string codigoCsv)
         {
