@@ -48,7 +48,7 @@ namespace CysaVex.SedeElectronica.Directorio
         /// </summary>
         public static DataRow _LoadById(Comun.Contexto c, int id)
         {
-            return ((Datos)c.DatosSede).EjecutarConsultaUnaFila(((Datos)c.DatosSede).CrearSelect(String.Format(@"SELECT {0},{1},{2},{3} FROM directorio.direccionescontacto dc LEFT OUTER JOIN directorio.telefonos dct ON dc.ipk_direccioncontacto=dct.ipk_direccioncontacto LEFT OUTER JOIN directorio.direccionespostales dcp ON dc.ipk_direccioncontacto=dcp.ipk_direccioncontacto LEFT OUTER JOIN directorio.direccionesemail dce ON dc.ipk_direccioncontacto=dce.ipk_direccioncontacto WHERE dc.ipk_direccioncontacto=:id", CamposSqlDireccionContacto, DireccionContactoTelefono.CamposSqlDireccionContactoTelefono, DireccionContactoPostal.CamposSqlDireccionContactoPostal, DireccionContactoEmail.CamposSqlDireccionContactoEmail), new Parametro("id", id)));
+            return c.DatosSede.EjecutarConsultaUnaFila(c.DatosSede.CrearSelect(String.Format(@"SELECT {0},{1},{2},{3} FROM directorio.direccionescontacto dc LEFT OUTER JOIN directorio.telefonos dct ON dc.ipk_direccioncontacto=dct.ipk_direccioncontacto LEFT OUTER JOIN directorio.direccionespostales dcp ON dc.ipk_direccioncontacto=dcp.ipk_direccioncontacto LEFT OUTER JOIN directorio.direccionesemail dce ON dc.ipk_direccioncontacto=dce.ipk_direccioncontacto WHERE dc.ipk_direccioncontacto=:id", CamposSqlDireccionContacto, DireccionContactoTelefono.CamposSqlDireccionContactoTelefono, DireccionContactoPostal.CamposSqlDireccionContactoPostal, DireccionContactoEmail.CamposSqlDireccionContactoEmail), new Parametro("id", id)));
         }
 
         internal static DireccionContacto LoadByDataRow(Comun.Contexto c, DataRow dr)
@@ -156,7 +156,7 @@ namespace CysaVex.SedeElectronica.Directorio
             datos.Add(new ParColumnaValor("lvisibleenlistinweb", VisibleEnListinWeb));
             datos.Add(new ParColumnaValor("lvisibleenlistinimpreso", VisibleEnListinImpreso));
 
-            using (Transaccion t = ((Datos)_Contexto.DatosSede).IniciarTransaccion())
+            using (Transaccion t = _Contexto.DatosSede.IniciarTransaccion())
             {
                 if (Id == -1)
                 {
@@ -164,7 +164,7 @@ namespace CysaVex.SedeElectronica.Directorio
                     datos.Add(new ParColumnaValor("ifk_nodo", IdNodo));
                     // Id becomes the generated key. Each subclass Save reads it afterwards to
                     // insert its own row under the same key.
-                    Id = ((Datos)_Contexto.DatosSede).EjecutarComandoInsert(((Datos)_Contexto.DatosSede).CrearInsert("direccionescontacto", datos.ToArray(), "ipk_direccioncontacto", "directorio"), "ipk_direccioncontacto", "nodos");
+                    Id = _Contexto.DatosSede.EjecutarComandoInsert(_Contexto.DatosSede.CrearInsert("direccionescontacto", datos.ToArray(), "ipk_direccioncontacto", "directorio"), "ipk_direccioncontacto", "nodos");
                     // Only a list the node has already loaded is updated. An unloaded list is left
                     // alone.
                     if (_Nodo != null && _Nodo._DireccionesContacto != null) _Nodo._DireccionesContacto.Add(this);
@@ -172,7 +172,7 @@ namespace CysaVex.SedeElectronica.Directorio
                 else
                 {
                     h.Log(Nodo, String.Format("Se edita {0}", this));
-                    ((Datos)_Contexto.DatosSede).EjecutarComando(((Datos)_Contexto.DatosSede).CrearUpdate("direccionescontacto", datos.ToArray(), "ipk_direccioncontacto=:id", new Parametro[] { new Parametro("id", Id) }, "directorio"));
+                    _Contexto.DatosSede.EjecutarComando(_Contexto.DatosSede.CrearUpdate("direccionescontacto", datos.ToArray(), "ipk_direccioncontacto=:id", new Parametro[] { new Parametro("id", Id) }, "directorio"));
                 }
                 t.CommitTransaccion();
             }
@@ -191,10 +191,10 @@ namespace CysaVex.SedeElectronica.Directorio
 
         public void Delete(Historico h)
         {
-            using (Transaccion t = ((Datos)_Contexto.DatosSede).IniciarTransaccion())
+            using (Transaccion t = _Contexto.DatosSede.IniciarTransaccion())
             {
                 h.Log(Nodo, String.Format("Se elimina {0}", this));
-                ((Datos)_Contexto.DatosSede).EjecutarComando(((Datos)_Contexto.DatosSede).CrearSelect("DELETE FROM directorio.direccionescontacto dc WHERE dc.ipk_direccioncontacto=:id", new Parametro("id", Id)));
+                _Contexto.DatosSede.EjecutarComando(_Contexto.DatosSede.CrearSelect("DELETE FROM directorio.direccionescontacto dc WHERE dc.ipk_direccioncontacto=:id", new Parametro("id", Id)));
                 if (_Nodo != null && _Nodo._DireccionesContacto != null) _Nodo._DireccionesContacto.Remove(this);
             t.CommitTransaccion();
             }
@@ -218,7 +218,7 @@ namespace CysaVex.SedeElectronica.Directorio
         /// </summary>
         internal virtual int MigrarA(Comun.Contexto contextoDestino, int idNodoDestino)
         {
-            int idnuevo = ((Datos)contextoDestino.DatosSede).EjecutarComandoInsert("direccionescontacto",
+            int idnuevo = contextoDestino.DatosSede.EjecutarComandoInsert("direccionescontacto",
                        new ParColumnaValor[] {
                        new ParColumnaValor("iorden", Orden),
                        new ParColumnaValor("cdescripcion", Descripcion),

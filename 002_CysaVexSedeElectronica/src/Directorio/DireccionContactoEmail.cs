@@ -57,7 +57,7 @@ namespace CysaVex.SedeElectronica.Directorio
                 if (_AplicacionesAvisos == null)
                 {
                     _AplicacionesAvisos = new List<Aplicacion>();
-                    foreach (DataRow dr in ((Datos)_Contexto.DatosSede).EjecutarConsulta("SELECT dea.ifk_aplicacion FROM directorio.direccionesemailavisos dea WHERE dea.ifk_direccioncontacto=:id", new Parametro("id", Id)).Rows)
+                    foreach (DataRow dr in _Contexto.DatosSede.EjecutarConsulta("SELECT dea.ifk_aplicacion FROM directorio.direccionesemailavisos dea WHERE dea.ifk_direccioncontacto=:id", new Parametro("id", Id)).Rows)
                         _AplicacionesAvisos.Add(Aplicacion.LoadByIdEnum(_Contexto, (Aplicacion.IdEnum)dr.Field<int>("ifk_aplicacion")));
                 }
                 return _AplicacionesAvisos;
@@ -72,7 +72,7 @@ namespace CysaVex.SedeElectronica.Directorio
         {
             // Must be read before base.Save, which replaces the -1 with the generated key.
             bool IsNew = Id == -1;
-            using (Transaccion t = ((Datos)_Contexto.DatosSede).IniciarTransaccion())
+            using (Transaccion t = _Contexto.DatosSede.IniciarTransaccion())
             {
                 base.Save(h);
                 List<ParColumnaValor> datos = new List<ParColumnaValor>();
@@ -81,18 +81,18 @@ namespace CysaVex.SedeElectronica.Directorio
                 if (IsNew)
                 {
                     datos.Add(new ParColumnaValor("ipk_direccioncontacto", Id));
-                    ((Datos)_Contexto.DatosSede).EjecutarComandoInsert("direccionesemail", datos.ToArray(), null, "directorio");
+                    _Contexto.DatosSede.EjecutarComandoInsert("direccionesemail", datos.ToArray(), null, "directorio");
                 }
                 else
                 {
-                    ((Datos)_Contexto.DatosSede).EjecutarComandoUpdate("direccionesemail", datos.ToArray(), "ipk_direccioncontacto=:id", new Parametro[] { new Parametro("id", Id) }, "directorio");
-                    ((Datos)_Contexto.DatosSede).EjecutarDelete("direccionesemailavisos", "ifk_direccioncontacto=:id", new Parametro[] { new Parametro("id", Id) }, "directorio");
+                    _Contexto.DatosSede.EjecutarComandoUpdate("direccionesemail", datos.ToArray(), "ipk_direccioncontacto=:id", new Parametro[] { new Parametro("id", Id) }, "directorio");
+                    _Contexto.DatosSede.EjecutarDelete("direccionesemailavisos", "ifk_direccioncontacto=:id", new Parametro[] { new Parametro("id", Id) }, "directorio");
                 }
 
                 // If the list was never touched, this getter loads it first, so untouched
                 // subscriptions are written back unchanged.
                 foreach (Aplicacion a in AplicacionesAvisos)
-                    ((Datos)_Contexto.DatosSede).EjecutarComandoInsert("direccionesemailavisos", new ParColumnaValor[] { new ParColumnaValor("ifk_direccioncontacto", Id), new ParColumnaValor("ifk_aplicacion", a.Id) }, null, "directorio");
+                    _Contexto.DatosSede.EjecutarComandoInsert("direccionesemailavisos", new ParColumnaValor[] { new ParColumnaValor("ifk_direccioncontacto", Id), new ParColumnaValor("ifk_aplicacion", a.Id) }, null, "directorio");
 
                 t.CommitTransaccion();
             }
@@ -118,7 +118,7 @@ namespace CysaVex.SedeElectronica.Directorio
         internal override int MigrarA(Comun.Contexto contextoDestino, int idNodoDestino)
         {
             int idnuevo = base.MigrarA(contextoDestino, idNodoDestino);
-            ((Datos)contextoDestino.DatosSede).EjecutarComandoInsert("direccionesemail",
+            contextoDestino.DatosSede.EjecutarComandoInsert("direccionesemail",
                        new ParColumnaValor[] {
                        new ParColumnaValor("ipk_direccioncontacto", idnuevo),
                        new ParColumnaValor("cdireccionemail", DireccionEmail) },

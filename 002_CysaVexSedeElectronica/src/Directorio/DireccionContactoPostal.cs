@@ -84,7 +84,7 @@ namespace CysaVex.SedeElectronica.Directorio
         {
             // Read before base.Save assigns the generated key.
             bool IsNew = Id == -1;
-            using (Transaccion t = ((Datos)_Contexto.DatosSede).IniciarTransaccion())
+            using (Transaccion t = _Contexto.DatosSede.IniciarTransaccion())
             {
                 base.Save(h);
                 List<ParColumnaValor> datos = new List<ParColumnaValor>();
@@ -97,11 +97,11 @@ namespace CysaVex.SedeElectronica.Directorio
                 {
                     // Shares the key of the direccionescontacto row.
                     datos.Add(new ParColumnaValor("ipk_direccioncontacto", Id));
-                    ((Datos)_Contexto.DatosSede).EjecutarComando(((Datos)_Contexto.DatosSede).CrearInsert("direccionespostales", datos.ToArray(), null, "directorio"));
+                    _Contexto.DatosSede.EjecutarComando(_Contexto.DatosSede.CrearInsert("direccionespostales", datos.ToArray(), null, "directorio"));
                 }
                 else
                 {
-                    ((Datos)_Contexto.DatosSede).EjecutarComando(((Datos)_Contexto.DatosSede).CrearUpdate("direccionespostales", datos.ToArray(), "ipk_direccioncontacto=:id", new Parametro[] { new Parametro("id", Id) }, "directorio"));
+                    _Contexto.DatosSede.EjecutarComando(_Contexto.DatosSede.CrearUpdate("direccionespostales", datos.ToArray(), "ipk_direccioncontacto=:id", new Parametro[] { new Parametro("id", Id) }, "directorio"));
                 }
 
             t.CommitTransaccion();
@@ -150,7 +150,7 @@ namespace CysaVex.SedeElectronica.Directorio
         internal override int MigrarA(Comun.Contexto contextoDestino, int idNodoDestino)
         {
             int idnuevo = base.MigrarA(contextoDestino, idNodoDestino);
-            ((Datos)contextoDestino.DatosSede).EjecutarComandoInsert("direccionespostales",
+            contextoDestino.DatosSede.EjecutarComandoInsert("direccionespostales",
                        new ParColumnaValor[] {
                        new ParColumnaValor("ipk_direccioncontacto", idnuevo),
                        new ParColumnaValor("cdireccion", Direccion),

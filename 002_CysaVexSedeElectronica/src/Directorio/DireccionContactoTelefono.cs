@@ -40,7 +40,7 @@ namespace CysaVex.SedeElectronica.Directorio
         {
             // Read before base.Save assigns the generated key.
             bool IsNew = Id == -1;
-            using (Transaccion t = ((Datos)_Contexto.DatosSede).IniciarTransaccion())
+            using (Transaccion t = _Contexto.DatosSede.IniciarTransaccion())
             {
                 base.Save(h);
                 List<ParColumnaValor> datos = new List<ParColumnaValor>();
@@ -52,11 +52,11 @@ namespace CysaVex.SedeElectronica.Directorio
                     // The telefonos row shares its key with the direccionescontacto row just
                     // inserted.
                     datos.Add(new ParColumnaValor("ipk_direccioncontacto", Id));
-                    ((Datos)_Contexto.DatosSede).EjecutarComando(((Datos)_Contexto.DatosSede).CrearInsert("telefonos", datos.ToArray(), null, "directorio"));
+                    _Contexto.DatosSede.EjecutarComando(_Contexto.DatosSede.CrearInsert("telefonos", datos.ToArray(), null, "directorio"));
                 }
                 else
                 {
-                    ((Datos)_Contexto.DatosSede).EjecutarComando(((Datos)_Contexto.DatosSede).CrearUpdate("telefonos", datos.ToArray(), "ipk_direccioncontacto=:id", new Parametro[] { new Parametro("id", Id) }, "directorio"));
+                    _Contexto.DatosSede.EjecutarComando(_Contexto.DatosSede.CrearUpdate("telefonos", datos.ToArray(), "ipk_direccioncontacto=:id", new Parametro[] { new Parametro("id", Id) }, "directorio"));
                 }
 
             t.CommitTransaccion();
@@ -99,7 +99,7 @@ namespace CysaVex.SedeElectronica.Directorio
         internal override int MigrarA(Comun.Contexto contextoDestino, int idNodoDestino)
         {
             int idnuevo = base.MigrarA(contextoDestino, idNodoDestino);
-            ((Datos)contextoDestino.DatosSede).EjecutarComandoInsert("telefonos",
+            contextoDestino.DatosSede.EjecutarComandoInsert("telefonos",
                        new ParColumnaValor[] {
                        new ParColumnaValor("ipk_direccioncontacto", idnuevo),
                        new ParColumnaValor("ctelefono", NumeroTelefono),
