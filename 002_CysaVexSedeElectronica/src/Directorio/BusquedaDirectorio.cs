@@ -217,19 +217,19 @@ namespace CysaVex.SedeElectronica.Directorio
 		/// </summary>
 		private void CompletarSql(StringBuilder sb, List<Parametro> ps, NodoContenedor nc)
 		{
-			List<string> whereOr = new List<string>();
+			List<string> whereAnd = new List<string>();
 
 			if (nc != null)
 			{
 				// Keeps only nodes that the calculated membership table lists under nc.
 				sb.Append(" INNER JOIN directorio.relacionespertenenciacalculadas rpc ON rpc.ifk_nodocontenido=n.ipk_nodo");
-				whereOr.Add("rpc.ifk_nodocontenedor=:idNodoContenedor");
+				whereAnd.Add("rpc.ifk_nodocontenedor=:idNodoContenedor");
 				ps.Add(new Parametro("idNodoContenedor", nc.Id));
 			}
 
 			if (Nif != null)
 			{
-				whereOr.Add("nu.cnif=:nif");
+				whereAnd.Add("nu.cnif=:nif");
 				ps.Add(new Parametro("nif", Nif));
 			}
 
@@ -246,13 +246,13 @@ namespace CysaVex.SedeElectronica.Directorio
 					switch (TipoNodo)
 					{
 						case TipoNodoEnum.Usuario:
-							whereOr.Add($"(nu.cnombre || ' ' || nu.capellido1 || ' ' || nu.capellido2 ILIKE '%' || :palabra_{i} || '%')");
+							whereAnd.Add($"(nu.cnombre || ' ' || nu.capellido1 || ' ' || nu.capellido2 ILIKE '%' || :palabra_{i} || '%')");
 							break;
 						case TipoNodoEnum.Contenedor:
-							whereOr.Add($"(nc.cdescripcion ILIKE '%' || :palabra_{i} || '%')");
+							whereAnd.Add($"(nc.cdescripcion ILIKE '%' || :palabra_{i} || '%')");
 							break;
 						case TipoNodoEnum.Todos:
-							whereOr.Add($"(nu.cnombre || ' ' || nu.capellido1 || ' ' || nu.capellido2 ILIKE '%' || :palabra_{i} || '%' OR nc.cdescripcion ILIKE '%' || :palabra_{i} || '%')");
+							whereAnd.Add($"(nu.cnombre || ' ' || nu.capellido1 || ' ' || nu.capellido2 ILIKE '%' || :palabra_{i} || '%' OR nc.cdescripcion ILIKE '%' || :palabra_{i} || '%')");
 							break;
 						default:
 							throw new NotSupportedException();
@@ -267,7 +267,7 @@ namespace CysaVex.SedeElectronica.Directorio
 				// Own aliases: BuscarEmails has already joined dc and dce, and Telefono joins another contact
 				sb.Append(" INNER JOIN directorio.direccionescontacto dcb ON dcb.ifk_nodo=n.ipk_nodo");
 				sb.Append(" INNER JOIN directorio.direccionesemail dceb ON dcb.ipk_direccioncontacto=dceb.ipk_direccioncontacto");
-				whereOr.Add("dceb.cdireccionemail LIKE '%' || :email || '%'");
+				whereAnd.Add("dceb.cdireccionemail LIKE '%' || :email || '%'");
 				ps.Add(new Parametro("email", Email));
 			}
 
@@ -275,28 +275,28 @@ namespace CysaVex.SedeElectronica.Directorio
 			{
 				sb.Append(" INNER JOIN directorio.direccionescontacto dcbt ON dcbt.ifk_nodo=n.ipk_nodo");
 				sb.Append(" INNER JOIN directorio.telefonos dct ON dcbt.ipk_direccioncontacto=dct.ipk_direccioncontacto");
-				whereOr.Add("dct.ctelefono || ' ' || dct.cextension LIKE '%' || :telefono || '%'");
+				whereAnd.Add("dct.ctelefono || ' ' || dct.cextension LIKE '%' || :telefono || '%'");
 				ps.Add(new Parametro("telefono", Telefono));
 			}
 
 			if (AdmiteDocumentos)
 			{
-				whereOr.Add("nc.ladmitedocumentos");
+				whereAnd.Add("nc.ladmitedocumentos");
 			}
 
 			if (AdmiteAsientosRegistro)
 			{
-				whereOr.Add("nc.ladmiteasientosregistro");
+				whereAnd.Add("nc.ladmiteasientosregistro");
 			}
 
 			if (AdmiteFacturas)
 			{
-				whereOr.Add("nc.ladmitefacturas");
+				whereAnd.Add("nc.ladmitefacturas");
 			}
 
 			if (EsOficinaRegistro)
 			{
-				whereOr.Add("nc.lesoficinaregistro");
+				whereAnd.Add("nc.lesoficinaregistro");
 			}
 
 			// Without a unit, any RolEntidad of the same base role (ifk_rol) satisfies the filter,
@@ -319,7 +319,7 @@ namespace CysaVex.SedeElectronica.Directorio
 					sbEx.Append(" AND re.ifk_rol=:idRol");
 					ps.Add(new Parametro("idRol", this.RolEntidad.IdRol));
 					sbEx.Append(")");
-					whereOr.Add(sbEx.ToString());
+					whereAnd.Add(sbEx.ToString());
 				}
 
 			}
@@ -351,10 +351,10 @@ namespace CysaVex.SedeElectronica.Directorio
 						ps.Add(new Parametro("idNodoAmbito", this.NodoAmbito.Id));
 					}
 					sbEx.Append(")");
-					whereOr.Add(sbEx.ToString());
+					whereAnd.Add(sbEx.ToString());
 				}
 			}
-			if (whereOr.Count > 0) sb.Append(" WHERE " + string.Join(" AND ", whereOr));
+			if (whereAnd.Count > 0) sb.Append(" WHERE " + string.Join(" AND ", whereAnd));
 		}
 
 	}
