@@ -1634,10 +1634,10 @@ public class Entidad : IGuardarObserver {
     /// Devuelve la dirección a utilizar como remitente de los emails electrónicos.
     /// </summary>
     private string GetDireccionEmailRemintente(Contexto c) {
-        string desc = ConfiguracionSede.GetConfiguracionOpcional(c, "CysaVex.SedeElectronica.DireccionEmailRemintente");
+        string direccion = ConfiguracionSede.GetConfiguracionOpcional(c, "CysaVex.SedeElectronica.DireccionEmailRemintente");
         // Without configuration, a fixed no-reply sender is used.
-        if (desc == null) desc = "no-responder-a-este-correo@sede.example";
-        return desc;
+        if (direccion == null) direccion = "no-responder-a-este-correo@sede.example";
+        return direccion;
     }
 
     /// <summary>
