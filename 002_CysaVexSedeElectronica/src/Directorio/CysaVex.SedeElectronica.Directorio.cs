@@ -284,8 +284,7 @@ public class Entidad : IGuardarObserver {
                 }
                 words[x] = word;
             }
-            string result = string.Join(" ", words);
-            return result;
+            return string.Join(" ", words);
         }
     }
 
@@ -1053,8 +1052,7 @@ public class Entidad : IGuardarObserver {
     }
 
     public Formulario CreateFormulario(Contexto c) {
-        Formulario ret = new Formulario(c, this);
-        return ret;
+        return new Formulario(c, this);
     }
 
     private List<Idioma> _Idiomas = null;
@@ -1216,8 +1214,7 @@ public class Entidad : IGuardarObserver {
             if (path != null) {
                 path += "Literales\\Entidades\\" + Id + ".txt";
                 if (File.Exists(path)) {
-                    string[] l = File.ReadAllLines(path);
-                    _LiteralesEntidad = new Literales(l);
+                    _LiteralesEntidad = new Literales(File.ReadAllLines(path));
                 }
             }
             _LiteralesEntidadCargado = true;
@@ -1262,8 +1259,7 @@ public class Entidad : IGuardarObserver {
     }
 
     public AreaTablon CreateAreaTablon(Contexto c, Idioma i) {
-        AreaTablon ret = new AreaTablon(c, i, this);
-        return ret;
+        return new AreaTablon(c, i, this);
     }
 
     public Incidencia CreateIncidencia(Contexto c) {
@@ -1309,8 +1305,7 @@ public class Entidad : IGuardarObserver {
     }
 
     public PieDeRecurso CreatePieDeRecurso(Contexto c, Idioma i) {
-        PieDeRecurso ret = new PieDeRecurso(c, i, this);
-        return ret;
+        return new PieDeRecurso(c, i, this);
     }
 
     public WSUser CreateWSUser(Contexto c) {
@@ -1411,8 +1406,7 @@ public class Entidad : IGuardarObserver {
     public X509Certificate2 GetCertificadoSelloX509Certificate2(Contexto c) {
         // MachineKeySet stores the imported private key in the local machine key store, not in the
         // current user's profile.
-        X509Certificate2 ret = new X509Certificate2(GetFilePathCertificadoSello(c), GetPasswordCertificadoSello(c), X509KeyStorageFlags.MachineKeySet);
-        return ret;
+        return new X509Certificate2(GetFilePathCertificadoSello(c), GetPasswordCertificadoSello(c), X509KeyStorageFlags.MachineKeySet);
     }
 
     public WSFactura CreateWSFactura(Contexto c) {
@@ -1994,8 +1988,7 @@ WHERE n.cfk_entidad=:id
     #endregion
 
     public void Migrar(Contexto contextoOrigen, Contexto contextoDestino) {
-        Migrador m = new Migrador(contextoOrigen, this);
-        m.MigrarA(contextoDestino);
+        new Migrador(contextoOrigen, this).MigrarA(contextoDestino);
     }
 
     public void RecalcularPertenencias(Contexto c) {
