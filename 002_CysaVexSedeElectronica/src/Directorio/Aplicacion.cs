@@ -62,8 +62,7 @@ public class Aplicacion
         // Returns null for modules not present in directorio.aplicaciones. Unlike Rol, the cached
         // instance keeps whatever context it already had.
         if (!d.ContainsKey(id)) return null;
-        var a = d[id];
-        return a;
+        return d[id];
     }
 
     /// <summary>
@@ -73,9 +72,7 @@ public class Aplicacion
     /// <returns></returns>
     public static List<Aplicacion> ListAplicaciones(Contexto? c)
     {
-        var d = GetCacheDictionary(c);
-        var l = new List<Aplicacion>(d.Values);
-        return l;
+        return new List<Aplicacion>(GetCacheDictionary(c).Values);
     }
 
     /// <summary>

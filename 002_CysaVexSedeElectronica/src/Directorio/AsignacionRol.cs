@@ -301,8 +301,7 @@ namespace CysaVex.SedeElectronica.Directorio
         /// </summary>
         public virtual bool IsValid(out string error)
         {
-            RolEntidad re = RolEntidad;
-            Rol r = re.Rol;
+            Rol r = RolEntidad.Rol;
             if (Delegado && !r.Delegable)
             {
                 error = "El rol no es delegable";

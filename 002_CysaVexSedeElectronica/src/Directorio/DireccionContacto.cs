@@ -218,7 +218,7 @@ namespace CysaVex.SedeElectronica.Directorio
         /// </summary>
         internal virtual int MigrarA(Comun.Contexto contextoDestino, int idNodoDestino)
         {
-            int idnuevo = contextoDestino.DatosSede.EjecutarComandoInsert("direccionescontacto",
+            return contextoDestino.DatosSede.EjecutarComandoInsert("direccionescontacto",
                        new ParColumnaValor[] {
                        new ParColumnaValor("iorden", Orden),
                        new ParColumnaValor("cdescripcion", Descripcion),
@@ -226,7 +226,6 @@ namespace CysaVex.SedeElectronica.Directorio
                        new ParColumnaValor("lvisibleenlistinimpreso", VisibleEnListinImpreso),
                        new ParColumnaValor("ifk_nodo", idNodoDestino) },
                        "ipk_direccioncontacto", "directorio");
-            return idnuevo;
         }
 
         public override bool Equals(object obj)

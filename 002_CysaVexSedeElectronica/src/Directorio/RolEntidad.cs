@@ -299,8 +299,7 @@ namespace CysaVex.SedeElectronica.Directorio
     {
       var pcvl = new List<ParColumnaValor>();
       StoreMigracion(pcvl);
-      var id = contextoDestino.DatosSede.EjecutarComandoInsert("rolesentidad", pcvl.ToArray(), "ipk_rolentidad", "directorio");
-      return id;
+      return contextoDestino.DatosSede.EjecutarComandoInsert("rolesentidad", pcvl.ToArray(), "ipk_rolentidad", "directorio");
     }
 
     /// <summary>
