@@ -38,7 +38,7 @@ namespace CysaVex.Tests
                         File.Copy(f, Path.Combine(dir, "bin", Path.GetFileName(f)));
                     var cs = new StringBuilder();
                     foreach (ConnectionStringSettings c in ConfigurationManager.ConnectionStrings)
-                        cs.AppendFormat("<add name=\"{0}\" connectionString=\"{1}\" />", c.Name, SecurityElement(c.ConnectionString));
+                        cs.AppendFormat("<add name=\"{0}\" connectionString=\"{1}\" />", c.Name, EscaparXml(c.ConnectionString));
                     File.WriteAllText(Path.Combine(dir, "web.config"),
                         "<?xml version=\"1.0\"?><configuration>" + SeccionEntityFramework + "<connectionStrings><clear/>" + cs + "</connectionStrings><system.web>" +
                         "<httpHandlers><add verb=\"*\" path=\"*\" type=\"CysaVex.Tests.HostAspNet+Manejador, CysaVex.Tests\" /></httpHandlers>" +
@@ -53,7 +53,7 @@ namespace CysaVex.Tests
         private const string SeccionEntityFramework = "<configSections><section name=\"entityFramework\" type=\"System.Data.Entity.Internal.ConfigFile.EntityFrameworkSection, EntityFramework, Version=6.0.0.0, Culture=neutral, PublicKeyToken=b77a5c561934e089\" /></configSections>";
         private const string ProveedorEntityFramework = "<entityFramework codeConfigurationType=\"Npgsql.ConfiguracionNpgsql, EntityFramework6.Npgsql\" />";
 
-        private static string SecurityElement(string s)
+        private static string EscaparXml(string s)
         {
             return System.Security.SecurityElement.Escape(s);
         }
