@@ -78,8 +78,7 @@ namespace CysaVex.Tests
             Assert.Equal(40, t.Length);
             Assert.All(t, c => Assert.Contains(c, CryptoRandom.AlfabetoTokenLegible));
             Assert.NotEqual(t, r.CreateToken(40, CryptoRandom.AlfabetoTokenLegible));
-            int n = r.NextInt(5, 7);
-            Assert.InRange(n, 5, 6);
+            Assert.InRange(r.NextInt(5, 7), 5, 6);
             Assert.InRange(r.NextDouble(), 0.0, 0.9999999999);
         }
 
