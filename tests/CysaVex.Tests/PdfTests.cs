@@ -19,7 +19,7 @@ namespace CysaVex.Tests
 		// Crear la fuente registra el resolutor de fuentes por ruta, que usan también los PDF de prueba.
 		static readonly Fuente Letra = new Fuente(10, Dejavu, false, false, false, 0, 0, 255);
 
-		readonly Temporales _T = new Temporales();
+		readonly Temporales _Temporales = new Temporales();
 
 		static PdfTests()
 		{
@@ -27,7 +27,7 @@ namespace CysaVex.Tests
 			ConfiguracionMono.MantenerAppConfig();
 		}
 
-		public void Dispose() { _T.Dispose(); }
+		public void Dispose() { _Temporales.Dispose(); }
 
 		/// <summary>
 		/// Un PDF con una página por texto: A4 vertical salvo que se den ancho, alto y giro.
@@ -46,7 +46,7 @@ namespace CysaVex.Tests
 					g.DrawString(p.texto, new XFont(Dejavu, 12), XBrushes.Black, 40, 40);
 				pag.Rotate = p.rot;
 			}
-			string f = _T.Create("pdf");
+			string f = _Temporales.Create("pdf");
 			d.Save(f);
 			return f;
 		}
@@ -64,7 +64,7 @@ namespace CysaVex.Tests
 			var d = PdfSharp.Pdf.IO.PdfReader.Open(pdf, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Modify);
 			if (enlace) d.Pages[0].AddWebLink(new PdfSharp.Pdf.PdfRectangle(new XPoint(10, 10), new XPoint(50, 30)), "http://example.org");
 			if (recorte != null) d.Pages[0].Elements["/CropBox"] = new PdfSharp.Pdf.PdfRectangle(recorte.Value);
-			string f = _T.Create("pdf");
+			string f = _Temporales.Create("pdf");
 			d.Save(f);
 			return f;
 		}
@@ -130,7 +130,7 @@ namespace CysaVex.Tests
 		[Fact]
 		public void Sellar_texto_con_numero_de_pagina_tambien_en_pagina_girada()
 		{
-			string entrada = CrearPaginas("T", (595, 842, 0, "uno"), (595, 842, 90, "dos")), salida = _T.Create("pdf");
+			string entrada = CrearPaginas("T", (595, 842, 0, "uno"), (595, 842, 90, "dos")), salida = _Temporales.Create("pdf");
 			var sello = new SelloTextBox(100, 100, 300, 40, "Pág %PAGE% de %PAGES%", Letra) { AlineacionHorizontal = SelloTextBox.AlineacionHorizontalEnum.Derecha };
 			EstampadorPdf.SSellar(entrada, salida, new List<Sello> { sello });
 
@@ -149,9 +149,9 @@ namespace CysaVex.Tests
 		[Fact]
 		public void Sellar_imagen_y_paginas_de_otro_pdf()
 		{
-			string png = _T.Create("png");
+			string png = _Temporales.Create("png");
 			using (var bmp = new System.Drawing.Bitmap(8, 8)) bmp.Save(png, System.Drawing.Imaging.ImageFormat.Png);
-			string entrada = Crear("uno", "dos"), salida = _T.Create("pdf");
+			string entrada = Crear("uno", "dos"), salida = _Temporales.Create("pdf");
 			using (var compartida = new SelloPdfPaginaCompartida(300, 300, Modificar(CrearPaginas(null, (200, 100, 0, "COMPARTIDO")), true)))
 			using (var aPagina = new SelloPdfPaginaAPagina(300, 500, CrearPaginas(null, (200, 100, 0, "SOLOUNA"))))
 				EstampadorPdf.SSellar(entrada, salida, new List<Sello> { new SelloImagen(50, 50, 40, 40, png), compartida, aPagina });
@@ -169,7 +169,7 @@ namespace CysaVex.Tests
 		[Fact]
 		public void Fusionar_documentos_y_rangos()
 		{
-			string a = Crear("A1", "A2"), b = Crear("B1"), salida = _T.Create("pdf");
+			string a = Crear("A1", "A2"), b = Crear("B1"), salida = _Temporales.Create("pdf");
 			FusionadorPdf.Fusionar(new[] { a, b }, salida, new MetadatosAEscribir { Titulo = "Fusionado" });
 			string[] pags = Paginas(salida);
 			Assert.Equal(new[] { "A1", "A2", "B1" }, pags.Take(3).Select(p => p.Trim()));
@@ -184,7 +184,7 @@ namespace CysaVex.Tests
 			}
 			Assert.Equal(1, new Metadatos(ms.ToArray()).NumPaginas);
 
-			string otra = _T.Create("pdf");
+			string otra = _Temporales.Create("pdf");
 			OperadorPdf.Fusionar(new List<string> { b, a }, otra);
 			Assert.Equal(new[] { "B1", "A1", "A2" }, Paginas(otra).Take(3).Select(p => p.Trim()));
 		}
@@ -193,7 +193,7 @@ namespace CysaVex.Tests
 		public void Operar_paginas_copiar_girar_y_reescalar()
 		{
 			string entrada = Crear("P1", "P2", "P3");
-			string copia = _T.Create("pdf");
+			string copia = _Temporales.Create("pdf");
 			OperadorPdf.SOperarPaginas(entrada, copia, new OperadorPdf.Opciones { PagIni = 1, NumPags = 5, Titulo = "Copia" });
 			Assert.Equal(new[] { "P2", "P3" }, Paginas(copia).Take(2).Select(p => p.Trim()));
 			Assert.Equal("Copia", new Metadatos(copia).Titulo);
@@ -222,7 +222,7 @@ namespace CysaVex.Tests
 		[Fact]
 		public void Normalizar_tamaño_a_A4()
 		{
-			string a5 = CrearPaginas(null, (420, 595, 0, "pequeña")), salida = _T.Create("pdf");
+			string a5 = CrearPaginas(null, (420, 595, 0, "pequeña")), salida = _Temporales.Create("pdf");
 			Assert.True(OperadorPdf.RequiereNormalizacionTamaño(a5, OperadorPdf.AnchoA4, OperadorPdf.AltoA4));
 			OperadorPdf.NormalizarTamaño(a5, salida, OperadorPdf.AnchoA4, OperadorPdf.AltoA4);
 			Assert.False(OperadorPdf.RequiereNormalizacionTamaño(salida, OperadorPdf.AnchoA4, OperadorPdf.AltoA4));
@@ -231,7 +231,7 @@ namespace CysaVex.Tests
 
 			// Recortada a (30, 702)-(325, 832), esa esquina pasa a la de la zona centrada, (150, 356): el
 			// texto en x 40 queda en x 160.
-			string recortada = Modificar(Crear("esquina"), false, new XRect(30, 702, 295, 130)), centrada = _T.Create("pdf");
+			string recortada = Modificar(Crear("esquina"), false, new XRect(30, 702, 295, 130)), centrada = _Temporales.Create("pdf");
 			OperadorPdf.NormalizarTamaño(recortada, centrada, OperadorPdf.AnchoA4, OperadorPdf.AltoA4);
 			using (var pig = Pig.Open(centrada)) Assert.InRange(pig.GetPage(1).GetWords().Single().BoundingBox.Left, 159, 161);
 		}
@@ -261,7 +261,7 @@ namespace CysaVex.Tests
 			sb.Append("xref\n0 " + (objs.Length + 1) + "\n0000000000 65535 f \n");
 			foreach (int p in pos) sb.Append(p.ToString("D10") + " 00000 n \n");
 			sb.Append("trailer\n<< /Size " + (objs.Length + 1) + " /Root 1 0 R >>\nstartxref\n" + xref + "\n%%EOF\n");
-			string f = _T.Create("pdf");
+			string f = _Temporales.Create("pdf");
 			File.WriteAllText(f, sb.ToString(), Encoding.ASCII);
 			return f;
 		}
@@ -269,7 +269,7 @@ namespace CysaVex.Tests
 		[Fact]
 		public void Aplanar_formulario()
 		{
-			string salida = _T.Create("pdf");
+			string salida = _Temporales.Create("pdf");
 			Operaciones.Aplanar(Formulario(), salida, new MetadatosAEscribir { Titulo = "Plano" });
 			using (var pig = Pig.Open(salida))
 			{
@@ -285,7 +285,7 @@ namespace CysaVex.Tests
 		[Fact]
 		public void Validar()
 		{
-			string vacio = _T.Create("pdf"), basura = _T.Create("pdf");
+			string vacio = _Temporales.Create("pdf"), basura = _Temporales.Create("pdf");
 			File.WriteAllText(basura, "no es un pdf");
 			Assert.True(OperadorPdf.EsValido(Crear("a")));
 			Assert.True(OperadorPdf.EsValido(Formulario()));
@@ -308,20 +308,20 @@ namespace CysaVex.Tests
 		[Fact]
 		public void Reparar_con_ghostscript()
 		{
-			string salida = _T.Create("pdf");
+			string salida = _Temporales.Create("pdf");
 			OperadorPdf.RepararPdf(Crear("reparado"), salida);
 			Assert.Contains("reparado", Paginas(salida)[0]);
-			Assert.Throws<Exception>(() => OperadorPdf.RepararPdf(salida + ".no", _T.Create("pdf")));
+			Assert.Throws<Exception>(() => OperadorPdf.RepararPdf(salida + ".no", _Temporales.Create("pdf")));
 		}
 
 		[Fact]
 		public void Firmar_con_certificado_pkcs12()
 		{
-			string clave = _T.Create("key"), cert = _T.Create("crt"), p12 = _T.Create("p12");
+			string clave = _Temporales.Create("key"), cert = _Temporales.Create("crt"), p12 = _Temporales.Create("p12");
 			Ejecutar("openssl", "req -x509 -newkey rsa:2048 -nodes -subj /CN=Firmante -days 2 -keyout " + clave + " -out " + cert);
 			Ejecutar("openssl", "pkcs12 -export -inkey " + clave + " -in " + cert + " -out " + p12 + " -passout pass:clave -keypbe PBE-SHA1-3DES -certpbe PBE-SHA1-3DES -macalg sha1");
 
-			string salida = _T.Create("pdf");
+			string salida = _Temporales.Create("pdf");
 			new FirmadorPdf(new CertificadoConPK(p12, "clave")) { Razon = "Prueba", Lugar = "Madrid" }.Firmar(Crear("firmado"), salida);
 			string sig = Ejecutar("pdfsig", "\"" + salida + "\"");
 			Assert.Contains("Signature is Valid", sig);
@@ -349,12 +349,12 @@ namespace CysaVex.Tests
 		[Fact]
 		public void Plantilla_trdx_y_trdp_a_pdf()
 		{
-			string trdx = _T.Create("trdx");
+			string trdx = _Temporales.Create("trdx");
 			File.WriteAllText(trdx, Trdx);
 			var p = new Plantilla(trdx);
 			p.AñadirParametro("Nombre", "Ana");
 			p.AñadirParametroHtml("Cuerpo", "línea 1\r\n<b> & c");
-			string pdf = _T.Create("pdf");
+			string pdf = _Temporales.Create("pdf");
 			File.WriteAllBytes(pdf, p.BuildBytes());
 			string texto = Paginas(pdf)[0];
 			Assert.Contains("Hola Ana", texto);
@@ -378,7 +378,7 @@ namespace CysaVex.Tests
 
 		string[] PaginasDe(byte[] pdf)
 		{
-			string f = _T.Create("pdf");
+			string f = _Temporales.Create("pdf");
 			File.WriteAllBytes(f, pdf);
 			return Paginas(f);
 		}
