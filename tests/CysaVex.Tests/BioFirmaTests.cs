@@ -188,8 +188,10 @@ namespace CysaVex.Tests
                 for (var i = 0; i < 150 && !p.WaitForExit(200); i++)
                 {
                     var ventana = Xdotool("search --limit 1 --name ^Aten");
-                    if (ventana != "" && avisos++ >= 0)
-                        Xdotool($"windowfocus {ventana} key Return");
+                    if (ventana == "")
+                        continue;
+                    avisos++;
+                    Xdotool($"windowfocus {ventana} key Return");
                 }
                 Assert.True(p.HasExited);
                 Assert.NotEqual(0, avisos);
