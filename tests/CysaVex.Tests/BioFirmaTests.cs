@@ -183,14 +183,15 @@ namespace CysaVex.Tests
             {
                 p.BeginOutputReadLine();
                 p.BeginErrorReadLine();
-                // Se pulsa Intro en el aviso "Atención" hasta que el programa sale.
+                // Se lee el aviso "Atención" un segundo (cinco vueltas), como el usuario, y se pulsa Intro hasta que el
+                // programa sale. Pulsado al instante, Mono puede colgarse en Environment.Exit si la petición de la hora
+                // aún está en curso.
                 var avisos = 0;
                 for (var i = 0; i < 150 && !p.WaitForExit(200); i++)
                 {
                     var ventana = Xdotool("search --limit 1 --name ^Aten");
-                    if (ventana == "")
+                    if (ventana == "" || ++avisos <= 5)
                         continue;
-                    avisos++;
                     Xdotool($"windowfocus {ventana} key Return");
                 }
                 Assert.True(p.HasExited);
