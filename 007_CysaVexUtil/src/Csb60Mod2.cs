@@ -15,12 +15,12 @@ namespace CysaVex.Util
         public static string GetIdentificacion(DateTime fechaInicioPago, DateTime fechaFinPago, string periodo, string tipRec) // Periodo: mes, tipo: T
         {
             // Day of year of fechaFinPago in three digits (1 February gives 032). Two year digits
-            // come from fechaInicioPago and one from fechaFinPago. TotalDays is rounded, so a time
-            // after noon adds one day.
+            // come from fechaInicioPago and one from fechaFinPago. TotalDays is truncated, so the
+            // time of day does not change the day.
             DateTime primerDíaDelAño = new DateTime(fechaFinPago.Year, 1, 1);
             string anio = fechaInicioPago.Year.ToString().Substring(2, 2);
             string decena = fechaFinPago.Year.ToString().Substring(3, 1);
-            string numeroDía = (Convert.ToInt32(fechaFinPago.Subtract(primerDíaDelAño).TotalDays) + 1).ToString("D3");
+            string numeroDía = ((int)fechaFinPago.Subtract(primerDíaDelAño).TotalDays + 1).ToString("D3");
             string periodoEjecutivoRecDelGestor = periodo + tipRec + anio + decena + numeroDía;
             return periodoEjecutivoRecDelGestor;
         }
@@ -74,7 +74,7 @@ namespace CysaVex.Util
             // 85/97 = 0.876..., and 99 - 87 = "12".
             decimal resto1 = (sumaEmisora + sumaId + sumaImporteDvc) / 97;
             // Mucho mejor esta forma en vez de Math.Floor que llena de basura la lib de C# que trunca a desde un número con el operador cast
-            decimal resto2 = (decimal)((int)resto1);
+            decimal resto2 = (decimal)((long)resto1);
 
             decimal decenasRestantes = (decimal)((int)((resto1 - resto2) * 100));
             decimal dcDecena = 99 - decenasRestantes;

@@ -109,6 +109,9 @@ namespace CysaVex.Tests
         {
             Assert.Equal("000000000112", Csb60Mod2.GetReferencia(1, "0", "1", 0.01m));
             Assert.Equal("1T266032", Csb60Mod2.GetIdentificacion(new DateTime(2026, 1, 1), new DateTime(2026, 2, 1), "1", "T"));
+            // Una identificación de 12 cifras; la hora de la fecha de fin no cambia el día
+            Assert.Equal("000000000131", Csb60Mod2.GetReferencia(1, "100824403201", "1", 0.01m));
+            Assert.Equal("1T266032", Csb60Mod2.GetIdentificacion(new DateTime(2026, 1, 1), new DateTime(2026, 2, 1, 15, 0, 0), "1", "T"));
             Assert.Equal("00001234", Csb60Mod2.CodificarImporte(12.34m));
             Assert.Equal("10000000", Csb60Mod2.CodificarImporte(100000m));
         }
