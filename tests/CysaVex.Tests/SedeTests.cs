@@ -326,6 +326,8 @@ namespace CysaVex.Tests
                 Entidad e = Entidad.LoadPorId(c, "90001");
                 Assert.Equal(9, e.IdSuscriptoresTablon);
                 Assert.Equal("Ayuntamiento de l'Alfàs", e.DescripcionSinMayusculas);
+                e.Descripcion = " CONCELLO D' AQUÍ ";
+                Assert.Equal(" Concello d' Aquí ", e.DescripcionSinMayusculas);
                 Assert.Equal("e90001.example.org", e.DominioExterno);
                 // Sin dominio propio, el compartido de la configuración
                 Assert.Equal("localhost", Entidad.LoadPorId(c, "90002").DominioExterno);

@@ -276,7 +276,9 @@ public class Entidad : IGuardarObserver {
                         apo = word.Split('\'')[0];
                         word = word.Split('\'')[1];
                     }
-                    word = word.Substring(0, 1).ToUpper() + word.Substring(1).ToLower();
+                    // An empty word (from whitespace at either end, or after a final apostrophe)
+                    // stays empty.
+                    if (word.Length > 0) word = word.Substring(0, 1).ToUpper() + word.Substring(1).ToLower();
                     // Ponemos de nuevo el apóstrofo y la minuscula
                     if (apo != null) {
                         word = apo.ToLower() + "'" + word;
