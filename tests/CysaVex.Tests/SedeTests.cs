@@ -384,6 +384,7 @@ INSERT INTO urls VALUES (90001, '90004', 'https://boe.example/ley9', 1) ON CONFL
 INSERT INTO tasas VALUES (90001, '90004', 70000) ON CONFLICT DO NOTHING;
 INSERT INTO tasasi19n VALUES (90001, 'es', 'Tasa 9') ON CONFLICT DO NOTHING;
 INSERT INTO areastablon VALUES (90001, '90004') ON CONFLICT DO NOTHING;
+INSERT INTO idiomas VALUES ('9x', 9, 9) ON CONFLICT DO NOTHING;
 INSERT INTO piesderecurso VALUES (90001, '90004', 'Pie 9', 1) ON CONFLICT DO NOTHING;
 INSERT INTO formularios.formularios (ipk_formulario, cnombreformulario, cfk_entidad, cfk_categoria) VALUES (90001, 'Licencia de obras', '90004', 1) ON CONFLICT DO NOTHING;
 INSERT INTO materias VALUES ('9', 'Materia 9') ON CONFLICT DO NOTHING;
@@ -406,6 +407,7 @@ INSERT INTO subtiposprocedimiento (ipk_subtipoprocedimiento, cdesccompletasubtip
                 // Un enlace o un área sin traducción al idioma también sale
                 Assert.Equal("https://boe.example/ley9", e.ListEnlacesNormativa(c, es).Single().Url);
                 Assert.Equal(90001, e.ListAreasTablon(c, es).Single().Id);
+                Assert.Equal("9x", e.ListAreasTablon(c, Idioma.LoadPorId(c, "9x")).Single().Idioma.Id);
                 Assert.Contains(e.ListPiesDeRecurso(c, es), p => p.Descripcion == "Pie 9");
                 Assert.Contains(e.ListFormularios(c, "licencias"), f => f.Id == 90001);
                 Assert.Equal(90001, e.ListProcedimientos(c, false, null, "licencias").Single().Procedimiento.Id);

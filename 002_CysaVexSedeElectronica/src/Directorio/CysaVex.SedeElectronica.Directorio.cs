@@ -1005,9 +1005,11 @@ public class Entidad : IGuardarObserver {
     }
 
     private List<AreaTablon> _AreasTablon = null;
+    private string _IdIdiomaAreasTablon = null;
 
     public List<AreaTablon> ListAreasTablon(Contexto c, Idioma i) {
-        if (_AreasTablon == null) {
+        // The list is kept for the language it was loaded in.
+        if (_AreasTablon == null || _IdIdiomaAreasTablon != i.Id) {
             List<AreaTablon> ret = new List<AreaTablon>();
             // Areas without a translation in the language get a null translation row.
             var rows = _Row.areastablon.GroupJoin(c.ModeloSede.areastabloni19n, areastablon => new { ipk_areatablon = areastablon.ipk_areatablon,
@@ -1024,6 +1026,7 @@ public class Entidad : IGuardarObserver {
                 ret.Add(new AreaTablon(c, i, r.areastablon, r.areastabloni19n));
             }
             _AreasTablon = ret;
+            _IdIdiomaAreasTablon = i.Id;
         }
         return _AreasTablon;
     }
