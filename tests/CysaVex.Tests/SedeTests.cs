@@ -1367,11 +1367,14 @@ namespace CysaVex.Tests
                 t.Extension = "";
                 t.Save(h);
                 RolEntidad secretario = e.ListRolesEntidad(c, null, Rol.IdEnum.Secretario)[0];
-                u2.AddRol(h, raiz, secretario, false);
+                AsignacionRol cargo = u2.AddRol(h, raiz, secretario, false);
                 Assert.Equal(new[] { area.Id }, new Busqueda { Descripcion = "obras" }.BuscarNodos(c, raiz).Select(n => n.Id));
                 Assert.Equal(new[] { u.Id }, new Busqueda { Nif = "10000002Q" }.BuscarNodos(c, raiz).Select(n => n.Id));
                 Assert.Equal(new[] { u.Id }, new Busqueda { Email = "ana@", Telefono = "96510" }.BuscarNodos(c, raiz).Select(n => n.Id));
                 Assert.Equal(new[] { u2.Id }, new Busqueda { RolEntidad = secretario }.BuscarNodos(c, raiz).Select(n => n.Id));
+                // Un cargo desactivado no cuenta
+                cargo.SetActivo(h, false);
+                Assert.Empty(new Busqueda { RolEntidad = secretario }.BuscarNodos(c, raiz));
                 Assert.Equal(new[] { area.Id }, e.ListNodosContenedoresAdmitenDocumentos(c).Select(n => n.Id));
                 Assert.Equal(new[] { area.Id }, u.NodosContenedoresDeDocumentos.Select(n => n.Id));
                 Assert.Equal("Ána García López ana@10007.example.org",

@@ -312,7 +312,7 @@ namespace CysaVex.SedeElectronica.Directorio
 					// flagged lpropagarrolesporactor.
 					sbEx.Append(" INNER JOIN directorio.relacionespertenenciacalculadas rpcac ON ar.ifk_nodoactor=rpcac.ifk_nodocontenedor AND rpcac.lpropagarrolesporactor ");
 					sbEx.Append(" INNER JOIN directorio.rolesentidad re ON re.ipk_rolentidad=ar.ifk_rolentidad");
-					sbEx.Append(" WHERE rpcac.ifk_nodocontenido=n.ipk_nodo ");
+					sbEx.Append(" WHERE rpcac.ifk_nodocontenido=n.ipk_nodo AND ar.lactivo ");
 					// An assignment made directly on n passes without ar.lpropagarporactor.
 					// Reaching n through a containing unit also needs ar.lpropagarporactor.
 					sbEx.Append(" AND (ar.lpropagarporactor OR ar.ifk_nodoactor=rpcac.ifk_nodocontenido)");
@@ -334,7 +334,7 @@ namespace CysaVex.SedeElectronica.Directorio
 					// The scope side applies the same rule through rpcam and the ...porambito
 					// flags.
 					sbEx.Append(" INNER JOIN directorio.relacionespertenenciacalculadas rpcam ON ar.ifk_nodoambito=rpcam.ifk_nodocontenedor AND rpcam.lpropagarrolesporambito");
-					sbEx.Append(" WHERE rpcac.ifk_nodocontenido=n.ipk_nodo ");
+					sbEx.Append(" WHERE rpcac.ifk_nodocontenido=n.ipk_nodo AND ar.lactivo ");
 					sbEx.Append(" AND (ar.lpropagarporactor OR ar.ifk_nodoactor=rpcac.ifk_nodocontenido)");
 					sbEx.Append(" AND (ar.lpropagarporambito OR ar.ifk_nodoambito=rpcam.ifk_nodocontenido)");
 
