@@ -1406,6 +1406,8 @@ namespace CysaVex.Tests
                 mal.DireccionEmail = "Ana@10008.example.org";
                 Assert.Contains("minúsculas", Assert.Throws<InvalidOperationException>(() => mal.Save(h)).Message);
                 Assert.Equal(2, u.DireccionesContacto.Count);
+                // Guardar la dirección sin leer sus avisos los conserva
+                ((DireccionContactoEmail)DireccionContacto.LoadById(c, dc.Id)).Save(h);
                 Assert.Equal(new[] { segex }, ((DireccionContactoEmail)DireccionContacto.LoadById(c, dc.Id)).AplicacionesAvisos);
                 // Los avisos de Segex del área llegan al usuario, con la descripción de su dirección
                 List<DireccionContactoEmail> l = area.ListDireccionesEmailAviso(true, segex);

@@ -72,6 +72,9 @@ namespace CysaVex.SedeElectronica.Directorio
         {
             // Must be read before base.Save, which replaces the -1 with the generated key.
             bool IsNew = Id == -1;
+            // Read before the old subscriptions are deleted: if the list was never touched, this
+            // getter loads it here, so untouched subscriptions are written back unchanged.
+            List<Aplicacion> avisos = AplicacionesAvisos;
             using (Transaccion t = _Contexto.DatosSede.IniciarTransaccion())
             {
                 base.Save(h);
@@ -89,9 +92,7 @@ namespace CysaVex.SedeElectronica.Directorio
                     _Contexto.DatosSede.EjecutarDelete("direccionesemailavisos", "ifk_direccioncontacto=:id", new Parametro[] { new Parametro("id", Id) }, "directorio");
                 }
 
-                // If the list was never touched, this getter loads it first, so untouched
-                // subscriptions are written back unchanged.
-                foreach (Aplicacion a in AplicacionesAvisos)
+                foreach (Aplicacion a in avisos)
                     _Contexto.DatosSede.EjecutarComandoInsert("direccionesemailavisos", new ParColumnaValor[] { new ParColumnaValor("ifk_direccioncontacto", Id), new ParColumnaValor("ifk_aplicacion", a.Id) }, null, "directorio");
 
                 t.CommitTransaccion();
