@@ -1,6 +1,7 @@
 using System.IO;
 
 using iText.Signatures;
+using iText.Kernel.Geom;
 using iText.Kernel.Pdf;
 using Org.BouncyCastle.Crypto;
 
@@ -60,6 +61,8 @@ namespace CysaVex.Pdf
                 PdfSignatureAppearance ap = sg.GetSignatureAppearance();
                 ap.SetReason(Razon);
                 ap.SetLocation(Lugar);
+                // Visible on the first page, in its lower left corner.
+                ap.SetPageRect(new Rectangle(36, 36, 200, 40)).SetPageNumber(1);
 
                 // DESCRIPTION shows only the signature's text (reason, location, signer) in the
                 // visible appearance.

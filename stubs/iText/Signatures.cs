@@ -1,4 +1,4 @@
-// Stand-in for iText 7.1 (.NET), iText.Signatures: invisible detached signature through PDFsharp 6.2.4's signature handler, CMS made with Portable.BouncyCastle 1.9.0.
+// Stand-in for iText 7.1 (.NET), iText.Signatures: detached signature through PDFsharp 6.2.4's signature handler (visible, as text, when a page rectangle is set), CMS made with Portable.BouncyCastle 1.9.0.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -18,6 +18,8 @@ using Org.BouncyCastle.Security;
 using Org.BouncyCastle.X509;
 using Org.BouncyCastle.X509.Store;
 using PdfDocumentOpenMode = PdfSharp.Pdf.IO.PdfDocumentOpenMode;
+using PdfSharp.Drawing;
+using PdfSharp.Pdf.Annotations;
 using PdfSharp.Pdf.Signatures;
 
 namespace iText.Signatures
@@ -50,12 +52,17 @@ namespace iText.Signatures
 		public enum RenderingMode { DESCRIPTION, NAME_AND_DESCRIPTION, GRAPHIC_AND_DESCRIPTION, GRAPHIC }
 
 		internal string Razon, Lugar;
+		internal iText.Kernel.Geom.Rectangle Rectangulo;
+		internal int Pagina = 1;
 
 		public PdfSignatureAppearance SetReason(string reason) { Razon = reason; return this; }
 		public PdfSignatureAppearance SetLocation(string location) { Lugar = location; return this; }
+		public PdfSignatureAppearance SetPageRect(iText.Kernel.Geom.Rectangle pageRect) { Rectangulo = pageRect; return this; }
+		public PdfSignatureAppearance SetPageNumber(int pageNumber) { Pagina = pageNumber; return this; }
 
 		/// <summary>
-		/// Sin rectángulo la firma es invisible y el modo no cambia nada.
+		/// Sin rectángulo la firma es invisible; con él siempre se dibuja la descripción (firmante,
+		/// razón y lugar), sea cual sea el modo.
 		/// </summary>
 		public PdfSignatureAppearance SetRenderingMode(RenderingMode renderingMode) { return this; }
 	}
@@ -84,12 +91,41 @@ namespace iText.Signatures
 		public void SignDetached(IExternalSignature externalSignature, X509Certificate[] chain, ICollection<ICrlClient> crlList, IOcspClient ocspClient, ITSAClient tsaClient, int estimatedSize, CryptoStandard sigtype)
 		{
 			PdfSharp.Pdf.PdfDocument doc = PdfSharp.Pdf.IO.PdfReader.Open(new MemoryStream(_Lector.Bytes), PdfDocumentOpenMode.Modify);
-			DigitalSignatureOptions opciones = new DigitalSignatureOptions { Reason = _Apariencia.Razon, Location = _Apariencia.Lugar };
+			iText.Kernel.Geom.Rectangle r = _Apariencia.Rectangulo;
+			DigitalSignatureOptions opciones = r == null
+				? new DigitalSignatureOptions { Reason = _Apariencia.Razon, Location = _Apariencia.Lugar }
+				: new DigitalSignatureOptions
+				{
+					Reason = _Apariencia.Razon,
+					Location = _Apariencia.Lugar,
+					PageIndex = _Apariencia.Pagina - 1,
+					Rectangle = new XRect(r.GetX(), r.GetY(), r.GetWidth(), r.GetHeight()),
+					AppearanceHandler = new Descripcion(new[] { "Firmado por " + chain[0].SubjectDN, "Razón: " + _Apariencia.Razon, "Lugar: " + _Apariencia.Lugar })
+				};
 			DigitalSignatureHandler.ForDocument(doc, new FirmanteCms((PrivateKeySignature)externalSignature, chain, sigtype == CryptoStandard.CADES), opciones);
 			MemoryStream ms = new MemoryStream();
 			doc.Save(ms, false);
 			_Salida.Write(ms.GetBuffer(), 0, (int)ms.Length);
 			_Salida.Close();
+		}
+	}
+
+	/// <summary>
+	/// La apariencia de una firma visible: sus líneas de texto en DejaVu Sans de 7 puntos, desde la
+	/// esquina superior izquierda del rectángulo (gfx es el del rectángulo; rect, su sitio en la página).
+	/// </summary>
+	internal class Descripcion : IAnnotationAppearanceHandler
+	{
+		private string[] _Lineas;
+
+		internal Descripcion(string[] lineas) { _Lineas = lineas; }
+
+		public void DrawAppearance(XGraphics gfx, XRect rect)
+		{
+			iText.Kernel.Font.ResolutorFuentes.Registrar();
+			XFont fuente = new XFont("/usr/share/fonts/truetype/dejavu/DejaVuSans.ttf", 7, XFontStyleEx.Regular, new XPdfFontOptions(PdfSharp.Pdf.PdfFontEncoding.Unicode));
+			for (int i = 0; i < _Lineas.Length; i++)
+				gfx.DrawString(_Lineas[i], fuente, XBrushes.Black, 2, 9 * (i + 1), XStringFormats.BaseLineLeft);
 		}
 	}
 

@@ -327,6 +327,8 @@ namespace CysaVex.Tests
 			Assert.Contains("Signature is Valid", sig);
 			Assert.Contains("SHA-512", sig);
 			Assert.Contains("Firmante", sig);
+			// Visible: el rectángulo de la firma en la primera página
+			Assert.Contains(Enlaces(File.ReadAllBytes(salida)), r => r.Left == 36 && r.Bottom == 36 && r.Width == 200);
 			Assert.Contains("firmado", Paginas(salida)[0]);
 		}
 
